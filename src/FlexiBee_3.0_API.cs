@@ -1,0 +1,6 @@
+namespace TalneZo
+{
+    public partial class FlexiBee
+    {
+    }
+}
