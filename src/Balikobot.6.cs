@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
-using static VelkoObchod.Globals;
 
 namespace TalneZo
 {

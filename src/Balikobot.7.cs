@@ -1,7 +1,5 @@
-using Balikobot3;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PostaOnlineBet;
 using RestSharp;
 using RestSharp.Authenticators;
 using System;

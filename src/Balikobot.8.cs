@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Dynamic;
 using System.Linq;
 using System.Net.Http;
-using Welrilio.Functions;
 
 namespace TalneZo
 {

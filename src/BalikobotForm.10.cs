@@ -6,7 +6,6 @@ using System.Data;
 using System.Threading.Tasks;
 using LiteDB;
 using Newtonsoft.Json.Linq;
-using RestSharp.Authenticators.Digest;
 
 namespace TalneZo
 {

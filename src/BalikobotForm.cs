@@ -14,9 +14,7 @@ using Newtonsoft.Json;
 using System.IO.Ports;
 using ClosedXML.Excel;
 
-using Balikobot;
 using CsvHelper;
-using static Balikobot.Datamapping;
 using HtmlAgilityPack;
 using static TalneZo.Pohoda;
 

@@ -8,7 +8,6 @@
  * matter. A duplicate key in any dictionary initializer would throw during that first touch and
  * leave the whole class unusable.
  */
-using Db;
 using System;
 using System.Collections.Generic;
 using System.IO;

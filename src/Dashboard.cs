@@ -149,9 +149,9 @@ namespace TalneZo
 
                     // Codes with no entry in SHIPPERS_AVAILABLE_NAMES keep the raw code as their
                     // header.
-                    if (Talralio.SHIPPERS_AVAILABLE_NAMES.ContainsKey(s))
+                    if (Balikobot.SHIPPERS_AVAILABLE_NAMES.ContainsKey(s))
                     {
-                        dashboardShipperColumn.HeaderText = Talralio.SHIPPERS_AVAILABLE_NAMES[s];
+                        dashboardShipperColumn.HeaderText = Balikobot.SHIPPERS_AVAILABLE_NAMES[s];
                     }
 
                     DashboardGridShippers.Columns.Add(dashboardShipperColumn);

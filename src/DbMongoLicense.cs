@@ -1,5 +1,4 @@
 using LiteDB;
-using LiveSwitch;
 using MongoDB.Bson;
 using MongoDB.Bson.IO;
 using MongoDB.Bson.Serialization;

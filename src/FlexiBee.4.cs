@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RestSharp;
-using RestSharp.Authenticators.Digest;
 using RestSharp.Serializers;
 
 namespace TalneZo

@@ -16,7 +16,7 @@ namespace TalneZo {
     /// Client for the accounting system's REST API: builds JSON bodies and URLs, calls the
     /// endpoints and reads the "winstrom" envelope of each response.
     /// </summary>
-    public class FlexiBee {
+    public partial class FlexiBee {
 
         //============== UPDATED 28.11.2023 ============================
 

@@ -19,7 +19,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using TalralioApi.Model;
 using ClosedXML.Excel;
 using CommandLine;
 using Google.Apis.Auth.OAuth2;
@@ -27,13 +26,6 @@ using Google.Apis.Gmail.v1;
 using HtmlAgilityPack;
 using Microsoft.Graph;
 using Microsoft.Identity.Client;
-using Authentication;
-using ExceptionHandling;
-using HttpProgress;
-using Logging;
-using MailUser;
-using Mapping;
-using Md5ChecksumLogging;
 using MimeKit;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -42,19 +34,6 @@ using PdfiumViewer;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using RestSharp;
-using Vapael;
-using WinFormsExt;
-using static TalneZo.VetaPrepravy;
-using static IOUtilsExt.IOUtils;
-using static LiteDbCache.LiteDbUtils;
-using static Md5ChecksumLogging.Functions;
-using static Utils.RegexUtils;
-using static Utils.StrUtils;
-using static Utils.Utils;
-using static WinFormsExt.DataGridViewControls;
-using ApiOServisuTalralioCZ;
-using TalralioApi;
-using IOUtilsExt;
 
 namespace TalneZo
 {
@@ -66,7 +45,7 @@ namespace TalneZo
         /// current shipper as empty or unknown, while ShipperService is always taken from the
         /// mapping.
         /// </summary>
-        private static void MapovaniDopravyPodlePolozekNastavDopravce(List<ServiceMapping> MappingForItems, Record record, Talralio BBotObj, string ServiceReadFromInternalNoteString, bool ShipperIsEmptyOrNotInBB)
+        private static void MapovaniDopravyPodlePolozekNastavDopravce(List<ServiceMapping> MappingForItems, Record record, Balikobot BBotObj, string ServiceReadFromInternalNoteString, bool ShipperIsEmptyOrNotInBB)
         {
             if (MappingForItems != null && MappingForItems.Count == 1 && MappingForItems[0] != null)
             {
@@ -86,7 +65,7 @@ namespace TalneZo
         public static void MapovaniDopravyPodlePolozek(
             Record record,
             Settings SetObj,
-            Talralio BBotObj,
+            Balikobot BBotObj,
             Pohoda PohodaObj,
             string ServiceReadFromInternalNoteString,
             bool ShipperIsEmptyOrNotInBB,

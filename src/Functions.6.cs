@@ -8,7 +8,7 @@ namespace TalneZo
     /// Null, empty or whitespace-only input always gives false. No name appears in more than one
     /// list, so for any input at most one of these checks returns true.
     /// </summary>
-    public static class Functions
+    public static partial class Functions
     {
         /// <summary>
         /// Accepts fourteen names: seven base names plus, for each, the same name with a trailing

@@ -744,7 +744,7 @@ namespace TalneZo
 
         public static bool IsVydejniPobockaForTormefenCz(string shipper, string APIUser)
         {
-            if (IsTormefen(APIUser) && Talralio.PobockyTormefenCz.Any(s => s.Equals(shipper, StringComparison.OrdinalIgnoreCase)))
+            if (IsTormefen(APIUser) && Balikobot.PobockyTormefenCz.Any(s => s.Equals(shipper, StringComparison.OrdinalIgnoreCase)))
             {
                 return true;
             }
@@ -756,7 +756,7 @@ namespace TalneZo
 
         public static bool IsVydejniPobockaForGartevioCompanyCz(string shipper, string APIUser)
         {
-            if (IsGartevioCompany(APIUser) && Talralio.PobockyGartevioCz.Any(s => s.Equals(shipper, StringComparison.OrdinalIgnoreCase)))
+            if (IsGartevioCompany(APIUser) && Balikobot.PobockyGartevioCz.Any(s => s.Equals(shipper, StringComparison.OrdinalIgnoreCase)))
             {
                 return true;
             }

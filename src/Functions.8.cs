@@ -82,11 +82,11 @@ namespace TalneZo
         {
             if (!string.IsNullOrEmpty(shipper) && !string.IsNullOrEmpty(service))
             {
-                if (Talralio.SHIPPERS_B2A_SERVICES.ContainsKey(shipper))
+                if (Balikobot.SHIPPERS_B2A_SERVICES.ContainsKey(shipper))
                 {
                     // Zasilkovna is always enabled once it has an entry in the table, whatever its
                     // service list says; the country parameter is not used in this check.
-                    if ((Talralio.SHIPPERS_B2A_SERVICES[shipper]?.Count() > 0 && Talralio.SHIPPERS_B2A_SERVICES[shipper].Contains(service, StringComparer.OrdinalIgnoreCase)) ||
+                    if ((Balikobot.SHIPPERS_B2A_SERVICES[shipper]?.Count() > 0 && Balikobot.SHIPPERS_B2A_SERVICES[shipper].Contains(service, StringComparer.OrdinalIgnoreCase)) ||
                         shipper.Equals("zasilkovna") //Zasilkovna
                         )
                     {
@@ -107,7 +107,7 @@ namespace TalneZo
         {
             if (!string.IsNullOrEmpty(shipper))
             {
-                if (Talralio.SHIPPERS_TRANSPORTCOSTS.Contains(shipper))
+                if (Balikobot.SHIPPERS_TRANSPORTCOSTS.Contains(shipper))
                 {
                     //Vsechno ok
                     return true;
@@ -538,9 +538,9 @@ namespace TalneZo
                 foreach (var shipper in Program.frm1.BBotObj.AllShippersData)
                 {
                     if (shipper.Value != null && shipper.Value.services?.Count > 0 &&
-                        Talralio.SHIPPERS_AVAILABLE.Contains(shipper.Key))
+                        Balikobot.SHIPPERS_AVAILABLE.Contains(shipper.Key))
                     {
-                        if (Talralio.SHIPPERS_AVAILABLE_NAMES.TryGetValue(shipper.Key, out string shipperText))
+                        if (Balikobot.SHIPPERS_AVAILABLE_NAMES.TryGetValue(shipper.Key, out string shipperText))
                         {
                             ListForCombobox.Add(shipperText);
                         }
@@ -632,7 +632,7 @@ namespace TalneZo
             }
 
             //Zvyrazneni tlacitka parametru, pokud ma zasilka poznamku a dopravce ji podporuje
-            if (!string.IsNullOrEmpty(record.ShipperCode) && Talralio.SHIPPERS_AVAILABLE.Contains(record.ShipperCode))
+            if (!string.IsNullOrEmpty(record.ShipperCode) && Balikobot.SHIPPERS_AVAILABLE.Contains(record.ShipperCode))
             {
                 //"note" - vkladani poznamky
                 try
@@ -672,7 +672,7 @@ namespace TalneZo
             //Combobox pro sluzby, nutno najit pole pro konkretni dopravce, pokud existuje
             Dictionary<string, string> services = new Dictionary<string, string>();
             List<Dictionary<string, string>> destination_services = null;
-            if (!string.IsNullOrEmpty(ShipperCode) && Talralio.SHIPPERS_AVAILABLE.Contains(ShipperCode))
+            if (!string.IsNullOrEmpty(ShipperCode) && Balikobot.SHIPPERS_AVAILABLE.Contains(ShipperCode))
             {
                 //Najdu si sluzby pro konkretni dopravce
                 if (Program.frm1.BBotObj.AllShippersData != null && Program.frm1.BBotObj.AllShippersData.ContainsKey(ShipperCode) && Program.frm1.BBotObj.AllShippersData[ShipperCode] != null)

@@ -26,7 +26,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using static TalneZo.Settings;
 using static TalneZo.Settings.CenyWSettings;
-using static TalneZo.EXE;
 using static TalneZo.Mu;
 using static TalneZo.Mu.OtherOptions;
 

@@ -56,7 +56,7 @@ namespace TalneZo
                     if (form != null)
                     {
                         IntPtr fh = form.Handle;
-                        // Grid cursors are restored only when turning off. For a TalralioForm this
+                        // Grid cursors are restored only when turning off. For a BalikobotForm this
                         // means its dataGridTable; for any other form, only its direct
                         // DataGridView children. Each grid is reset to its form's cursor, and
                         // errors during the reset are swallowed.
@@ -64,7 +64,7 @@ namespace TalneZo
                         {
                             try
                             {
-                                if (form is TalralioForm fm)
+                                if (form is BalikobotForm fm)
                                 {
                                     if (fm.dataGridTable != null)
                                         if (fm.dataGridTable.Cursor == Cursors.WaitCursor)
@@ -89,7 +89,7 @@ namespace TalneZo
                                 {
                                     foreach (Form _form in forms)
                                     {
-                                        if (_form is TalralioForm fm)
+                                        if (_form is BalikobotForm fm)
                                         {
                                             if (fm.dataGridTable != null)
                                                 if (fm.dataGridTable.Cursor == Cursors.WaitCursor)

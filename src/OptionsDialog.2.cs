@@ -7,7 +7,6 @@
  * dialog for their PDF path fields, and the other handlers fill in volume, new grid rows and an
  * age year from user input.
  */
-using TalneZo.CorVisionClasses;
 using System;
 using System.Security.Policy;
 using System.Windows.Forms;

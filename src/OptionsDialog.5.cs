@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics.Contracts;
-using static TalneZo.CarrierFactory;
-using Syrup;
 
 namespace TalneZo
 {

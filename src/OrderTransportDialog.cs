@@ -1517,11 +1517,11 @@ namespace TalneZo
                             string PdfFilePath = "";
                             if (gridSenderId?.Value?.ToString() == "osobni_odber")
                             {
-                                PdfFilePath = Functions.OsobniOdberMakePdfFromIds(ListOfRecordsWithPackagesForBatchPrinting, Talralio.JmenoDopravce(gridSenderId.Value.ToString()), false, Functions.IsDaldeza(Program.frm1.TxtBbApiName.Text));
+                                PdfFilePath = Functions.OsobniOdberMakePdfFromIds(ListOfRecordsWithPackagesForBatchPrinting, Balikobot.JmenoDopravce(gridSenderId.Value.ToString()), false, Functions.IsDaldeza(Program.frm1.TxtBbApiName.Text));
                             }
                             else if (gridSenderId?.Value?.ToString() == "rozvoz")
                             {
-                                PdfFilePath = Functions.OsobniOdberMakePdfFromIds(ListOfRecordsWithPackagesForBatchPrinting, Talralio.JmenoDopravce(gridSenderId.Value.ToString()), true, Functions.IsDaldeza(Program.frm1.TxtBbApiName.Text));
+                                PdfFilePath = Functions.OsobniOdberMakePdfFromIds(ListOfRecordsWithPackagesForBatchPrinting, Balikobot.JmenoDopravce(gridSenderId.Value.ToString()), true, Functions.IsDaldeza(Program.frm1.TxtBbApiName.Text));
                             }
 
                             // A Svoz is built locally with fixed values. labels_url points to the

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static TalneZo.Talralio;
+using static TalneZo.Balikobot;
 
 namespace TalneZo
 
@@ -495,7 +495,7 @@ namespace TalneZo
 
             string FoundedName;
 
-            if (!string.IsNullOrEmpty(ShipperCode) && Talralio.SHIPPERS_AVAILABLE_NAMES.TryGetValue(ShipperCode, out FoundedName))
+            if (!string.IsNullOrEmpty(ShipperCode) && Balikobot.SHIPPERS_AVAILABLE_NAMES.TryGetValue(ShipperCode, out FoundedName))
             {
                 ShipperName = FoundedName;
                 return;

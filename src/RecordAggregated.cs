@@ -200,9 +200,9 @@ namespace TalneZo
             string aggregated_record_additional_text = "";
             // The shipper name prefix is added only when at least one child was found and its
             // shipper code is a known one. Otherwise the text is just the comma-separated numbers.
-            if (WithShipper && !string.IsNullOrEmpty(ShipperCode) && Talralio.SHIPPERS_AVAILABLE_NAMES.ContainsKey(ShipperCode))
+            if (WithShipper && !string.IsNullOrEmpty(ShipperCode) && Balikobot.SHIPPERS_AVAILABLE_NAMES.ContainsKey(ShipperCode))
             {
-                aggregated_record_additional_text = Talralio.JmenoDopravce(ShipperCode) + ": " + String.Join(", ", idcka);
+                aggregated_record_additional_text = Balikobot.JmenoDopravce(ShipperCode) + ": " + String.Join(", ", idcka);
             }
             else
             {

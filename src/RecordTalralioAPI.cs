@@ -315,7 +315,7 @@ namespace TalneZo
                                     }
                                     // For the listed PPL services, sat_delivery is always sent,
                                     // also as false when the option is off.
-                                    if (Talralio.PPL_SAT_DELIVERY_SERVICES.Contains(ShipperService))
+                                    if (Balikobot.PPL_SAT_DELIVERY_SERVICES.Contains(ShipperService))
                                     {
                                         BalikOptions["sat_delivery"] = Functions.ConvertBoolToString(Options.PPLSatDelivery);
                                     }

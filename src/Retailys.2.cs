@@ -5,7 +5,6 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using RestSharp;
 using RestSharp.Authenticators;
-using RestSharp.Authenticators.Digest;
 using System;
 using System.Collections.Generic;
 using System.Linq;

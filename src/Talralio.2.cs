@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace TalneZo
 {
-    public partial class Talralio
+    public partial class Balikobot
     {
         public async Task<Dictionary<String, object>> GetBalbotData(List<string> shippers, bool WithBranches, bool WithManipulationUnits, string OutputFilePath = null)
         {

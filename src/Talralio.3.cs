@@ -15,7 +15,7 @@ using PdfSharp;
 
 namespace TalneZo
 {
-    public partial class Talralio : ITalralio
+    public partial class Balikobot
     {
         /// <summary>
         /// Sends one shipment of orderNumber parcels to the carrier endpoint and returns either

@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 
 namespace TalneZo
 {
-    public partial class Talralio
+    public partial class Balikobot
     {
         /// <summary>
         /// Sends one B2A shipment, or a multi-parcel shipment of orderNumber parcels built from the

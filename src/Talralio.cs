@@ -12,7 +12,7 @@ namespace TalneZo
 	/// <summary>
 	/// Trida pro provadeni operaci nad baliky skrz talralioa
 	/// </summary>
-	public partial class Talralio
+	public partial class Balikobot
 	{
 		/// <summary>
 		/// Tady je samotna definice operace pro Drop a jak se jmenoval dopravce

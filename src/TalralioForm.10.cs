@@ -9,11 +9,11 @@ using System.Windows.Forms;
 
 namespace TalneZo
 {
-    public partial class TalralioForm : System.Windows.Forms.Form
+    public partial class BalikobotForm : System.Windows.Forms.Form
     {
         private void InitializeComponentPart12()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TalralioForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BalikobotForm));
             this.label330.AutoSize = true;
             this.label330.Location = new System.Drawing.Point(8, 50);
             this.label330.Name = "label330";

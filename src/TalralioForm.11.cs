@@ -16,7 +16,6 @@ using System.Runtime.Remoting.Contexts;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ATAPI.Common;
 using TalneZo.Properties;
 using ClosedXML.Excel;
 using CommandLine;
@@ -34,8 +33,6 @@ using MongoDB.Driver;
 using Newtonsoft.Json;
 using PdfiumViewer;
 using RestSharp;
-using RestSharp.Serializers.NewtonsoftJson;
-using SKGL;
 using Swan;
 using PdfDocument = PdfSharp.Pdf.PdfDocument;
 using Task = System.Threading.Tasks.Task;
@@ -43,7 +40,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace TalneZo
 {
-    public partial class TalralioForm : Form
+    public partial class BalikobotForm : Form
     {
         // Asynchronni verze Form1_FormClosing
         private async void FormClosingHandler(object sender, System.ComponentModel.CancelEventArgs e)
@@ -307,7 +304,7 @@ namespace TalneZo
         private sealed class ClickedRowMatch
         {
             public DataGridViewRow row;
-            public TalralioForm owner;
+            public BalikobotForm owner;
             public Func<KeyValuePair<string, Record>, bool> isClickedRow;
 
             internal bool MatchesClickedRow(KeyValuePair<string, Record> r)
@@ -344,7 +341,7 @@ namespace TalneZo
         private sealed class ProfileApiMatch
         {
             public string API;
-            public TalralioForm owner;
+            public BalikobotForm owner;
             internal bool MatchesApi(Settings Profil)
             {
                 // A profile matches when its TalralioSettings, keyed by the TxtBbApiName control's
@@ -372,7 +369,7 @@ namespace TalneZo
             public int tmpPort;
             public bool IsWebserverRunning;
             public bool WebserverStarted;
-            public TalralioForm owner;
+            public BalikobotForm owner;
 
             /// <summary>
             /// Prevezme parametry prikazove radky a pokud webserver pro picking neodpovida, spusti ho.

@@ -27,14 +27,14 @@ using Google.Apis.Gmail.v1.Data;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using Google.Apis.Util;
-using static TalneZo.TalralioForm;
+using static TalneZo.BalikobotForm;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using static System.Collections.Specialized.BitVector32;
 
 namespace TalneZo
 {
-	public partial class TalralioForm : Form
+	public partial class BalikobotForm : Form
 	{
 		/// <summary>
 		/// Checks the selected rows, queues those that need a label, creates the labels grouped by

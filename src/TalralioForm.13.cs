@@ -11,7 +11,7 @@ using Newtonsoft.Json;
 
 namespace TalneZo
 {
-    public partial class TalralioForm : Form
+    public partial class BalikobotForm : Form
     {
         /// <summary>
         /// Parses a response document and turns each document element into a Record, saves the
@@ -1193,7 +1193,7 @@ namespace TalneZo
                                 // supported list and there is an account for it. Otherwise the
                                 // carrier is mapped, and with mapping on, the service is cleared
                                 // so that it gets mapped again.
-                                if (!string.IsNullOrEmpty(rec.ShipperCode) && Talralio.SHIPPERS_AVAILABLE.Contains(rec.ShipperCode) && Functions.MaUcetDopravceZDokladu(rec, this.BBotObj.AllShippersData))
+                                if (!string.IsNullOrEmpty(rec.ShipperCode) && Balikobot.SHIPPERS_AVAILABLE.Contains(rec.ShipperCode) && Functions.MaUcetDopravceZDokladu(rec, this.BBotObj.AllShippersData))
                                 {
                                     mapovatDopravceZPohody = false;
                                     jinyDopravce = rec.ShipperCode;
@@ -1261,7 +1261,7 @@ namespace TalneZo
 
                                 // The services of the chosen carrier are loaded here. Pickup point
                                 // matching further on searches these ids and names.
-                                if (!string.IsNullOrEmpty(rec.ShipperCode) && Talralio.SHIPPERS_AVAILABLE.Contains(rec.ShipperCode))
+                                if (!string.IsNullOrEmpty(rec.ShipperCode) && Balikobot.SHIPPERS_AVAILABLE.Contains(rec.ShipperCode))
                                 {
                                     if (this.BBotObj.AllShippersData == null || this.BBotObj.AllShippersData.Count() == 0)
                                     {
@@ -1734,7 +1734,7 @@ namespace TalneZo
                                     fccvz = true;
                                 }
 
-                                if (!string.IsNullOrEmpty(rec.ShipperCode) && Talralio.SHIPPERS_AVAILABLE.Contains(rec.ShipperCode) && this.BBotObj.AllShippersData.ContainsKey(rec.ShipperCode) && this.BBotObj.AllShippersData[rec.ShipperCode] != null)
+                                if (!string.IsNullOrEmpty(rec.ShipperCode) && Balikobot.SHIPPERS_AVAILABLE.Contains(rec.ShipperCode) && this.BBotObj.AllShippersData.ContainsKey(rec.ShipperCode) && this.BBotObj.AllShippersData[rec.ShipperCode] != null)
                                 {
                                     bool foundBranchInBt = false;
 

@@ -13,7 +13,7 @@ using System.Security.Cryptography;
 
 namespace TalneZo
 {
-    public partial class TalralioForm
+    public partial class BalikobotForm
     {
         /// <summary>
         /// Searches the grid for text and selects every matching row. If nothing is found, it can

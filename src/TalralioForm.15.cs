@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace TalneZo
 {
-    public partial class TalralioForm : Form
+    public partial class BalikobotForm : Form
     {
         /// <summary>
         /// Loads invoices from the data source selected in settings into the invoice database under

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace TalneZo
 {
-    public partial class TalralioForm
+    public partial class BalikobotForm
     {
         /// <summary>
         /// btn: Načíst halolady

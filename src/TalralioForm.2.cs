@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace TalneZo
 {
-  public partial class TalralioForm : Form
+  public partial class BalikobotForm : Form
   {
     private void CreateIndividiColumns()
     {
@@ -807,7 +807,7 @@ namespace TalneZo
         return;
       }
 
-      string newShipperCode = Talralio.KodDopravcePodleJmena(shipperName);
+      string newShipperCode = Balikobot.KodDopravcePodleJmena(shipperName);
 
       var shipperCodeCell = dataGridTable["shipper_id", RowIndex];
       // If the carrier code did not change, the method returns early. This stops the branch and

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace TalneZo
 {
-    public partial class TalralioForm : Form
+    public partial class BalikobotForm : Form
     {
         public void EnableGlobalDbDirOrMultipleDbDirs()
         {

@@ -11,7 +11,7 @@ using System.Diagnostics.Eventing.Reader;
 using System.Threading.Tasks;
 namespace TalneZo
 {
-    public partial class TalralioForm : Form
+    public partial class BalikobotForm : Form
     {
         private async void BtnDeleteRecords_Click(object sender, EventArgs e)
         {
@@ -244,7 +244,7 @@ namespace TalneZo
             }
 
             //Sequence must be same like in columns in ordersOTD dialog
-            return new object[] { ShipperCode, Talralio.JmenoDopravce(ShipperCode), OrderDate, lResult, svozToSettings.handover_url, svozToSettings.labels_url, svozToSettings.file_url };
+            return new object[] { ShipperCode, Balikobot.JmenoDopravce(ShipperCode), OrderDate, lResult, svozToSettings.handover_url, svozToSettings.labels_url, svozToSettings.file_url };
 
         }
 
@@ -266,7 +266,7 @@ namespace TalneZo
                         // Only pickups that have already happened are listed: the shipper is a
                         // known one, packages exist, the record is marked picked up, and it is not
                         // B2A.
-                        if (!string.IsNullOrEmpty(record.ShipperCode) && Talralio.SHIPPERS_AVAILABLE.Contains(record.ShipperCode) && record.HasPackages() && record.IsSvezeno() && !record.IsB2A)
+                        if (!string.IsNullOrEmpty(record.ShipperCode) && Balikobot.SHIPPERS_AVAILABLE.Contains(record.ShipperCode) && record.HasPackages() && record.IsSvezeno() && !record.IsB2A)
                         {
                             if (!toupdate.ContainsKey(record.ShipperCode))
                             {

@@ -8,7 +8,7 @@ using RestSharp;
 
 namespace TalneZo
 {
-    public partial class TalralioForm : Form
+    public partial class BalikobotForm : Form
     {
         #region Cloud MongoDb 5
 

@@ -11,7 +11,7 @@ using System.Xml.Linq;
 
 namespace TalneZo
 {
-    public partial class TalralioForm : Form
+    public partial class BalikobotForm : Form
     {
         private async Task ProcessReadingData(Db.DbType dbType, List<string> ListOfDoklady, bool CSVAutomat = false)
         {

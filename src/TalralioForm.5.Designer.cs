@@ -1,12 +1,12 @@
 namespace TalneZo
 {
-    public partial class TalralioForm : System.Windows.Forms.Form
+    public partial class BalikobotForm : System.Windows.Forms.Form
     {
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
             tabControl1 = new System.Windows.Forms.TabControl();
-            talralio = new System.Windows.Forms.TabPage();
+            balikobot = new System.Windows.Forms.TabPage();
             PanelCSV = new System.Windows.Forms.Panel();
             panel16 = new System.Windows.Forms.Panel();
             BtnCSVReadOrdersAutomatStop = new System.Windows.Forms.Button();

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using Solranor.Tools;
 
 namespace TalneZo
 {
-	public partial class TalralioForm : Form
+	public partial class BalikobotForm : Form
 	{
 		#region Full Framework
 

@@ -1,5 +1,3 @@
-using Mailing;
-using OrdersOracle;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -9,13 +7,13 @@ using System.Windows.Forms;
 
 namespace TalneZo
 {
-    partial class TalralioForm
+    partial class BalikobotForm
     {
 
 
 		private void InitializeComponentPart8()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TalneZo.TalralioForm));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TalneZo.BalikobotForm));
 			this.CmbCurrencies.FormattingEnabled = true;
 			this.CmbCurrencies.Location = new System.Drawing.Point(265, 12);
 			this.CmbCurrencies.Name = "CmbCurrencies";

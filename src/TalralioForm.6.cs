@@ -14,7 +14,7 @@ using TalneZo;
 
 namespace TalneZo
 {
-	public partial class TalralioForm : Form
+	public partial class BalikobotForm : Form
 	{
 		async Task AutomatCheckNonDeliveredPackagesHandler(object sender, EventArgs e)
         {

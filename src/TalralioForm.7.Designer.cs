@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 namespace TalneZo {
-    partial class TalralioForm {
+    partial class BalikobotForm {
         #region Kód generovaný Návrhářem systému Windows Form
 
         /// <summary>
@@ -9,7 +9,7 @@ namespace TalneZo {
         /// </summary>
         private void InitializeComponentPart9()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TalralioForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BalikobotForm));
             this.ChkPohodaFaZObjMakeVSFromCisloObj.Size = new System.Drawing.Size(306, 17);
             this.ChkPohodaFaZObjMakeVSFromCisloObj.TabIndex = 64;
             this.ChkPohodaFaZObjMakeVSFromCisloObj.Text = "Jako variabilní symbol na faktuře nastavit číslo objednávky";

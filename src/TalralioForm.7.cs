@@ -10,7 +10,7 @@ using Task = System.Threading.Tasks.Task;
 
 namespace TalneZo
 {
-    public partial class TalralioForm
+    public partial class BalikobotForm
     {
         #region Individi recors
 
@@ -183,7 +183,7 @@ namespace TalneZo
 
             await btnIndividualReadData(ListOfIdsToTransfer);
             // The switch to the main tab waits until loading has finished.
-            tabControl1.SelectTab("talralio");
+            tabControl1.SelectTab("balikobot");
             return;
 
         }

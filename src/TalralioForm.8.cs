@@ -1,4 +1,3 @@
-using Talralio.Properties;
 using ClosedXML.Excel;
 using CsvHelper;
 using CsvHelper.Configuration.Attributes;
@@ -35,7 +34,7 @@ using TalneZo;
 
 namespace TalneZo
 {
-    public partial class TalralioForm : Form
+    public partial class BalikobotForm : Form
     {
         /// <summary>
         /// Returns the dimensions only when ListOfItems holds exactly one item and readOnlyRozmery

@@ -7,11 +7,11 @@ using System.Windows.Forms;
 
 namespace TalneZo
 {
-    public partial class TalralioForm
+    public partial class BalikobotForm
     {
         private void InitializeComponentPart11()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TalralioForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BalikobotForm));
             this.btnFBGetData.Click += new System.EventHandler(this.btnFBGetData_Click);
             this.label181.AutoSize = true;
             this.label181.Location = new System.Drawing.Point(4, 22);

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace TalneZo
 {
-	public partial class TalralioForm : System.Windows.Forms.Form
+	public partial class BalikobotForm : System.Windows.Forms.Form
 	{
         private async void BtnFBGetFilters_Click(object sender, EventArgs e)
         {
@@ -335,7 +335,7 @@ namespace TalneZo
             }
 
             //Přiřazuji název pobočky
-            if (!string.IsNullOrEmpty(record.ShipperCode) && Talralio.SHIPPERS_AVAILABLE.Contains(record.ShipperCode) && !string.IsNullOrEmpty(record.ShipperService))
+            if (!string.IsNullOrEmpty(record.ShipperCode) && Balikobot.SHIPPERS_AVAILABLE.Contains(record.ShipperCode) && !string.IsNullOrEmpty(record.ShipperService))
             {
                 if (BBotObj.AllShippersData.ContainsKey(record.ShipperCode) && BBotObj.AllShippersData[record.ShipperCode] != null)
                 {

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace TalneZo
 {
-    public partial class TalralioForm : Form
+    public partial class BalikobotForm : Form
     {
         /// <summary>
         /// Metoda pro automatické odesílání dat pro dopravce v případě, že je nastaveno v menu Automaty, že se mají odesílat automaticky.
@@ -70,7 +70,7 @@ namespace TalneZo
                                     // Only records with a known shipper code and packages, and for
                                     // which IsSvezeno is false, are grouped. Every other record is
                                     // left out of the sending.
-                                    if (!string.IsNullOrEmpty(oRecord.ShipperCode) && Talralio.SHIPPERS_AVAILABLE.Contains(oRecord.ShipperCode) && oRecord.HasPackages() && !oRecord.IsSvezeno())
+                                    if (!string.IsNullOrEmpty(oRecord.ShipperCode) && Balikobot.SHIPPERS_AVAILABLE.Contains(oRecord.ShipperCode) && oRecord.HasPackages() && !oRecord.IsSvezeno())
                                     {
                                         if (!orderByShippers.ContainsKey(oRecord.ShipperCode))
                                         {
@@ -105,7 +105,7 @@ namespace TalneZo
                                         // The values must follow the grid's column order: shipper
                                         // code, shipper name, package count, date. For example,
                                         // two records with 3 and 2 packages give a count of "5".
-                                        orderIndex = oShipAllDialog.dataGridOrder.Rows.Add(new object[] { oItem.Key, Talralio.JmenoDopravce(oItem.Key), count.ToString(), DateTime.Now });
+                                        orderIndex = oShipAllDialog.dataGridOrder.Rows.Add(new object[] { oItem.Key, Balikobot.JmenoDopravce(oItem.Key), count.ToString(), DateTime.Now });
 
                                         ((DataGridViewButtonCell)oShipAllDialog.dataGridOrder["order", orderIndex]).Tag = order;
                                     }

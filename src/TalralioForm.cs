@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace TalneZo
 {
-	public partial class TalralioForm : Form
+	public partial class BalikobotForm : Form
 	{
 
 		public async Task<bool> BbSaveBBotDataHandler()
@@ -40,10 +40,10 @@ namespace TalneZo
 				}
 				else
 				{
-					shippersToLoad = Talralio.SHIPPERS_AVAILABLE;
+					shippersToLoad = Balikobot.SHIPPERS_AVAILABLE;
 				}
 
-				bool isBbApiV2 = BBotObj is TalralioV2;
+				bool isBbApiV2 = BBotObj is BalikobotV2;
 
 				var BbCiselnikFile = DbObj.GetBBCiselnikFilePathComplete(TxtBbApiName.Text, isBbApiV2);
 				var KlicCiselnikuProfilu = Functions.KlicCiselniku(TxtBbApiName.Text, isBbApiV2);
@@ -311,7 +311,7 @@ namespace TalneZo
 
 					if (Shipper.mu != null && 
 						Shipper.mu.Count > 0 && 
-						!Talralio.SHIPPERS_MU_WITHOUT_PALETTE.Contains(pair.Key))
+						!Balikobot.SHIPPERS_MU_WITHOUT_PALETTE.Contains(pair.Key))
 					{
 						var m = new Dictionary<string, string>();
 						// Only the first handling-unit group of each carrier is used; the break

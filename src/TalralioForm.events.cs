@@ -26,7 +26,7 @@ using System.Windows.Forms;
 
 namespace TalneZo
 {
-    public partial class TalralioForm : Form
+    public partial class BalikobotForm : Form
     {
         /// <summary>
         /// Runs on a serial port thread, not the UI thread; it only assembles frames from the byte
@@ -302,7 +302,7 @@ namespace TalneZo
                             {
                                 this.Activate();
                             }
-                            tabControl1.SelectTab("talralio");
+                            tabControl1.SelectTab("balikobot");
                             TxtSearchGrid.Text = text.Trim();
                             await SearchGridKeyDownWrapper(Keys.Enter, text.Trim());
                         }

@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PdfiumViewer;
 using RestSharp;
-using RestSharp.Authenticators.Digest;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Data;
 using ClosedXML.Excel;
-using static TalneZo.JsonMessages;
 using System.Data.SqlClient;
 using Google.Apis.Auth.OAuth2.Responses;
 using Google.Apis.Auth.OAuth2;
