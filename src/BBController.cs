@@ -32,7 +32,7 @@ namespace TalneZo
             }));
             HttpContext.Response.Headers.Add("X-BBAPI-User", BbApiName);
             HttpContext.Response.Headers.Add("X-Profile-Name", ProfileName);
-            return "OK = odpoved z bServeru balikobot.";
+            return HELLO_MESSAGE;
         }
 
         [Route(HttpVerbs.Get, "/picking")]

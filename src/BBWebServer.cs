@@ -216,8 +216,8 @@ namespace TalneZo
         /// <returns> Vraci True v pripade ze se podarilo spustit webserver. </returns>
         public bool RunAsync()
         {
-            EmbedIOWS.RunAsync(_cts.Token);
-            return EmbedIOWS.Listener.IsListening;
+            var runTask = EmbedIOWS.RunAsync(_cts.Token);
+            return !runTask.IsFaulted && EmbedIOWS.Listener.IsListening;
         }
 
         /// <summary>
@@ -261,8 +261,11 @@ namespace TalneZo
                         {
                             string username = bearer.Substring(0, index);
                             string password = bearer.Substring(index + 1);
-                            if (!string.IsNullOrEmpty(username) && username.Equals("<username>", StringComparison.CurrentCultureIgnoreCase)
-                                && !string.IsNullOrEmpty(password) && password.Equals("<password>", StringComparison.Ordinal))
+                            string apiName = "";
+                            string apiKey = "";
+                            Program.frm1!.Invoke(new MethodInvoker(delegate { apiName = Program.frm1!.TxtBbApiName.Text; apiKey = Program.frm1!.TxtBbApiKey.Text; }));
+                            if (!string.IsNullOrEmpty(username) && username.Equals(apiName, StringComparison.CurrentCultureIgnoreCase)
+                                && !string.IsNullOrEmpty(password) && password.Equals(apiKey, StringComparison.Ordinal))
                             {
                                 // Provádí se autentizace
                                 ret = true;

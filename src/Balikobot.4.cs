@@ -157,7 +157,7 @@ namespace TalneZo
             // Personal pickup, local delivery and branch carriers produce no labels, so an empty
             // string is returned without calling the API.
             if (shipper == SHIPPER_OSOBNI_ODBER || shipper == SHIPPER_ROZVOZ
-                || PobockyKoralkyCz.Contains(shipper) || PobockyDianaCz.Contains(shipper))
+                || PobockyTormefenCz.Contains(shipper) || PobockyGartevioCz.Contains(shipper))
             {
                 return "";
             }

@@ -297,7 +297,7 @@ namespace TalneZo
             return SHIPPERS_BRANCHES_SERVICES.ContainsKey(shipper) && SHIPPERS_BRANCHES_SERVICES[shipper].Contains(service);
         }
 
-        protected virtual async Task<Dictionary<string, object>> ZavolejOperaciAsync(string req, string CestaV1, string shipper, List<Package> packages, JToken TeloV1)
+        protected virtual async Task<Dictionary<string, dynamic>> ZavolejOperaciAsync(string req, string CestaV1, string shipper, List<Package> packages, JToken TeloV1)
         {
             return await CallAsync(req, CestaV1, TeloV1);
         }

@@ -110,7 +110,7 @@ namespace TalneZo
                     // without carrier-specific checks.
                     default:
                         foreach (var option in options)
-                            SaveOption(this, option.Key, option.Value, shipper);
+                            SaveOption(option.Key, option.Value, shipper);
                         break;
                 }
             }

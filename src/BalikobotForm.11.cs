@@ -343,7 +343,7 @@ namespace TalneZo
                     ProfileName = "Výchozí nastavení",
                     IsProfileDefault = true
                 };
-                SetObj.OtherSettings.UseBalikobotApiV2 = true;
+                SetObj.OtherSettings.UseTalralioApiV2 = true;
                 DbObj.SaveSettings(SetObj, true);
                 ListOfProfiles.Add(SetObj);
             }
@@ -420,7 +420,7 @@ namespace TalneZo
                 // Profiles without an API name contribute no code list.
                 if (!string.IsNullOrEmpty(BalikobotDataPouzitecnik))
                 {
-                    bool UseApi2 = Profil.OtherSettings != null && Profil.OtherSettings.UseBalikobotApiV2;
+                    bool UseApi2 = Profil.OtherSettings != null && Profil.OtherSettings.UseTalralioApiV2;
                     // The same API name maps to different keys and file paths depending on whether
                     // API v2 is used.
                     string Prirazeni = Functions.KlicCiselniku(BalikobotDataPouzitecnik, UseApi2);
@@ -916,7 +916,7 @@ namespace TalneZo
 
                                 restrequest.AddBody(JsonConvert.SerializeObject(requestdata), "application/json");
 
-                                string ApiKey = Convert.ToBase64String(Encoding.GetEncoding("utf-8").GetBytes("USERNAME:PASSWORD"));
+                                string ApiKey = Convert.ToBase64String(Encoding.GetEncoding("utf-8").GetBytes(TxtBbApiName.Text + ":" + TxtBbApiKey.Text));
                                 restrequest.AddParameter("Authorization", $"Basic {ApiKey}", ParameterType.HttpHeader, true);
 
 

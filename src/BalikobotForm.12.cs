@@ -13,7 +13,7 @@ namespace TalneZo
         /// when the clicked cell is enabled; clicks on the header row (RowIndex -1) are ignored by
         /// both branches.
         /// </summary>
-        private async void dataGridTable_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        private async Task dgtCellContentClickHandlerAsync(object sender, DataGridViewCellEventArgs e, bool SpustenoPoPipnutiCteckou = false, string PrinterName = "")
         {
             DataGridView grid = (DataGridView)sender;
             if (grid.Columns[e.ColumnIndex] is DataGridViewDisableButtonColumn && e.RowIndex >= 0)
@@ -1050,7 +1050,7 @@ namespace TalneZo
             }
             else if (grid.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn && e.RowIndex >= 0)
             {
-                Functions.GuParam packageFilter = new Functions.GuParam();
+                CarrierMatch packageFilter = new CarrierMatch();
                 switch (grid.Columns[e.ColumnIndex].Name)
                 {
                     case "errors":
@@ -1079,7 +1079,7 @@ namespace TalneZo
                         if (!String.IsNullOrEmpty(packageFilter.carrierId))
                         {
                             Record recordTracking = ListOfRecords[GetIdOfClickedRow(e.RowIndex)];
-                            Package balik = recordTracking.ListOfPackages.FirstOrDefault(packageFilter.Ces);
+                            Package balik = recordTracking.ListOfPackages.FirstOrDefault(packageFilter.MatchesCarrier);
                             if (balik != null && balik.track_url != null)
                             {
                                 string url = balik.track_url.ToString();
@@ -1098,7 +1098,7 @@ namespace TalneZo
                                 }
                                 else
                                 {
-                                    Package okBalik = recordTracking.ListOfPackages.FirstOrDefault(packageFilter.Cet);
+                                    Package okBalik = recordTracking.ListOfPackages.FirstOrDefault(packageFilter.MatchesSwappedCarrier);
                                     if (okBalik != null)
                                     {
                                         MessageBox.Show("Číslo " + packageFilter.carrierId + " patří k výměnné zásilce. Výměnnou zásilku nelze sledovat přes Balíkobot. Lze sledovat pouze hlavní zásilku.", "Nelze sledovat", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -346,8 +346,8 @@ namespace TalneZo
 
             return Vystup;
         }
-        async Task<string> SearchGridKeyDownWrapper(Keys KeyCode, string InputSearchString, string PrinterName,
-            bool InputSearchStringIsPohodaId, bool ShowErrorMessageIfNotFound, int PocetBaliku)
+        async Task<string> SearchGridKeyDownWrapper(Keys KeyCode, string InputSearchString, string PrinterName = "",
+            bool InputSearchStringIsPohodaId = false, bool ShowErrorMessageIfNotFound = true, int PocetBaliku = 0)
         {
             string err = "";
             if (ChkActivateScanner.Checked)

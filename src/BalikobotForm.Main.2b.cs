@@ -532,7 +532,7 @@ namespace TalneZo
                                                 }
                                                 else if (Functions.IsCydeRex(Program.frm1.TxtBbApiName.Text))
                                                 {
-                                                    var ret11 = await Webhooks.SendShipmentInfoToCydeRex(shipment, OriginalTextStatus, intStatus, stringStatus);
+                                                    var ret11 = await Webhooks.SendShipmentInfoToRalleRoShop(shipment, OriginalTextStatus, intStatus, stringStatus);
                                                     if (!string.IsNullOrEmpty(ret11))
                                                     {
                                                         OnePackageError += "Chyba při aktualizaci stavu zásilky na cyderex.cz: " + ret11 + Environment.NewLine;
@@ -575,7 +575,7 @@ namespace TalneZo
                                                 {
                                                     using (new HourGlass())
                                                     {
-                                                        var ret11 = await Webhooks.SendShipmentInfoPiccolino(shipment);
+                                                        var ret11 = await Webhooks.SendShipmentInfoTalrivo(shipment);
                                                         if (!string.IsNullOrEmpty(ret11))
                                                         {
                                                             OnePackageError += "Chyba při aktualizaci stavu zásilky na Piccolino: " + ret11 + Environment.NewLine;
@@ -743,10 +743,10 @@ namespace TalneZo
                                                     // Despite its name, this variable holds the FlexiBee
                                                     // label derived from the status, and it is passed on
                                                     // as the label.
-                                                    string mailErrPDF = FlexiBeeObj.ConvertBalikobotStatusIdToFlexiBeeLabel(intStatus, stringStatus);
+                                                    string mailErrPDF = FlexiBeeObj.ConvertTalralioStatusIdToFlexiBeeLabel(intStatus, stringStatus);
                                                     if (Functions.IsLanvalia(Program.frm1.TxtBbApiName.Text))
                                                     {
-                                                        mailErrPDF = FlexiBee.GetLanvaliaLabel(shipment.ShipperCode, mailErrPDF);
+                                                        mailErrPDF = FlexiBee.GetKolorkyLabel(shipment.ShipperCode, mailErrPDF);
                                                     }
                                                     try
                                                     {
@@ -1007,7 +1007,7 @@ namespace TalneZo
                                                 msg.Body += "Počet zkontrolovaných zásilek je " + NrOfCheckedPackages.ToString() + "." + Environment.NewLine;
                                                 msg.Body += "Počet doručených zásilek je " + NrOfDeliveredPackages.ToString() + ".";
                                                 System.Net.Mail.Attachment data = new System.Net.Mail.Attachment(CsvFileName, "application/octet-stream");
-                                                System.Net.Mail.ContentDisposition disposition = data.ContentDisposition;
+                                                System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
                                                 disposition.FileName = "balikobot_report.csv";
                                                 data.Name = "balikobot_report.csv";
                                                 msg.Attachments.Add(data);

@@ -18,7 +18,7 @@ namespace TalneZo
     public class BalikobotV2 : Balikobot // třída implementující API v2 balikobota
     {
         private readonly RestClient _BBRestSharpClientV2; //klient pro rest api balikobota ve verzi v2
-        private string apiUrlV2 = "https://apiv2.balikobot.cz";
+        private string apiUrlV2 = NactiApiUrl(API_URL_V2_PROMENNA, "https://apiv2.balikobot.cz");
 
         // služby jednotlivých dopravců, které mají pobočky
         private readonly Dictionary<string, List<string>> SluzbySPobockami = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
@@ -447,7 +447,7 @@ namespace TalneZo
             return false;
         }
 
-        public async override Task<(Dictionary<string, string> Sluzby, bool IsParcelActivated, bool IsCargoActivated)> GetServicesAsync(string shipper)
+        public async override Task<(Dictionary<string, string> ret, bool IsParcelActivated, bool IsCargoActivated)> GetServicesAsync(string shipper)
         {
             if (string.IsNullOrEmpty(shipper) || (!GetShippers().Contains(shipper)))
             {
@@ -754,7 +754,7 @@ namespace TalneZo
             return PocetV2 > 0;
         }
 
-        protected override async Task<Dictionary<string, object>> ZavolejOperaciAsync(string req, string CestaV1, string shipper, List<Package> packages, JToken TeloV1)
+        protected override async Task<Dictionary<string, dynamic>> ZavolejOperaciAsync(string req, string CestaV1, string shipper, List<Package> packages, JToken TeloV1)
         {
             if (!JeDavkaV2(packages))
             {

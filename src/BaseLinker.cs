@@ -9,7 +9,6 @@ namespace TalneZo
     using System.Windows.Forms;
     using System.Threading.Tasks;
     using Newtonsoft.Json;
-    using FenretoWareLib;
     using Newtonsoft.Json.Linq;
     using System.Net;
     using static Program;
@@ -18,12 +17,7 @@ namespace TalneZo
     using System.Net.Http;
     using System.Globalization;
     using System.Net.Http.Headers;
-    using Google.Apis.Gmail.v1;
-    using static Google.Apis.Gmail.v1.UsersResource.LabelsResource;
-    using static Google.Apis.Gmail.v1.UsersResource.LabelsResource.ListRequest;
-    using Google.Apis.Gmail.v1.Data;
     using LiteDB;
-    using PointTypeClassNamespace;
 
     public class BaseLinker
     {
@@ -79,11 +73,11 @@ namespace TalneZo
             return IC;
         }
 
-        public void SetBLParams(string Server, string Token, string IC, bool lUseDatesInterval, bool ControlEmptyValue)
+        public void SetBLParams(string Server, string Token, string IC, bool lUseDatesInterval, bool save = false)
         {
             // The checks run only when asked. Without them, empty values are stored and an empty
             // token is simply not sent.
-            if (ControlEmptyValue)
+            if (save)
             {
                 if (string.IsNullOrEmpty(Server))
                 {

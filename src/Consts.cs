@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using static TalneZo.Db;
 
 namespace TalneZo
 {

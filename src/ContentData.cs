@@ -166,7 +166,7 @@ namespace TalneZo {
         /// <param name="colName">Název sloupce</param>
         /// <param name="type">Typ předávaný jako .NET ze kterého se odvádí analýza rozpointování do správného typu např. (int)</param>
         /// <returns></returns>
-        public static object GetValueFromCell(DataGridView dgw, int row, string colName, Type type)
+        public static dynamic GetValueFromCell(DataGridView dgw, int row, string colName, Type type)
         {
             // Stays null only when the type is none of string, int, float, DateTime or bool.
             // Callers must cast the result to the same type they passed in.

@@ -97,11 +97,11 @@ namespace TalneZo
             return DbName;
         }
 
-        public void SetCyrilorParams(string Server, string User, string Pass, string Database, string Prefix, bool lUseDatesInterval, bool ControlEmptyValue)
+        public void SetCyrilorParams(string Server, string User, string Pass, string Database, string Prefix, bool lUseDatesInterval, bool save = false)
         {
             // Values are checked only when asked to. Otherwise empty values are stored as given
             // and no client is created without a server.
-            if (ControlEmptyValue)
+            if (save)
             {
                 if (string.IsNullOrEmpty(Server))
                 {

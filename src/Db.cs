@@ -277,7 +277,7 @@ namespace TalneZo
         {
             if (this.IsLiteDb())
             {
-                DbLite.ShrinkInvoicesDb();
+                DbLite.ShrinkOrdersDb();
             }
             else if (this.IsMongoDb())
             {
@@ -292,7 +292,7 @@ namespace TalneZo
         {
             if (this.IsLiteDb())
             {
-                DbLite.ShrinkInvoicesDb();
+                DbLite.ShrinkVydejkyDb();
             }
             else if (this.IsMongoDb())
             {
@@ -303,7 +303,7 @@ namespace TalneZo
         {
             if (this.IsLiteDb())
             {
-                DbLite.ShrinkInvoicesDb();
+                DbLite.ShrinkIndividualDb();
             }
             else if (this.IsMongoDb())
             {
@@ -596,8 +596,26 @@ namespace TalneZo
             return 0;
         }
 
+        /// <summary>
+        /// True when the record's destination country is given as a two-letter ISO code, the
+        /// form the grid search with a country limit can compare.
+        /// </summary>
+        public bool AllowedCountryIsSpecifed(string countryIso)
+        {
+            string iso = countryIso?.Trim();
+            return !string.IsNullOrEmpty(iso) && iso.Length == 2 && iso.All(char.IsLetter);
+        }
+
         public bool UpdateWeight(Record RecordId, float Weight, bool SaveActualDatetime)
         {
+            if (IsLiteDb())
+            {
+                return DbLite.UpdateWeight(RecordId.Id, Weight, SaveActualDatetime);
+            }
+            else if (IsMongoDb())
+            {
+                return DbMongo.UpdateWeight(RecordId.MongoId, Weight, SaveActualDatetime);
+            }
             return false;
         }
         /// <summary>
@@ -654,7 +672,7 @@ namespace TalneZo
             return null;
         }
 
-        public List<Record> ReadCreatedRecordsByDates(DateTime fromDate, DateTime toDate, string ProfileName, DbType Database, bool ThrowExceptionIfDbNotExists)
+        public List<Record> ReadCreatedRecordsByDates(DateTime fromDate, DateTime toDate, string ProfileName, DbType Database, bool ThrowExceptionIfDbNotExists = false)
         {
             if (IsLiteDb())
             {
@@ -791,7 +809,7 @@ namespace TalneZo
             // The local settings file is always created or opened, then closed at once by the
             // using block, even when settings come from the cloud. Local settings such as
             // SettingsLocal are always kept in the file.
-            using (DbLite DbLiteTemp = DbLite.CreateSettingsDbUsing(CreateCollection))
+            using (LiteDatabase DbLiteTemp = DbLite.CreateSettingsDbUsing(CreateCollection))
             {
             }
             // Cloud settings are chosen by their own setting, not by IsMongoDb. Settings can

@@ -37,8 +37,8 @@ namespace TalneZo
 		private string LocalSettingsDir;
 		
 		private const string DB_PASS = ";Password=<SETTINGS_DB_PASSWORD>";
-        private const string SHARED_MODE = ";Mode=Shared";
-		private const string READONLY_MODE = ";Mode=ReadOnly";
+        private const string SHARED_MODE = ";Connection=shared"; // LiteDB 5: the v4 key Mode=Shared is ignored
+		private const string READONLY_MODE = ";Connection=shared;ReadOnly=true"; // LiteDB 5: the v4 key Mode=ReadOnly is ignored
 		private const int UPGATES_CACHE_KEEP_DAYS_AFTER_SVOZ = 7;
 
 		public DbLite()
@@ -140,20 +140,22 @@ namespace TalneZo
 			{
 				using (var OrdDb = CreateDb(DbGetConnectionString(database, false)))
 				{
-					LiteCollection<Record> OrdCol = GetCollectionUsing(database, OrdDb)
+					ILiteCollection<Record> OrdCol = GetCollectionUsing(database, OrdDb)
 						?? throw new Exception("Databáze '" + database.ToString() + "' pravděpodobně neexistuje.");
 
 					// The cutoff sits one day beyond the interval: with DateInterval 30 it is now
 					// minus 31 days, so only records collected before that moment are deleted.
 					DateTime LimitDate = DateTime.Now.AddDays(-1 * DateInterval - 1);
+					// LiteDB 5 cannot translate DateTime.MinValue inside the expression; a captured local works.
+					DateTime MinDate = DateTime.MinValue;
 
 					// Only collected records are removed: a pickup must exist (a positive order_id
 					// or a non-empty order_id_v2) and have a real internal date older than the
 					// cutoff.
-					System.Linq.Expressions.Expression<Func<Record, bool>> Exp = x => x.Svoz != null && (x.Svoz.order_id > 0 || (x.Svoz.order_id_v2 != null && x.Svoz.order_id_v2 != "")) && x.Svoz.date_internal != null && x.Svoz.date_internal > DateTime.MinValue && x.Svoz.date_internal < LimitDate;
+					System.Linq.Expressions.Expression<Func<Record, bool>> Exp = x => x.Svoz != null && (x.Svoz.order_id > 0 || (x.Svoz.order_id_v2 != null && x.Svoz.order_id_v2 != "")) && x.Svoz.date_internal != null && x.Svoz.date_internal > MinDate && x.Svoz.date_internal < LimitDate;
 					List<Record> RecordsToDelete = OrdCol.Find(Exp, 0, Int32.MaxValue)?.ToList();
 
-					LiteCollection<RecordAggregated> AggregatedCol = GetAggregatedCollection(database, OrdDb);
+					ILiteCollection<RecordAggregated> AggregatedCol = GetAggregatedCollection(database, OrdDb);
 					if (AggregatedCol != null)
 					{
 						// The same filter is rewritten for the aggregated collection, because
@@ -166,12 +168,12 @@ namespace TalneZo
 						RecordsToDelete = ReadChildrenRecordsAndMergeWithMainList(RecordsToDelete, ListOfAggr, OrdCol);
 
 						if (ListOfAggr != null && ListOfAggr.Count() > 0)
-							AggregatedCol.Delete(Query.In("_id", ListOfAggr.Select(x => new BsonValue(x.AggregatedId)).ToArray()));
+							AggregatedCol.DeleteMany(Query.In("_id", ListOfAggr.Select(x => new BsonValue(x.AggregatedId)).ToArray()));
 					}
 
 					// Any failure inside, including a null ID list, reaches the catch and is
 					// reported as a missing database.
-					return OrdCol.Delete(Query.In("_id", RecordsToDelete?.Select(x => new BsonValue(x.Id))?.ToArray()));
+					return OrdCol.DeleteMany(Query.In("_id", RecordsToDelete?.Select(x => new BsonValue(x.Id))?.ToArray()));
 				}
 			}
 			catch (Exception) { throw new Exception("Databáze '" + database.ToString() + "' pravděpodobně neexistuje."); }
@@ -183,7 +185,7 @@ namespace TalneZo
 			{
 				if (InvDb == null) return;
 
-				InvDb.Shrink();
+				InvDb.Rebuild();
 			}
 		}
 
@@ -193,7 +195,7 @@ namespace TalneZo
 			{
 				if (OrdDb == null) return;
 
-				OrdDb.Shrink();
+				OrdDb.Rebuild();
 			}
 		}
 
@@ -203,7 +205,7 @@ namespace TalneZo
 			{
 				if (VydejDb == null) return;
 
-				VydejDb.Shrink();
+				VydejDb.Rebuild();
 			}
 		}
 
@@ -213,7 +215,7 @@ namespace TalneZo
 			{
 				if (IndivDb == null) return;
 
-				IndivDb.Shrink();
+				IndivDb.Rebuild();
 			}
 		}
 
@@ -225,7 +227,7 @@ namespace TalneZo
 
 		private void ShrinkSettingsDbUsing(LiteDatabase db)
 		{
-			db?.Shrink();
+			db?.Rebuild();
 		}
 
 		/// <summary>
@@ -458,12 +460,12 @@ namespace TalneZo
 			cols.EnsureIndex(x => x.ProfileName, true);
 		}
 
-		private LiteCollection<Settings> GetSettingsCollectionUsing(LiteDatabase SetDb)
+		private ILiteCollection<Settings> GetSettingsCollectionUsing(LiteDatabase SetDb)
 		{
 			return SetDb.GetCollection<Settings>("Settings");
 		}
 
-		private LiteCollection<SettingsLocal> GetSettingsLocalCollection(LiteDatabase SetDb)
+		private ILiteCollection<SettingsLocal> GetSettingsLocalCollection(LiteDatabase SetDb)
 		{
 			return SetDb.GetCollection<SettingsLocal>("SettingsLocal");
 		}
@@ -578,7 +580,7 @@ namespace TalneZo
 
 			using (LiteDatabase db = CreateSettingsDbUsing(false))
 			{
-				LiteCollection<SettingsLocal> col = GetSettingsLocalCollection(db);
+				ILiteCollection<SettingsLocal> col = GetSettingsLocalCollection(db);
 
 				// An Id of zero or less means the settings were never stored. The new Id is
 				// written back only after a successful insert.
@@ -672,8 +674,9 @@ namespace TalneZo
 				sett.Upgates.PairingCode = "";
 			}
 
-			// BalikobotData is cleared before saving and is not restored afterwards, so the
-			// caller's object loses it.
+			// BalikobotData (the carrier code list, kept in its own file) is not written into the
+			// settings file; it is put back in finally, so the caller's object keeps it.
+			Dictionary<string, Shipper> bbData = sett.BalikobotData;
 			sett.BalikobotData = null;
 
 			// The finally block puts the plain values back after a return or an exception, so the
@@ -682,7 +685,7 @@ namespace TalneZo
 			{
 				using (LiteDatabase db = CreateSettingsDbUsing(false))
 				{
-					LiteCollection<Settings> col = GetSettingsCollectionUsing(db);
+					ILiteCollection<Settings> col = GetSettingsCollectionUsing(db);
 
 					// ForceInsert always inserts and then updates the string ID from the new Id.
 					// Without it, Upsert decides between insert and update by Id.
@@ -708,6 +711,7 @@ namespace TalneZo
 				sett.PohodaSettings[frm1.txtPohodaPass.Name] = s2;
 				sett.EmailSettings.SmtpPassword = passSmtp;
 				sett.SmsSettings.ApplicationToken = appToken;
+				sett.BalikobotData = bbData;
 				if (sett.Upgates != null)
 				{
 					sett.Upgates.APIUser = sUser;
@@ -863,7 +867,7 @@ namespace TalneZo
 			}
 		}
 
-		private List<Record> ReadRecordsByIdMany(LiteCollection<Record> col, HashSet<int> ListOfIds)
+		private List<Record> ReadRecordsByIdMany(ILiteCollection<Record> col, HashSet<int> ListOfIds)
 		{
 			return Record.UpdateStringIdWithId(col?.Include(x => x.RecordAggregated)?.Find(Query.In("_id", ListOfIds?.Select(x => new BsonValue(x))?.ToArray()), 0, Int32.MaxValue)?.ToList());
 		}
@@ -927,7 +931,7 @@ namespace TalneZo
 			// strings to be set.
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(Db.DbType.Orders, true)))
 			{
-				LiteCollection<UpgatesOrderCacheEntry> col = db.GetCollection<UpgatesOrderCacheEntry>("UpgatesOrderCache");
+				ILiteCollection<UpgatesOrderCacheEntry> col = db.GetCollection<UpgatesOrderCacheEntry>("UpgatesOrderCache");
 
 				// The cache id is "scope_number", so the same order number under two installation
 				// scopes gives two separate entries.
@@ -965,7 +969,7 @@ namespace TalneZo
 			{
 				using (LiteDatabase db = CreateDb(DbGetConnectionString(Db.DbType.Orders, false)))
 				{
-					LiteCollection<UpgatesOrderCacheEntry> col = db.GetCollection<UpgatesOrderCacheEntry>("UpgatesOrderCache");
+					ILiteCollection<UpgatesOrderCacheEntry> col = db.GetCollection<UpgatesOrderCacheEntry>("UpgatesOrderCache");
 
 					foreach (var item in Entries)
 					{
@@ -1074,8 +1078,9 @@ namespace TalneZo
 		{
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, false)))
 			{
-				LiteCollection<Record> Col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
-				Expression<Func<Record, bool>> Exp1 = x => x.ListOfPackages != null && (x.DateCreated == null || x.DateCreated == DateTime.MinValue);
+				ILiteCollection<Record> Col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+				DateTime MinDate = DateTime.MinValue;
+				Expression<Func<Record, bool>> Exp1 = x => x.ListOfPackages != null && (x.DateCreated == null || x.DateCreated == MinDate);
 				List<Record> TestItems = Col.Find(Exp1, 0, Int32.MaxValue)?.ToList();
 				// Only the records at odd positions in the result are rewritten.
 				List<Record> TestItems2 = TestItems.Where((item, index) => index % 2 != 0).ToList();
@@ -1122,7 +1127,7 @@ namespace TalneZo
 
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
 				// The zero test uses the clone's Id, which is the caller's Id. A new Id is copied
 				// back to the caller only after a successful insert.
 				if (oNoAddress.Id == 0)
@@ -1190,7 +1195,7 @@ namespace TalneZo
 
 				using (LiteDatabase db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, false)))
 				{
-					LiteCollection<Record> Col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+					ILiteCollection<Record> Col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
 					if (RecordsToInsert != null && RecordsToInsert.Count() > 0)
 					{
 						// Insert assigns Ids to the cloned records. They are then matched back to
@@ -1256,7 +1261,7 @@ namespace TalneZo
 
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(dbType, false)))
 			{
-				LiteCollection<RecordAggregated> col = GetAggregatedCollection(dbType, db);
+				ILiteCollection<RecordAggregated> col = GetAggregatedCollection(dbType, db);
 				
 				if (SaveActualDatetime)
 				{
@@ -1285,7 +1290,7 @@ namespace TalneZo
 			bool TmpResult = false;
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(dbType, false)))
 			{
-				LiteCollection<RecordAggregated> col = GetAggregatedCollection(dbType, db);
+				ILiteCollection<RecordAggregated> col = GetAggregatedCollection(dbType, db);
 				RecordAggregated ExistingAggrRecord = col.FindById(RecordAggregated.AggregatedId);
 				if (ExistingAggrRecord != null)
 				{
@@ -1385,7 +1390,7 @@ namespace TalneZo
 			bool TmpResult = false;
 			if (RecordWithAggregated != null && RecordWithAggregated.RecordAggregated != null)
 			{
-				LiteCollection<RecordAggregated> col = GetAggregatedCollection(dbType, db);
+				ILiteCollection<RecordAggregated> col = GetAggregatedCollection(dbType, db);
 				RecordAggregated ExistingAggrRecord = col.FindById(RecordWithAggregated.RecordAggregated.AggregatedId);
 
 				if (ExistingAggrRecord != null)
@@ -1450,7 +1455,7 @@ namespace TalneZo
 		private bool UpdateParentRecordWithAggregatedRecord(Db.DbType dbType, LiteDatabase db, Record RecordWithAggregated, RecordAggregated RecordAggregated, bool SaveActualDatetime)
 		{
 			bool TmpResult = false;
-			LiteCollection<Record> ColWithAgg = GetCollectionUsing(dbType, db);
+			ILiteCollection<Record> ColWithAgg = GetCollectionUsing(dbType, db);
 			// The parent is reloaded from the database, so only its aggregate link and save stamp
 			// change, not its other fields.
 			Record ExistingRecord = ColWithAgg.FindById(RecordWithAggregated.Id);
@@ -1480,7 +1485,7 @@ namespace TalneZo
 		/// <summary>
 		/// vrati collection spojenych (agregovanych) zasilek
 		/// </summary>
-		private LiteCollection<RecordAggregated> GetAggregatedCollection(Db.DbType dbType, LiteDatabase db)
+		private ILiteCollection<RecordAggregated> GetAggregatedCollection(Db.DbType dbType, LiteDatabase db)
 		{
 			return db?.GetCollection<RecordAggregated>("Aggregated");
 		}
@@ -1488,9 +1493,9 @@ namespace TalneZo
 		/// <summary>
 		/// vrati collection bud zasilek, nebo jen objednavek (NEAGREGOVYCH)
 		/// </summary>
-		private LiteCollection<Record> GetCollectionUsing(Db.DbType dbType, LiteDatabase db)
+		private ILiteCollection<Record> GetCollectionUsing(Db.DbType dbType, LiteDatabase db)
 		{
-			LiteCollection<Record> col = null;
+			ILiteCollection<Record> col = null;
 			if (dbType == Db.DbType.Orders)
 			{
 				col = db?.GetCollection<Record>("Orders");
@@ -1518,7 +1523,7 @@ namespace TalneZo
 			bool TmpResult = false;
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
 				Record ToUpdate = col.FindById(RecordId);
 				if (ToUpdate != null)
 				{
@@ -1540,7 +1545,7 @@ namespace TalneZo
 			int TmpResult = 0;
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
 				List<Record> ToUpdate = col?.Find(Query.In("_id", Records?.Select(x => new BsonValue(x))?.ToArray()), 0, Int32.MaxValue)?.ToList();
 				if (ToUpdate != null)
 				{
@@ -1559,7 +1564,7 @@ namespace TalneZo
 			bool TmpResult = false;
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
 				Record ToUpdate = col.FindById(RecordId);
 				if (ToUpdate != null && ToUpdate.Options != null)
 				{
@@ -1584,13 +1589,19 @@ namespace TalneZo
 			int TmpResult = 0;
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
 				List<Record> RecordsToBeUpdated = col?.Include(x => x.RecordAggregated)?.Find(Query.In("_id", ListOfRecordsWithStatuses?.Select(x => new BsonValue(x.Id))?.ToArray()), 0, Int32.MaxValue)?.ToList();
 				HashSet<RecordAggregated> AggregatedToUpdate = new HashSet<RecordAggregated>();
 
-				// Records are paired by position, so this relies on the database returning them in
-				// the same order as the input list. Nothing is changed unless both lists have the
-				// same length.
+				// LiteDB returns the records in _id order, so they are put into the order of the
+				// input list first; the pairing below is by position. Nothing is changed unless
+				// both lists have the same length.
+				if (RecordsToBeUpdated != null && ListOfRecordsWithStatuses != null)
+				{
+					Dictionary<int, Record> RecordsById = RecordsToBeUpdated.ToDictionary(x => x.Id);
+					if (ListOfRecordsWithStatuses.All(x => RecordsById.ContainsKey(x.Id)))
+						RecordsToBeUpdated = ListOfRecordsWithStatuses.Select(x => RecordsById[x.Id]).ToList();
+				}
 				if (RecordsToBeUpdated != null && ListOfRecordsWithStatuses?.Count() == RecordsToBeUpdated.Count())
 				{
 					for (int i = 0; i < ListOfRecordsWithStatuses.Count(); i++)
@@ -1644,7 +1655,7 @@ namespace TalneZo
 		{
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
 				// The record is detached from its aggregate before deletion, so an aggregate whose
 				// last child goes is deleted too.
 				DeleteAggregatedRecordFromDb(db, frm1.DbObj.ActualDatabase, o, false, false);
@@ -1659,14 +1670,14 @@ namespace TalneZo
 		{
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
 				foreach (Record rec in records)
 				{
 					// Each record is detached from its aggregate one by one before the bulk delete
 					// by Id.
 					DeleteAggregatedRecordFromDb(db, frm1.DbObj.ActualDatabase, rec, false, false);
 				}
-				return col.Delete(Query.In("_id", records?.Select(x => new BsonValue(x.Id))?.ToArray()));
+				return col.DeleteMany(Query.In("_id", records?.Select(x => new BsonValue(x.Id))?.ToArray()));
 			}
 		}
 
@@ -1684,7 +1695,7 @@ namespace TalneZo
 		{
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(Db.DbType.Individual, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
+				ILiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
 				Record o = col?.FindById(RecordId);
 				if (o != null)
 				{
@@ -1703,7 +1714,7 @@ namespace TalneZo
 
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(Db.DbType.Individual, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
+				ILiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
 				List<Record> ToUpdate = col?.Find(Query.In("_id", Records?.Select(x => new BsonValue(x))?.ToArray()), 0, Int32.MaxValue)?.ToList();
 				if (ToUpdate != null)
 				{
@@ -1730,7 +1741,7 @@ namespace TalneZo
 		{
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(Db.DbType.Individual, true)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
+				ILiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
 				return Record.UpdateStringIdWithId(col?.Find(Query.In("_id", ListOfIds.Select(x => new BsonValue(x)).ToArray()), 0, Int32.MaxValue)?.ToList());
 			}
 		}
@@ -1750,7 +1761,7 @@ namespace TalneZo
 
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(Db.DbType.Individual, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
+				ILiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
 				if (o.Id == 0)
 				{
 					int i = col.Insert(o);
@@ -1793,7 +1804,7 @@ namespace TalneZo
 
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(Db.DbType.Individual, false)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
+				ILiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
 
 				if (RecordsToBeUpdated != null && RecordsToBeUpdated.Count() > 0 && col.Update(RecordsToBeUpdated) == RecordsToBeUpdated.Count())
 				{
@@ -1830,7 +1841,7 @@ namespace TalneZo
 
 			using (LiteDatabase db = CreateDb(DbGetConnectionString(Db.DbType.Individual, true)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
+				ILiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
 				// An empty text matches every record in the date and profile range. With text and
 				// no search flag, every field is searched. Otherwise only the selected groups are
 				// searched.
@@ -1862,7 +1873,10 @@ namespace TalneZo
                      : false)))
                     : true);
 
-				ListOfRecord = col?.Find(Exp1, 0, Int32.MaxValue)?.ToList();
+				// LiteDB 5 cannot translate the text search (Any over ListOfPackages, the ?: parts),
+				// so the database is asked by date and profile only and Exp1 is applied in memory.
+				Expression<Func<Record, bool>> ExpDb = r => r.IssueDate >= dateFrom && r.IssueDate <= dateTo && (string.IsNullOrEmpty(r.ProfileName) || r.ProfileName.Equals(ProfileName, StringComparison.OrdinalIgnoreCase));
+				ListOfRecord = col?.Find(ExpDb, 0, Int32.MaxValue)?.Where(Exp1.Compile())?.ToList();
 				Record.UpdateStringIdWithId(ListOfRecord);
 			}
 
@@ -1876,7 +1890,7 @@ namespace TalneZo
 			{
 				using (LiteDatabase db = CreateDb(DbGetConnectionString(Db.DbType.Individual, true)))
 				{
-					LiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
+					ILiteCollection<Record> col = GetCollectionUsing(Db.DbType.Individual, db);
 
 					// vyberu podle filtru...
 					Expression<Func<Record, bool>> Exp1 = x => ListofIds.Contains(x.Id) && (string.IsNullOrEmpty(x.ProfileName) || x.ProfileName.Equals(ProfileName, StringComparison.OrdinalIgnoreCase));
@@ -1905,7 +1919,7 @@ namespace TalneZo
 
 			using (var db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, true)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
 				// The two excluded shipper codes are never tracked for delivery.
 				Expression<Func<Record, bool>> Exp1 = x => x.PackageDelivered != true && x.Svoz != null &&
 					x.Svoz.date_internal != null && x.Svoz.date_internal >= StartDate && x.ShipperCode != "osobni_odber" && x.ShipperCode != "rozvoz" &&
@@ -1913,7 +1927,7 @@ namespace TalneZo
 
 				ListOfOrders = col?.Find(Exp1, 0, Int32.MaxValue)?.ToList();
 
-				LiteCollection<RecordAggregated> colAggr = GetAggregatedCollection(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<RecordAggregated> colAggr = GetAggregatedCollection(frm1.DbObj.ActualDatabase, db);
 				if (colAggr != null)
 				{
 					ListOfOrders = ReadChildrenRecordsAndMergeWithMainList(ListOfOrders, colAggr.Find(Db.ConvertExpressionToRecordAggregated(Exp1), 0, Int32.MaxValue)?.ToList(), col);
@@ -1950,12 +1964,12 @@ namespace TalneZo
 
 			using (var db = CreateDb(DbGetConnectionString(frm1.DbObj.ActualDatabase, true)))
 			{
-				LiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<Record> col = GetCollectionUsing(frm1.DbObj.ActualDatabase, db);
 
 
 				ListOfOrders = col?.Find(Filter, 0, Int32.MaxValue)?.ToList();
 
-				LiteCollection<RecordAggregated> colAggr = GetAggregatedCollection(frm1.DbObj.ActualDatabase, db);
+				ILiteCollection<RecordAggregated> colAggr = GetAggregatedCollection(frm1.DbObj.ActualDatabase, db);
 				if (colAggr != null)
 				{
 					ListOfOrders = ReadChildrenRecordsAndMergeWithMainList(ListOfOrders, colAggr.Find(Db.ConvertExpressionToRecordAggregated(Filter), 0, Int32.MaxValue)?.ToList(), col);
@@ -1983,7 +1997,7 @@ namespace TalneZo
 			{
 				using (var db = CreateDb(DbGetConnectionString(Database, true)))
 				{
-					LiteCollection<Record> col = GetCollectionUsing(Database, db);
+					ILiteCollection<Record> col = GetCollectionUsing(Database, db);
 
 					// With ThrowExceptionIfDbNotExists false, a missing collection or any error
 					// returns an empty list instead.
@@ -2004,7 +2018,7 @@ namespace TalneZo
 
 						ListOfOrders = col.Find(Exp1, 0, Int32.MaxValue)?.ToList();
 
-						LiteCollection<RecordAggregated> colAggr = GetAggregatedCollection(Database, db);
+						ILiteCollection<RecordAggregated> colAggr = GetAggregatedCollection(Database, db);
 						if (colAggr != null)
 						{
 							ListOfOrders = ReadChildrenRecordsAndMergeWithMainList(ListOfOrders, colAggr.Find(Db.ConvertExpressionToRecordAggregated(Exp1), 0, Int32.MaxValue)?.ToList(), col);
@@ -2032,7 +2046,7 @@ namespace TalneZo
 		/// Z agregatu vezme ID jejich zaznamu (childrenu), nacte je z DB
 		/// a do vstupniho listu prida ty, ktere v nem jeste nejsou.
 		/// </summary>
-		private List<Record> ReadChildrenRecordsAndMergeWithMainList(List<Record> ExistingRecords, List<RecordAggregated> AggregatedRecords, LiteCollection<Record> col)
+		private List<Record> ReadChildrenRecordsAndMergeWithMainList(List<Record> ExistingRecords, List<RecordAggregated> AggregatedRecords, ILiteCollection<Record> col)
 		{
 			HashSet<string> ListOfChildrensIds = new HashSet<string>();
 
@@ -2079,7 +2093,7 @@ namespace TalneZo
 			{
 				using (var db = CreateDb(DbGetConnectionString(database, true)))
 				{
-					LiteCollection<Record> col = GetCollectionUsing(database, db)
+					ILiteCollection<Record> col = GetCollectionUsing(database, db)
 						?? throw new Exception("Databáze '" + database.ToString() + "' pravděpodobně neexistuje.");
 
 					DateTime StartDate = fromDate.Date;
@@ -2091,7 +2105,7 @@ namespace TalneZo
 						&& !x.IsB2A && (string.IsNullOrEmpty(x.ProfileName) || x.ProfileName.Equals(ProfileName, StringComparison.OrdinalIgnoreCase));
 
 					List<Record> ListOfOrders = col.Find(Exp1, 0, Int32.MaxValue)?.ToList();
-					LiteCollection<RecordAggregated> colAggr = GetAggregatedCollection(database, db);
+					ILiteCollection<RecordAggregated> colAggr = GetAggregatedCollection(database, db);
 					if (colAggr != null)
 					{
 						ListOfOrders = ReadChildrenRecordsAndMergeWithMainList(ListOfOrders, colAggr.Find(Db.ConvertExpressionToRecordAggregated(Exp1), 0, int.MaxValue)?.ToList(), col);
@@ -2113,7 +2127,7 @@ namespace TalneZo
 			{
 				using (var db = CreateDb(DbGetConnectionString(database, true)))
 				{
-					LiteCollection<Record> col = GetCollectionUsing(database, db)
+					ILiteCollection<Record> col = GetCollectionUsing(database, db)
 						?? throw new Exception("Databáze '" + database.ToString() + "' pravděpodobně neexistuje.");
 
 					DateTime StartDate = fromDate.Date;
@@ -2122,7 +2136,7 @@ namespace TalneZo
 					Expression<Func<Record, bool>> Exp1 = x => x.DatePrinted != null && x.DatePrinted >= StartDate && x.DatePrinted <= StopDate && (string.IsNullOrEmpty(x.ProfileName) || x.ProfileName.Equals(ProfileName, StringComparison.OrdinalIgnoreCase));
 
 					List<Record> ListOfOrders = col.Find(Exp1, 0, Int32.MaxValue)?.ToList();
-					LiteCollection<RecordAggregated> colAggr = GetAggregatedCollection(database, db);
+					ILiteCollection<RecordAggregated> colAggr = GetAggregatedCollection(database, db);
 					if (colAggr != null)
 					{
 						ListOfOrders = ReadChildrenRecordsAndMergeWithMainList(ListOfOrders, colAggr.Find(Db.ConvertExpressionToRecordAggregated(Exp1), 0, Int32.MaxValue)?.ToList(), col);

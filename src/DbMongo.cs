@@ -899,11 +899,11 @@ namespace TalneZo
 
             // The dictionary key is the Name of the form control, so renaming that control changes
             // which entry gets encrypted and restored.
-            if (sett.TalralioSettings.ContainsKey(Program.frm1.TxtBbApiKey.Name))
+            if (sett.BalikobotSettings.ContainsKey(Program.frm1.TxtBbApiKey.Name))
             {
-                sett.TalralioSettings["bb_key_encrypted"] = Functions.EncryptStringMongo(sett.TalralioSettings[Program.frm1.TxtBbApiKey.Name], "BB_KEY_ENCRYPTED");
-                talralioPass = sett.TalralioSettings[Program.frm1.TxtBbApiKey.Name];
-                sett.TalralioSettings[Program.frm1.TxtBbApiKey.Name] = "";
+                sett.BalikobotSettings["bb_key_encrypted"] = Functions.EncryptStringMongo(sett.BalikobotSettings[Program.frm1.TxtBbApiKey.Name], "BB_KEY_ENCRYPTED");
+                talralioPass = sett.BalikobotSettings[Program.frm1.TxtBbApiKey.Name];
+                sett.BalikobotSettings[Program.frm1.TxtBbApiKey.Name] = "";
             }
             if (sett.PohodaSettings.ContainsKey(Program.frm1.txtPohodaPass.Name))
             {
@@ -941,9 +941,10 @@ namespace TalneZo
             powspassword = sett.OtherSettings.PohodaSQL_SQLAutentifPass;
             sett.OtherSettings.PohodaSQL_SQLAutentifPass = "";
 
-            // TalralioData is never stored and is not restored in finally, so the caller's object
-            // leaves this method without it.
-            sett.TalralioData = null;
+            // BalikobotData (the carrier code list) is not stored; it is put back in finally, so
+            // the caller's object keeps it.
+            Dictionary<string, Shipper> bbData = sett.BalikobotData;
+            sett.BalikobotData = null;
 
             try
             {
@@ -1022,10 +1023,11 @@ namespace TalneZo
                     sett.CopyErasedDataBackFromUserProfileToGlobalProfile(settUser);
                 }
 
-                sett.TalralioSettings[Program.frm1.TxtBbApiKey.Name] = talralioPass;
+                sett.BalikobotSettings[Program.frm1.TxtBbApiKey.Name] = talralioPass;
                 sett.PohodaSettings[Program.frm1.txtPohodaPass.Name] = pohodaPass;
                 sett.EmailSettings.SmtpPassword = smtpPassword;
                 sett.SmsSettings.ApplicationToken = smsApplicationToken;
+                sett.BalikobotData = bbData;
                 sett.FlexiBee.Pass = flexiBeePass;
                 sett.OtherSettings.AutomatShoptetPass = automatShoptetPass;
 
@@ -1100,9 +1102,9 @@ namespace TalneZo
             {
                 foreach (Settings sett in sets)
                 {
-                    if (sett.TalralioSettings.ContainsKey("bb_key_encrypted"))
+                    if (sett.BalikobotSettings.ContainsKey("bb_key_encrypted"))
                     {
-                        sett.TalralioSettings[Program.frm1.TxtBbApiKey.Name] = Functions.DecryptStringMongo(sett.TalralioSettings["bb_key_encrypted"], "BB_KEY_ENCRYPTED");
+                        sett.BalikobotSettings[Program.frm1.TxtBbApiKey.Name] = Functions.DecryptStringMongo(sett.BalikobotSettings["bb_key_encrypted"], "BB_KEY_ENCRYPTED");
                     }
                     if (sett.PohodaSettings.ContainsKey("pohoda_pass_encrypted"))
                     {
@@ -1172,9 +1174,9 @@ namespace TalneZo
 
             if (set != null)
             {
-                if (set.TalralioSettings.ContainsKey("bb_key_encrypted"))
+                if (set.BalikobotSettings.ContainsKey("bb_key_encrypted"))
                 {
-                    set.TalralioSettings[Program.frm1.TxtBbApiKey.Name] = Functions.DecryptStringMongo(set.TalralioSettings["bb_key_encrypted"], "BB_KEY_ENCRYPTED");
+                    set.BalikobotSettings[Program.frm1.TxtBbApiKey.Name] = Functions.DecryptStringMongo(set.BalikobotSettings["bb_key_encrypted"], "BB_KEY_ENCRYPTED");
                 }
                 if (set.PohodaSettings.ContainsKey("pohoda_pass_encrypted"))
                 {
@@ -1275,7 +1277,7 @@ namespace TalneZo
 
             pn = recs.Aggregate()
              .Match(document => document.MongoId == id).Limit(1)
-            .Lookup(aggs, r => r.RecordAggregatedMongoId,
+            .Lookup<Record, RecordAggregated, Record>(aggs, r => r.RecordAggregatedMongoId,
                         aggr => aggr.AggregatedId,
                         r => r.RecordAggregated).As<Record>().Unwind(r => r.RecordAggregated, unwindOptions).FirstOrDefault();
 
@@ -1299,7 +1301,7 @@ namespace TalneZo
 
             dp = col.Aggregate()
             .Match(Builders<Record>.Filter.In(x => x.MongoId, ListOfIds))
-            .Lookup(aggs, r => r.RecordAggregatedMongoId,
+            .Lookup<Record, RecordAggregated, Record>(aggs, r => r.RecordAggregatedMongoId,
                         aggr => aggr.AggregatedId,
                         r => r.RecordAggregated).As<Record>().Unwind(r => r.RecordAggregated, unwindOptions).ToList().OrderBy(x => idMap[x.MongoId]).ToList();
 
@@ -1316,7 +1318,7 @@ namespace TalneZo
 
             pn = recs.Aggregate()
             .Match(document => document.Hash == hash).Limit(1)
-            .Lookup(aggs, r => r.RecordAggregatedMongoId,
+            .Lookup<Record, RecordAggregated, Record>(aggs, r => r.RecordAggregatedMongoId,
                         aggr => aggr.AggregatedId,
                         r => r.RecordAggregated).As<Record>().Unwind(r => r.RecordAggregated, unwindOptions).FirstOrDefault();
 
@@ -1340,7 +1342,7 @@ namespace TalneZo
 
             dp = recs.Aggregate()
             .Match(Builders<Record>.Filter.In(x => x.Hash, ListOfHash))
-            .Lookup(aggs, r => r.RecordAggregatedMongoId,
+            .Lookup<Record, RecordAggregated, Record>(aggs, r => r.RecordAggregatedMongoId,
                         aggr => aggr.AggregatedId,
                         r => r.RecordAggregated).As<Record>().Unwind(r => r.RecordAggregated, unwindOptions).ToList().OrderBy(x => idMap[x.Hash]).ToList();
 
@@ -1807,7 +1809,7 @@ namespace TalneZo
 
             List<Record> dp = recs.Aggregate()
             .Match(Builders<Record>.Filter.In(x => x.MongoId, Ids))
-            .Lookup(aggs, r => r.RecordAggregatedMongoId,
+            .Lookup<Record, RecordAggregated, Record>(aggs, r => r.RecordAggregatedMongoId,
                         aggr => aggr.AggregatedId,
                         r => r.RecordAggregated).As<Record>().Unwind(r => r.RecordAggregated, unwindOptions).ToList().OrderBy(x => idMap[x.MongoId]).ToList();
 
@@ -2239,10 +2241,9 @@ namespace TalneZo
 
         public async Task SaveBulkOrders(List<Record> ListToSave)
         {
+            // The orders go into Orders only (the same list was also written into Invoices).
             var collection = GetCollectionUsing(Db.DbType.Orders);
             await collection.InsertManyAsync(ListToSave);
-            var collectionTrashInvoices = GetCollectionUsing(Db.DbType.Invoices);
-            await collectionTrashInvoices.InsertManyAsync(ListToSave);
         }
 
 

@@ -116,7 +116,7 @@ namespace TalneZo
             // Zero is returned when nothing applies: local database, no matching template, or an
             // id that does not parse.
             int Id = 0;
-            if (ListOfEmailTemplates is object && ListOfEmailTemplates.Count() > 0 && !string.IsNullOrEmpty(Country) && db != Db.DbType.Local)
+            if (ListOfEmailTemplates is object && ListOfEmailTemplates.Count() > 0 && !string.IsNullOrEmpty(Country) && db != Db.DbType.Individual)
             {
                 // Only the Invoices database uses template ids; other non-local types return zero.
                 if (db == Db.DbType.Invoices)

@@ -74,7 +74,7 @@ namespace TalneZo
                     List<string>? arrStitky = ActualStitky.Split(',')?.Select(p => p?.Trim())?.ToList();
                     if ((arrStitky != null) && (arrStitky.Count() > 0))
                     {
-                        Dictionary<string, string> ArrOfAllLabels = ArrOfBalikobotLabels.Concat(ArrOfBalikobotLabelsV2).ToDictionary(s => s.Key, s => s.Value);
+                        Dictionary<string, string> ArrOfAllLabels = ArrOfTalralioLabels.Concat(ArrOfTalralioLabelsV2).ToDictionary(s => s.Key, s => s.Value);
                         // Only the first shipment label found in the document is removed, since
                         // the loop stops at the first match.
                         foreach (KeyValuePair<string, string> pair in ArrOfAllLabels)

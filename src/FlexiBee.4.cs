@@ -21,7 +21,7 @@ namespace TalneZo
         /// an error is thrown when the response reports one, or when ids were requested and none
         /// could be read.
         /// </summary>
-        public async Task<List<int>> MakeSaveRequest(string inputRequest, JObject data, Method method, bool ReturnListOfIds)
+        public async Task<List<int>> MakeSaveRequest(string inputRequest, JObject data, Method method = Method.Put, bool ReturnListOfIds = false)
         {
             var ListOfIDs = new List<int>();
 

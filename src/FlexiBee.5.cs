@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Swan;
 
 namespace TalneZo {
     /// <summary>
@@ -249,7 +248,7 @@ namespace TalneZo {
                 string url = PrepareUrlWithParameters(firma, "uzivatelsky-dotaz", "", false);
                 // PUT with the same codes, so calling this again redefines the query rather than
                 // adding parameters twice.
-                return await MakeSaveRequest(url, postData, Method.PUT, true);
+                return await MakeSaveRequest(url, postData, Method.Put, true);
             } catch (Exception er) {
                 // Only the message is kept; the original exception type and stack trace are lost.
                 throw new Exception(er.Message);
@@ -333,7 +332,7 @@ namespace TalneZo {
                 };
                 JObject postData = PreparePostData(objToUpdate);
                 string url = PrepareUrlWithParameters(firma, FLEXIBEE_EVIDENCE_OBJEDNAVKA_PRIJATA, "", false);
-                List<int> returnedIds = await MakeSaveRequest(url, postData, Method.PUT, true);
+                List<int> returnedIds = await MakeSaveRequest(url, postData, Method.Put, true);
                 // Success is judged only by the server returning exactly one id equal to the
                 // order's id; anything else gives a generic error text.
                 if (returnedIds == null || returnedIds.Count() != 1 || returnedIds[0] != order.PohodaId) {

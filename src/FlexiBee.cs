@@ -10,7 +10,6 @@ using Newtonsoft.Json.Linq;
 
 using CsvHelper;
 using Google.Apis.Oauth2.v2.Data;
-using Swan;
 
 using System.Threading.Tasks;
 

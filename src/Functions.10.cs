@@ -124,6 +124,38 @@ namespace TalneZo
             }
         }
 
+        /// <summary>
+        /// Reads the carrier list cache written by SaveBBDataToFile, off the UI thread, so several
+        /// files can load at once. The tuple is the one of ImportShippersAsync.
+        /// </summary>
+        public static async Task<(string API, Dictionary<string, Shipper> data, string error)> LoadBBDataFromFile(string file, string api)
+        {
+            (string API, Dictionary<string, Shipper> shippers, string LoadError) res = await Task.Run(() => ImportShippersAsync(file, api));
+            return (res.API, res.shippers, res.LoadError);
+        }
+
+        /// <summary>
+        /// Where the toast goes while the form is minimised: the bottom right corner of the
+        /// working area (next to the tray) of the screen the form was on, in the toast's size.
+        /// </summary>
+        public static Rectangle GetToastRect(Form form)
+        {
+            Screen screen = form != null ? Screen.FromRectangle(form.RestoreBounds) : Screen.PrimaryScreen;
+            Rectangle area = screen.WorkingArea;
+            Size size = new Size(300, 70);
+            return new Rectangle(area.Right - size.Width - 10, area.Bottom - size.Height - 10, size.Width, size.Height);
+        }
+
+        /// <summary>
+        /// Ids (ShipmentId of the e-mail templates) under which the account keeps its country
+        /// specific Pohoda reports. The invoice PDF uses the key of the reports chosen after the
+        /// hand-over to the carrier (-10), as the other report look-ups do.
+        /// </summary>
+        public enum PohodaReportMinovio
+        {
+            RODN1_FA_PDF_2_CZ = -10
+        }
+
         public static async Task ShowMessageBoxAsync(int Seconds, string text, string header)
         {
             // The zero-sized form serves as the owner of the message box and is handed to

@@ -21,7 +21,7 @@ namespace TalneZo
         /// opening succeeded. Errors are shown in one dialog at the end, and only when
         /// ShowErrorDialog is set.
         /// </summary>
-        public static async Task<bool> PrintDataFromBBot (string Link, bool PrintLabelsAutomatically, ComboBox cmb, string PrinterName, bool ShowInfoDialog = false, bool ShowErrorDialog = true, bool IsStitkyForDravoLixOrRaldeRenCz = false)
+        public static async Task<bool> PrintDataFromBBot (string Link, bool PrintLabelsAutomatically, ComboBox cmb, string PrinterName = "", bool ShowInfoDialog = false, bool ShowErrorDialog = true, bool IsStitkyForDravoLixOrRaldeRenCz = false)
         {
             bool retval = false; // pokud se nepodaří vytisknout automaticky, pak metoda vrátí false
 
@@ -47,11 +47,11 @@ namespace TalneZo
                             try
                             {
                                 // For these labels the link may be a local file path, which is
-                                // read from disk. In that case prijatapdf stays null, which
-                                // matters for the ZPL branch below.
+                                // read from disk.
                                 if (IsStitkyForDravoLixOrRaldeRenCz && File.Exists(Link))
                                 {
-                                    ms1 = new MemoryStream(File.ReadAllBytes(Link));
+                                    prijatapdf = File.ReadAllBytes(Link);
+                                    ms1 = new MemoryStream(prijatapdf);
                                 }
                                 else
                                 {
@@ -71,8 +71,6 @@ namespace TalneZo
                                     {
                                         try
                                         {
-                                            // When the data came from a local file, prijatapdf is
-                                            // null and the length passed is 0.
                                             int prijatapdf_length = 0;
                                             if(prijatapdf != null && prijatapdf.Length > 0)
                                             {
@@ -212,7 +210,7 @@ namespace TalneZo
         public static int GetReportId(Db.DbType db, ref string ActualAgenda)
         {
             int reportid = 0;
-            if (db == Db.DbType.ReceivedOrders)
+            if (db == Db.DbType.Orders)
             {
                 // The numeric control value is truncated to int by the cast.
                 reportid = (int)Program.frm1.TxtOrdersReportId.Value;
@@ -715,6 +713,9 @@ namespace TalneZo
                     // Lets PDFsharp resolve Times New Roman from the installed Windows fonts. This
                     // is a global setting.
                     GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+                    // Elsewhere (Mono on Linux) the fonts are looked up among the installed TTF files.
+                    if (GlobalFontSettings.FontResolver == null && Environment.OSVersion.Platform != PlatformID.Win32NT)
+                        GlobalFontSettings.FontResolver = new PdfFontResolver();
                     PdfDocument document = new PdfDocument();   //dokument sestava
                     // The page is 4.9 × 3.5 inches, landscape. Rotate 270 makes it print upright
                     // on label stock.

@@ -1380,5 +1380,925 @@ namespace TalneZo
 
             return isCalnoTraCz;
         }
+
+        /// <summary>
+        /// Matches "client54cz" or "client54czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool Is2jakostcz(string APIuser)
+        {
+            bool is2jakostcz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client54cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client54czt", StringComparison.OrdinalIgnoreCase))
+                    is2jakostcz = true;
+            }
+
+            return is2jakostcz;
+        }
+
+        /// <summary>
+        /// Matches "client55cz" or "client55czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsAgroad(string APIuser)
+        {
+            bool isAgroad = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client55cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client55czt", StringComparison.OrdinalIgnoreCase))
+                    isAgroad = true;
+            }
+
+            return isAgroad;
+        }
+
+        /// <summary>
+        /// Matches "client56cz" or "client56czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsAutodilyNaSkodu(string APIuser)
+        {
+            bool isAutodilyNaSkodu = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client56cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client56czt", StringComparison.OrdinalIgnoreCase))
+                    isAutodilyNaSkodu = true;
+            }
+
+            return isAutodilyNaSkodu;
+        }
+
+        /// <summary>
+        /// Matches "client57cz" or "client57czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsAutodilyTellero(string APIuser)
+        {
+            bool isAutodilyTellero = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client57cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client57czt", StringComparison.OrdinalIgnoreCase))
+                    isAutodilyTellero = true;
+            }
+
+            return isAutodilyTellero;
+        }
+
+        /// <summary>
+        /// Matches "client58cz" or "client58czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsBazarmsHK(string APIuser)
+        {
+            bool isBazarmsHK = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client58cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client58czt", StringComparison.OrdinalIgnoreCase))
+                    isBazarmsHK = true;
+            }
+
+            return isBazarmsHK;
+        }
+
+        /// <summary>
+        /// Matches "client59cz" or "client59czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsBexamedCz(string APIuser)
+        {
+            bool isBexamedCz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client59cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client59czt", StringComparison.OrdinalIgnoreCase))
+                    isBexamedCz = true;
+            }
+
+            return isBexamedCz;
+        }
+
+        /// <summary>
+        /// Matches "client60sk" or "client60skt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsBexamedSk(string APIuser)
+        {
+            bool isBexamedSk = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client60sk", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client60skt", StringComparison.OrdinalIgnoreCase))
+                    isBexamedSk = true;
+            }
+
+            return isBexamedSk;
+        }
+
+        /// <summary>
+        /// Matches "client61cz" or "client61czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsBOIS(string APIuser)
+        {
+            bool isBOIS = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client61cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client61czt", StringComparison.OrdinalIgnoreCase))
+                    isBOIS = true;
+            }
+
+            return isBOIS;
+        }
+
+        /// <summary>
+        /// Matches "client62cz" or "client62czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsCalberioCz(string APIuser)
+        {
+            bool isCalberioCz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client62cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client62czt", StringComparison.OrdinalIgnoreCase))
+                    isCalberioCz = true;
+            }
+
+            return isCalberioCz;
+        }
+
+        /// <summary>
+        /// Matches "client63cz" or "client63czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsChilliDoctorcz(string APIuser)
+        {
+            bool isChilliDoctorcz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client63cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client63czt", StringComparison.OrdinalIgnoreCase))
+                    isChilliDoctorcz = true;
+            }
+
+            return isChilliDoctorcz;
+        }
+
+        /// <summary>
+        /// Matches "client64cz" or "client64czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsChilliLab(string APIuser)
+        {
+            bool isChilliLab = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client64cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client64czt", StringComparison.OrdinalIgnoreCase))
+                    isChilliLab = true;
+            }
+
+            return isChilliLab;
+        }
+
+        /// <summary>
+        /// Matches "client65cz" or "client65czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsDallavel(string APIuser)
+        {
+            bool isDallavel = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client65cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client65czt", StringComparison.OrdinalIgnoreCase))
+                    isDallavel = true;
+            }
+
+            return isDallavel;
+        }
+
+        /// <summary>
+        /// Matches "client66cz" or "client66czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsDianaCompany(string APIuser)
+        {
+            bool isDianaCompany = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client66cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client66czt", StringComparison.OrdinalIgnoreCase))
+                    isDianaCompany = true;
+            }
+
+            return isDianaCompany;
+        }
+
+        /// <summary>
+        /// Matches "client67cz" or "client67czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsDivesoft(string APIuser)
+        {
+            bool isDivesoft = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client67cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client67czt", StringComparison.OrdinalIgnoreCase))
+                    isDivesoft = true;
+            }
+
+            return isDivesoft;
+        }
+
+        /// <summary>
+        /// Matches "client68cz" or "client68czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsDorvetia(string APIuser)
+        {
+            bool isDorvetia = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client68cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client68czt", StringComparison.OrdinalIgnoreCase))
+                    isDorvetia = true;
+            }
+
+            return isDorvetia;
+        }
+
+        /// <summary>
+        /// Matches "client69cz" or "client69czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsDravoLix(string APIuser)
+        {
+            bool isDravoLix = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client69cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client69czt", StringComparison.OrdinalIgnoreCase))
+                    isDravoLix = true;
+            }
+
+            return isDravoLix;
+        }
+
+        /// <summary>
+        /// Matches "client70cz" or "client70czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsEposPrint(string APIuser)
+        {
+            bool isEposPrint = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client70cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client70czt", StringComparison.OrdinalIgnoreCase))
+                    isEposPrint = true;
+            }
+
+            return isEposPrint;
+        }
+
+        /// <summary>
+        /// Matches "client71cz" or "client71czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsEuropackcz(string APIuser)
+        {
+            bool isEuropackcz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client71cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client71czt", StringComparison.OrdinalIgnoreCase))
+                    isEuropackcz = true;
+            }
+
+            return isEuropackcz;
+        }
+
+        /// <summary>
+        /// Matches "client72cz" or "client72czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsExaltedStore(string APIuser)
+        {
+            bool isExaltedStore = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client72cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client72czt", StringComparison.OrdinalIgnoreCase))
+                    isExaltedStore = true;
+            }
+
+            return isExaltedStore;
+        }
+
+        /// <summary>
+        /// Matches "client73cz" or "client73czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsExpresMenu(string APIuser)
+        {
+            bool isExpresMenu = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client73cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client73czt", StringComparison.OrdinalIgnoreCase))
+                    isExpresMenu = true;
+            }
+
+            return isExpresMenu;
+        }
+
+        /// <summary>
+        /// Matches "client74cz" or "client74czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsGartevioCompany(string APIuser)
+        {
+            bool isGartevioCompany = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client74cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client74czt", StringComparison.OrdinalIgnoreCase))
+                    isGartevioCompany = true;
+            }
+
+            return isGartevioCompany;
+        }
+
+        /// <summary>
+        /// Matches "client75cz" or "client75czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsGolemtechcz(string APIuser)
+        {
+            bool isGolemtechcz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client75cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client75czt", StringComparison.OrdinalIgnoreCase))
+                    isGolemtechcz = true;
+            }
+
+            return isGolemtechcz;
+        }
+
+        /// <summary>
+        /// Matches "client76cz" or "client76czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsGreenfood(string APIuser)
+        {
+            bool isGreenfood = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client76cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client76czt", StringComparison.OrdinalIgnoreCase))
+                    isGreenfood = true;
+            }
+
+            return isGreenfood;
+        }
+
+        /// <summary>
+        /// Matches "client77cz" or "client77czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsHomegym(string APIuser)
+        {
+            bool isHomegym = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client77cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client77czt", StringComparison.OrdinalIgnoreCase))
+                    isHomegym = true;
+            }
+
+            return isHomegym;
+        }
+
+        /// <summary>
+        /// Matches "client78cz" or "client78czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsHotChip(string APIuser)
+        {
+            bool isHotChip = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client78cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client78czt", StringComparison.OrdinalIgnoreCase))
+                    isHotChip = true;
+            }
+
+            return isHotChip;
+        }
+
+        /// <summary>
+        /// Matches "client79cz" or "client79czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsJkstylcz(string APIuser)
+        {
+            bool isJkstylcz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client79cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client79czt", StringComparison.OrdinalIgnoreCase))
+                    isJkstylcz = true;
+            }
+
+            return isJkstylcz;
+        }
+
+        /// <summary>
+        /// Matches "client80cz" or "client80czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsKoelnercz(string APIuser)
+        {
+            bool isKoelnercz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client80cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client80czt", StringComparison.OrdinalIgnoreCase))
+                    isKoelnercz = true;
+            }
+
+            return isKoelnercz;
+        }
+
+        /// <summary>
+        /// Matches "client81cz" or "client81czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsKonoteka(string APIuser)
+        {
+            bool isKonoteka = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client81cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client81czt", StringComparison.OrdinalIgnoreCase))
+                    isKonoteka = true;
+            }
+
+            return isKonoteka;
+        }
+
+        /// <summary>
+        /// Matches "client82cz" or "client82czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsKoralky(string APIuser)
+        {
+            bool isKoralky = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client82cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client82czt", StringComparison.OrdinalIgnoreCase))
+                    isKoralky = true;
+            }
+
+            return isKoralky;
+        }
+
+        /// <summary>
+        /// Matches "client83cz" or "client83czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsLacnePostreky(string APIuser)
+        {
+            bool isLacnePostreky = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client83cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client83czt", StringComparison.OrdinalIgnoreCase))
+                    isLacnePostreky = true;
+            }
+
+            return isLacnePostreky;
+        }
+
+        /// <summary>
+        /// Matches "client84cz" or "client84czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsLavatronic(string APIuser)
+        {
+            bool isLavatronic = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client84cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client84czt", StringComparison.OrdinalIgnoreCase))
+                    isLavatronic = true;
+            }
+
+            return isLavatronic;
+        }
+
+        /// <summary>
+        /// Matches "client85cz" or "client85czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsLefayCz(string APIuser)
+        {
+            bool isLefayCz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client85cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client85czt", StringComparison.OrdinalIgnoreCase))
+                    isLefayCz = true;
+            }
+
+            return isLefayCz;
+        }
+
+        /// <summary>
+        /// Matches "client86cz" or "client86czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsLevnekominyCz(string APIuser)
+        {
+            bool isLevnekominyCz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client86cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client86czt", StringComparison.OrdinalIgnoreCase))
+                    isLevnekominyCz = true;
+            }
+
+            return isLevnekominyCz;
+        }
+
+        /// <summary>
+        /// Matches "client87cz" or "client87czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsMojeMana(string APIuser)
+        {
+            bool isMojeMana = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client87cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client87czt", StringComparison.OrdinalIgnoreCase))
+                    isMojeMana = true;
+            }
+
+            return isMojeMana;
+        }
+
+        /// <summary>
+        /// Matches "client88cz" or "client88czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsOvostromkyCz(string APIuser)
+        {
+            bool isOvostromkyCz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client88cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client88czt", StringComparison.OrdinalIgnoreCase))
+                    isOvostromkyCz = true;
+            }
+
+            return isOvostromkyCz;
+        }
+
+        /// <summary>
+        /// Matches "client89cz" or "client89czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsPodlahyplotzCz(string APIuser)
+        {
+            bool isPodlahyplotzCz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client89cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client89czt", StringComparison.OrdinalIgnoreCase))
+                    isPodlahyplotzCz = true;
+            }
+
+            return isPodlahyplotzCz;
+        }
+
+        /// <summary>
+        /// Matches "client90cz" or "client90czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsPrintstep(string APIuser)
+        {
+            bool isPrintstep = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client90cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client90czt", StringComparison.OrdinalIgnoreCase))
+                    isPrintstep = true;
+            }
+
+            return isPrintstep;
+        }
+
+        /// <summary>
+        /// Matches "client91cz" or "client91czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsRalneRex(string APIuser)
+        {
+            bool isRalneRex = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client91cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client91czt", StringComparison.OrdinalIgnoreCase))
+                    isRalneRex = true;
+            }
+
+            return isRalneRex;
+        }
+
+        /// <summary>
+        /// Matches "client92cz" or "client92czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsSluchadlaProZivotcz(string APIuser)
+        {
+            bool isSluchadlaProZivotcz = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client92cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client92czt", StringComparison.OrdinalIgnoreCase))
+                    isSluchadlaProZivotcz = true;
+            }
+
+            return isSluchadlaProZivotcz;
+        }
+
+        /// <summary>
+        /// Matches "client93sk" or "client93skt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsStorageSk(string APIuser)
+        {
+            bool isStorageSk = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client93sk", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client93skt", StringComparison.OrdinalIgnoreCase))
+                    isStorageSk = true;
+            }
+
+            return isStorageSk;
+        }
+
+        /// <summary>
+        /// Matches "client94cz" or "client94czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsSvetluska(string APIuser)
+        {
+            bool isSvetluska = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client94cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client94czt", StringComparison.OrdinalIgnoreCase))
+                    isSvetluska = true;
+            }
+
+            return isSvetluska;
+        }
+
+        /// <summary>
+        /// Matches "client95cz" or "client95czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsSvojtka(string APIuser)
+        {
+            bool isSvojtka = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client95cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client95czt", StringComparison.OrdinalIgnoreCase))
+                    isSvojtka = true;
+            }
+
+            return isSvojtka;
+        }
+
+        /// <summary>
+        /// Matches "client96cz" or "client96czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsTopeniLevne(string APIuser)
+        {
+            bool isTopeniLevne = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client96cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client96czt", StringComparison.OrdinalIgnoreCase))
+                    isTopeniLevne = true;
+            }
+
+            return isTopeniLevne;
+        }
+
+        /// <summary>
+        /// Matches "client97cz" or "client97czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsTrime(string APIuser)
+        {
+            bool isTrime = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client97cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client97czt", StringComparison.OrdinalIgnoreCase))
+                    isTrime = true;
+            }
+
+            return isTrime;
+        }
+
+        /// <summary>
+        /// Matches "client98sk" or "client98skt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsVelletraSk(string APIuser)
+        {
+            bool isVelletraSk = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client98sk", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client98skt", StringComparison.OrdinalIgnoreCase))
+                    isVelletraSk = true;
+            }
+
+            return isVelletraSk;
+        }
+
+        /// <summary>
+        /// Matches "client99cz" or "client99czt" after trimming, ignoring case.
+        /// </summary>
+        public static bool IsVentilaVzduchotechnika(string APIuser)
+        {
+            bool isVentilaVzduchotechnika = false;
+
+            if (!string.IsNullOrEmpty(APIuser))
+                APIuser = APIuser.Trim();
+
+            if (!string.IsNullOrEmpty(APIuser))
+            {
+                if (APIuser.Equals("client99cz", StringComparison.OrdinalIgnoreCase) ||
+                    APIuser.Equals("client99czt", StringComparison.OrdinalIgnoreCase))
+                    isVentilaVzduchotechnika = true;
+            }
+
+            return isVentilaVzduchotechnika;
+        }
     }
 }

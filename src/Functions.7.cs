@@ -480,7 +480,7 @@ namespace TalneZo
 
             // The collection is modified while being enumerated; removing a page during foreach
             // over TabPageCollection throws InvalidOperationException on the next iteration.
-            foreach (TabPage page in tabs)
+            foreach (TabPage page in tabs.Cast<TabPage>().ToList())
             {
                 if (string.IsNullOrEmpty(page.Name)
                     || !page.Name.Equals(TabToBeDisplayed, StringComparison.OrdinalIgnoreCase)) tabs.Remove(page);
@@ -757,6 +757,44 @@ namespace TalneZo
         public static bool IsVydejniPobockaForGartevioCompanyCz(string shipper, string APIUser)
         {
             if (IsGartevioCompany(APIUser) && Balikobot.PobockyGartevioCz.Any(s => s.Equals(shipper, StringComparison.OrdinalIgnoreCase)))
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        // The own pickup points of the next three accounts are the same lists as above: the two
+        // lists are where Balikobot keeps the customers' own pickup-point "shipper" codes.
+        public static bool IsVydejniPobockaForDravoLix(string shipper, string APIUser)
+        {
+            if (IsDravoLix(APIUser) && Balikobot.PobockyTormefenCz.Any(s => s.Equals(shipper, StringComparison.OrdinalIgnoreCase)))
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        public static bool IsVydejniPobockaForRaldeRenCz(string shipper, string APIUser)
+        {
+            if (IsRaldeRen(APIUser) && Balikobot.PobockyGartevioCz.Any(s => s.Equals(shipper, StringComparison.OrdinalIgnoreCase)))
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        public static bool IsVydejniPobockaForKoralkyCz(string shipper, string APIUser)
+        {
+            if (IsKoralky(APIUser) && Balikobot.PobockyTormefenCz.Any(s => s.Equals(shipper, StringComparison.OrdinalIgnoreCase)))
             {
                 return true;
             }

@@ -602,7 +602,7 @@ namespace TalneZo
                 "adresa: " + record.AddressStreet + ", " + record.AddressZip + " " + record.AddressCity + Environment.NewLine +
                 "tel.: " + record.AddressPhone + "; e-mail: " + record.AddressEmail + Environment.NewLine +
                 "VS: " + record.VarSymb;
-            if (dbType == Db.DbType.Pohoda)
+            if (dbType == Db.DbType.Invoices)
             {
                 Program.frm1.dataGridTable["order_nr", RowIndex].ToolTipText += Environment.NewLine + "Doklad: " + record.NumberOrder;
             }

@@ -1,4 +1,3 @@
-using EmbedIO.Actions;
 using Google.Apis.Services;
 using MailKit.Security;
 using MailKit.Search;
@@ -25,7 +24,6 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Text;
 using static TalneZo.Settings;
-using static TalneZo.Settings.CenyWSettings;
 using static TalneZo.Mu;
 using static TalneZo.Mu.OtherOptions;
 
@@ -108,7 +106,9 @@ namespace TalneZo
                 File.Copy(Zdroj, Cil);
                 return;
             }
-            using (FileStream zctecka = new FileStream(Zdroj, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1024 * 1024))
+            // Mono (Linux) locks a byte range only on a stream opened for writing.
+            FileAccess pristup = Environment.OSVersion.Platform == PlatformID.Win32NT ? FileAccess.Read : FileAccess.ReadWrite;
+            using (FileStream zctecka = new FileStream(Zdroj, FileMode.Open, pristup, FileShare.ReadWrite, 1024 * 1024))
             {
                 DateTime konecCekani = DateTime.Now.AddMinutes(1);
                 while (true)
@@ -199,7 +199,7 @@ namespace TalneZo
             return ErrMsg;
         }
 
-        public static string BackupAllDatadirs(Settings SetObj, List<Settings> ListOfProfiles, string BackupDir, bool ShowProgress, Label LblProgresInfo, bool BackupAlsoSettingsFile, Db DbObj)
+        public static string BackupAllDatadirs(Settings SetObj, List<Settings> ListOfProfiles, string BackupDir, bool ShowProgress, Label LblProgresInfo = null, bool BackupAlsoSettingsFile = false, Db DbObj = null)
         {
             string ErrMsg = "";
 

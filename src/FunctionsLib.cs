@@ -67,11 +67,10 @@ namespace TalneZo
 
                         // Only the transport chosen in the settings is reconnected, and Google
                         // OAuth takes precedence over MS365, which takes precedence over plain
-                        // SMTP auth. With no auth flag set, no connection is made here, and
-                        // sending later depends on the MailKit client already being connected.
+                        // SMTP (with or without auth).
                         if (mailSettings.SmtpGoogleOAuth && !IsGMailServiceConnected(GmailService)) { (connectErr, MailKitClient, GmailService, _) = await CreateSmtpClient(mailSettings); }
                         else if (mailSettings.SmtpMS365OAuth && !IsMSGraphClientConnected(MSgraphClient)) { (connectErr, MailKitClient, _, MSgraphClient) = await CreateSmtpClient(mailSettings); }
-                        else if (mailSettings.SmtpAuthNeeded && !IsSmtpClientConnected(MailKitClient)) { (connectErr, MailKitClient, _, _) = await CreateSmtpClient(mailSettings); }
+                        else if (!mailSettings.SmtpGoogleOAuth && !mailSettings.SmtpMS365OAuth && !IsSmtpClientConnected(MailKitClient)) { (connectErr, MailKitClient, _, _) = await CreateSmtpClient(mailSettings); }
 
                         // A connect error does not stop the attempt. The message is still built,
                         // and because no transport below is connected, this text is what gets

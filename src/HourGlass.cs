@@ -48,10 +48,15 @@ namespace TalneZo
                 if (value != System.Windows.Forms.Application.UseWaitCursor)
                 {
                     System.Windows.Forms.Application.UseWaitCursor = value;
-                    IntPtr ThisForm = GetForegroundWindow();
-                    // The foreground window handle is used both as the target and as the first
-                    // message parameter.
-                    SendMessage(ThisForm, 0x0020, ThisForm, (IntPtr)1);
+                    // user32 exists only on Windows; elsewhere (Mono) the cursor follows
+                    // UseWaitCursor without the extra WM_SETCURSOR message.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    {
+                        IntPtr ThisForm = GetForegroundWindow();
+                        // The foreground window handle is used both as the target and as the first
+                        // message parameter.
+                        SendMessage(ThisForm, 0x0020, ThisForm, (IntPtr)1);
+                    }
                     Form form = Form.ActiveForm;
                     if (form != null)
                     {

@@ -114,9 +114,9 @@ namespace TalneZo
         }
 
         public void SetMoneyS3Params(string Server, string ClientId, string ClientSecret, string Filter,
-            bool lUseDatesInterval, string IDVydejMista, bool ControlEmptyValue)
+            bool lUseDatesInterval, string IDVydejMista, bool save = false)
         {
-            if (ControlEmptyValue)
+            if (save)
             {
                 if (String.IsNullOrEmpty(Server)) throw new Exception("Není zadána adresa Money API serveru.");
                 if (String.IsNullOrEmpty(ClientId)) throw new Exception("Není zadáno Client Id do Money.");
@@ -167,9 +167,9 @@ namespace TalneZo
             AccessTokenObtainedDate = DateTime.MinValue;
         }
 
-        public void SetCompanyGuid(string CompanyGuid, bool ControlEmptyValue)
+        public void SetCompanyGuid(string CompanyGuid, bool save = false)
         {
-            if (ControlEmptyValue && String.IsNullOrEmpty(CompanyGuid))
+            if (save && String.IsNullOrEmpty(CompanyGuid))
                 throw new Exception("Není vybrána firma z Money S3.");
 
             this.CompanyGuid = CompanyGuid;

@@ -458,7 +458,7 @@ namespace TalneZo
                                 string StateOrRecept = "BB_DATA_PREDANA";
                                 if (Functions.IsLanvalia(Program.frm1.TxtBbApiName.Text))
                                 {
-                                    StateOrRecept = FlexiBee.GetLanvaliaLabel(order.ShipperCode, StateOrRecept);
+                                    StateOrRecept = FlexiBee.GetKolorkyLabel(order.ShipperCode, StateOrRecept);
                                 }
                                 // svoz.date_internal is the date passed here.
                                 // OrderTransportForOneShipper sets it from the grid date, or from
@@ -648,7 +648,7 @@ namespace TalneZo
                                             string AllCarrierIds = order.GetCarrierIds();
                                             string AllCarrierUrls = order.GetCarrierUrls();
 
-                                            string StateOrRecept = FlexiBee.GetLanvaliaLabel(order.ShipperCode, "BB_DATA_PREDANA");
+                                            string StateOrRecept = FlexiBee.GetKolorkyLabel(order.ShipperCode, "BB_DATA_PREDANA");
 
                                             // The package data goes to the linked
                                             // objednavka-prijata document, not to the invoice.
@@ -1044,7 +1044,7 @@ namespace TalneZo
                     }
                     else if (Functions.IsCydeRex(Program.frm1.TxtBbApiName.Text))
                     {
-                        errorMessageTmp = await Webhooks.SendShipmentInfoToCydeRex(order, "Odesláno", -10, "");
+                        errorMessageTmp = await Webhooks.SendShipmentInfoToRalleRoShop(order, "Odesláno", -10, "");
 
                         if (!string.IsNullOrEmpty(errorMessageTmp))
                         {

@@ -371,7 +371,7 @@ namespace TalneZo
             // swap ids give "A, B".
             return string.Join(", ", arrayToJoin.Where(s => !string.IsNullOrEmpty(s)));
         }
-        public string GetCarrierUrls(bool formatIntoHtml)
+        public string GetCarrierUrls(bool formatIntoHtml = false)
         {
             Dictionary<string, string> carrierUrls = new Dictionary<string, string>();
             // ListOfPackages must not be null here. Packages sharing a carrier id keep the last

@@ -3,7 +3,6 @@ using GenCode128;
 using HtmlAgilityPack;
 using PdfiumViewer;
 using RestSharp;
-using Swan.Formatters;
 using System;
 using System.CodeDom;
 using System.Collections.Generic;
@@ -689,7 +688,7 @@ namespace TalneZo
                         catch(Exception ex)
                         {
                             Nestornovane.Add(package);
-                            Chyby.Add(Functions.ParseTalralioErrors(Functions.GetExceptionText(ex)));
+                            Chyby.Add(Functions.ParseBalikobotErrors(Functions.GetExceptionText(ex)));
                         }
                     }
                 }
@@ -706,7 +705,7 @@ namespace TalneZo
                         // With group cancellation a single failure marks every package of the
                         // shipment as not cancelled.
                         Nestornovane.AddRange(this.ListOfPackages);
-                        Chyby.Add(Functions.ParseTalralioErrors(Functions.GetExceptionText(ex)));
+                        Chyby.Add(Functions.ParseBalikobotErrors(Functions.GetExceptionText(ex)));
                     }
                 }
 

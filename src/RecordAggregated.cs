@@ -130,7 +130,7 @@ namespace TalneZo
             }
         }
 
-        public void OdskrtnutiVytisknutychChildrenRadku(bool Odskrtnout, bool SetFlagVytisknuto)
+        public void OdskrtnutiVytisknutychChildrenRadku(bool Odskrtnout, bool SetFlagVytisknuto = false)
         {
             // This maps child Ids to grid rows. Nothing happens when no child row is found.
             List<int> rows = Functions.GetRowIndexesFromListOfRecordsIds(ChildrenRecordsIDs);

@@ -16,7 +16,7 @@ namespace TalneZo
         /// is caught and turned into that text, so callers must check the return value rather than
         /// catch.
         /// </summary>
-        public async System.Threading.Tasks.Task<string> AddLabel(int RowIndex, bool showErrorMsgIfPackageExists, bool IsB2ALabel, bool SaveImmediately, bool CheckCosts)
+        public async System.Threading.Tasks.Task<string> AddLabel(int RowIndex, bool showErrorMsgIfPackageExists, bool IsB2ALabel, bool SaveImmediately, bool CheckCosts = false)
         {
             // Stays empty unless the catch block fills it. Gates that refuse quietly, or only show
             // a message box, also return "".
@@ -2807,7 +2807,7 @@ namespace TalneZo
             {
                 // Service errors are parsed into readable text. When parsing yields nothing, the
                 // raw exception text is used instead.
-                error = Functions.ParseTalralioErrors(Functions.GetExceptionText(ex));
+                error = Functions.ParseBalikobotErrors(Functions.GetExceptionText(ex));
                 if (string.IsNullOrEmpty(error)) error = Functions.GetExceptionText(ex);
             }
 

@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;
+using RestSharp;
 
 namespace TalneZo
 {
@@ -38,13 +39,13 @@ namespace TalneZo
             DatesInterval = "0";
         }
         /// <summary>
-        /// Stores connection settings. With ControlEmptyValue set, a missing server or token throws
+        /// Stores connection settings. With save set, a missing server or token throws
         /// before anything is stored. The server address always ends with "/" so relative request
         /// paths append to it rather than replacing its last segment.
         /// </summary>
-        public void SetRetailysParams(string Server, string User, string Pass, string Token, string Filter, bool ControlEmptyValue)
+        public void SetRetailysParams(string Server, string User, string Pass, string Token, string Filter, bool save = false)
         {
-            if (ControlEmptyValue)
+            if (save)
             {
                 if (string.IsNullOrEmpty(Server)) 
                 {
@@ -76,7 +77,7 @@ namespace TalneZo
                 };
                 _RetailysRestClient = new RestSharp.RestClient(options);
 
-                ((RestSharp.IRestClient)_RetailysRestClient)
+                _RetailysRestClient
                     .AddDefaultHeader("Accept", "application/json")
                     .AddDefaultHeader("Accept-Encoding", "gzip, deflate")
                     .AddDefaultHeader("Accept-Charset", "utf-8");
@@ -108,9 +109,9 @@ namespace TalneZo
             this.FilterName = "";
         }
 
-        public void SetRetailysIc(string Ic, bool ControlEmptyValue)
+        public void SetRetailysIc(string Ic, bool save = false)
         {
-            if (ControlEmptyValue && string.IsNullOrEmpty(Ic))
+            if (save && string.IsNullOrEmpty(Ic))
             {
                 throw new Exception("Není zadáno IČ firmy.");
             }
@@ -157,8 +158,8 @@ namespace TalneZo
                 RetailysDokladNumber = RetailysDokladNumber.Trim();
             }
             string request = "";
-            // The request path is only chosen for Objednavky; for any other dbType it stays empty.
-            if (dbType == Db.DbType.Objednavky)
+            // The request path is only chosen for Orders; for any other dbType it stays empty.
+            if (dbType == Db.DbType.Orders)
             {
                 if (!string.IsNullOrEmpty(RetailysDokladNumber))    // načte se konkrétní objednávka s daným dokladovým číslem
                 {
@@ -282,6 +283,168 @@ namespace TalneZo
                 }
             }
             return ConvertJsonToXDoc(OrdersArray, dbType);
+        }
+
+        /// <summary>
+        /// Turns the Retailys orders into a responsePack of lst:order elements. Only orders are
+        /// converted; for another dbType, or with no orders, the pack is marked as an error.
+        /// </summary>
+        public XDocument ConvertJsonToXDoc(JArray Orders, Db.DbType dbType)
+        {
+            XDocument xDoc = new XDocument(new XDeclaration("1.0", "utf-8", "yes"));
+            XNamespace typ = "http://www.stormware.cz/schema/version_2/type.xsd";
+            XNamespace rsp = "http://www.stormware.cz/schema/version_2/response.xsd";
+            XNamespace dat = "http://www.stormware.cz/schema/version_2/data.xsd";
+            XNamespace lst = "http://www.stormware.cz/schema/version_2/list.xsd";
+            XNamespace ord = "http://www.stormware.cz/schema/version_2/order.xsd";
+            XElement responsePack = new XElement(dat + "responsePack", new XAttribute(XNamespace.Xmlns + "rsp", rsp), new XAttribute(XNamespace.Xmlns + "lst", lst), new XAttribute(XNamespace.Xmlns + "ord", ord), new XAttribute(XNamespace.Xmlns + "typ", typ));
+
+            if (dbType != Db.DbType.Orders || Orders == null || Orders.Count() == 0)
+            {
+                responsePack.Add(new XAttribute("state", "error"));
+                responsePack.Add(new XAttribute("note", "Retailys nevrátil žádná data pro zadaný filtr. Zkuste změnit kritéria filtru."));
+                xDoc.Add(responsePack);
+                return xDoc;
+            }
+
+            responsePack.Add(new XAttribute("state", "ok"));
+            responsePack.Add(new XAttribute("note", ""));
+
+            foreach (JObject o in Orders.OfType<JObject>())
+            {
+                string Currency = (string)o["currency"] ?? "";
+                bool ForeignCurrency = !string.IsNullOrEmpty(Currency) && !Currency.Equals(Program.frm1.SetObj.OtherSettings.DefaultCurrency, StringComparison.InvariantCultureIgnoreCase);
+
+                XElement order = new XElement(lst + "order");
+                XElement header = new XElement(ord + "orderHeader");
+                string Id = (string)o[ID_NAME];
+                string Number = (string)o["number"];
+                if (string.IsNullOrEmpty(Number)) Number = Id;
+
+                // id je cislo objednavky v Retailysu, podle nej se pak zapisuje sledovani zpet
+                header.Add(new XElement(ord + "id", Id));
+                header.Add(new XElement(ord + "number", new XElement(typ + "numberRequested", Number)));
+                header.Add(new XElement(ord + "numberOrder", Number));
+                header.Add(new XElement(ord + "symVar", string.IsNullOrEmpty((string)o["variable_symbol"]) ? Number : (string)o["variable_symbol"]));
+                if (DateTime.TryParse((string)o["created"], out DateTime Created))
+                {
+                    header.Add(new XElement(ord + "date", Created.ToString("yyyy-MM-dd")));
+                }
+                header.Add(new XElement(ord + "text", (string)o["name"]));
+                header.Add(new XElement(ord + "note", (string)o["note"]));
+
+                XElement partnerIdentity = new XElement(ord + "partnerIdentity");
+                if (o["delivery_address"] is JObject del)
+                {
+                    partnerIdentity.Add(ConvertRetailysAddress(del, typ + "shipToAddress", typ, o));
+                }
+                if (o["billing_address"] is JObject bil)
+                {
+                    partnerIdentity.Add(ConvertRetailysAddress(bil, typ + "address", typ, o));
+                }
+                header.Add(partnerIdentity);
+
+                string Payment = ConvertPaymentNameFromRetailys(o["payment"] is JObject pay ? (string)pay["name"] : (string)o["payment"]);
+                if (!string.IsNullOrEmpty(Payment))
+                {
+                    header.Add(new XElement(ord + "paymentType", new XElement(typ + "paymentType", Payment)));
+                }
+
+                if (o["shipping"] is JObject ship)
+                {
+                    XElement carrier = new XElement(ord + "carrier", new XElement(typ + "ids", ConvertShippingNameFromRetailys((string)ship["name"])));
+                    if (ship["shipper_id"] != null)
+                    {
+                        carrier.Add(new XElement(typ + "id_retailys", (string)ship["shipper_id"]));
+                    }
+                    header.Add(carrier);
+                }
+
+                float ItemsPrice = 0;
+                if (o["items"] is JArray items)
+                {
+                    XElement detail = new XElement(ord + "orderDetail");
+                    foreach (JObject item in items.OfType<JObject>())
+                    {
+                        XElement orderItem = new XElement(ord + "orderItem");
+                        string ItemName = (string)item["name"] ?? "";
+                        orderItem.Add(new XElement(ord + "text", ItemName));
+                        if (item["code"] != null) orderItem.Add(new XElement(ord + "code", (string)item["code"]));
+                        if (item[ID_NAME] != null) orderItem.Add(new XElement(ord + "id", (string)item[ID_NAME]));
+                        string QuantityStr = (string)item["quantity"] ?? "1";
+                        orderItem.Add(new XElement(ord + "quantity", QuantityStr));
+                        float.TryParse(QuantityStr, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float Quantity);
+                        float.TryParse((string)item["price"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float UnitPrice);
+                        ItemsPrice += Quantity * UnitPrice;
+
+                        XElement stockItem = new XElement(typ + "stockItem");
+                        string ProductId = (string)item["product_id"];
+                        if (!string.IsNullOrEmpty(ProductId))
+                        {
+                            stockItem.Add(new XElement(typ + "id", int.TryParse(ProductId, out int pid) ? pid.ToString() : Functions.GenerateIntFromString(ProductId).ToString()));
+                        }
+                        else if (!string.IsNullOrEmpty(ItemName))
+                        {
+                            stockItem.Add(new XElement(typ + "id", Functions.GenerateIntFromString(ItemName).ToString()));
+                        }
+                        if (item["ean"] != null) stockItem.Add(new XElement(typ + "EAN", (string)item["ean"]));
+                        if (item["weight"] != null) stockItem.Add(new XElement(typ + "fb_hmotMj", (string)item["weight"]));
+                        orderItem.Add(new XElement(ord + "stockItem", stockItem));
+                        detail.Add(orderItem);
+                    }
+                    order.Add(detail);
+                }
+
+                string TotalStr = (string)o["total_price"];
+                if (!float.TryParse(TotalStr, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float Total))
+                {
+                    Total = ItemsPrice;
+                }
+                if (Payment == "delivery")
+                {
+                    header.Add(new XElement(ord + "liquidation", new XElement(typ + (ForeignCurrency ? "amountForeign" : "amountHome"), Functions.ConvertFloatToString(Total, 2))));
+                }
+
+                XElement summary = new XElement(ord + "orderSummary");
+                if (ForeignCurrency)
+                {
+                    summary.Add(new XElement(ord + "foreignCurrency", new XElement(typ + "currency", new XElement(typ + "ids", Currency)), new XElement(typ + "priceSum", Functions.ConvertFloatToString(Total, 2))));
+                }
+                else
+                {
+                    XElement home = new XElement(ord + "homeCurrency");
+                    if (!string.IsNullOrEmpty(Currency)) home.Add(new XElement(typ + "currency", new XElement(typ + "ids", Currency)));
+                    home.Add(new XElement(typ + "priceLowSum", "0"));
+                    home.Add(new XElement(typ + "priceHighSum", "0"));
+                    home.Add(new XElement(typ + "price3Sum", "0"));
+                    home.Add(new XElement(typ + "round", new XElement(typ + "priceRound", "0")));
+                    home.Add(new XElement(typ + "priceNone", Functions.ConvertFloatToString(Total, 2)));
+                    summary.Add(home);
+                }
+                summary.Add(new XElement(ord + "roundingDocument", "none"));
+
+                order.Add(header);
+                order.Add(summary);
+                responsePack.Add(order);
+            }
+            xDoc.Add(responsePack);
+            return xDoc;
+        }
+
+        private static XElement ConvertRetailysAddress(JObject adr, XName name, XNamespace typ, JObject order)
+        {
+            XElement x = new XElement(name);
+            x.Add(new XElement(typ + "name", (string)adr["name"]));
+            if (adr["company"] != null) x.Add(new XElement(typ + "company", (string)adr["company"]));
+            if (adr["street"] != null) x.Add(new XElement(typ + "street", (string)adr["street"]));
+            if (adr["city"] != null) x.Add(new XElement(typ + "city", (string)adr["city"]));
+            if (adr["zip"] != null) x.Add(new XElement(typ + "zip", (string)adr["zip"]));
+            if (adr["country"] != null) x.Add(new XElement(typ + "country", new XElement(typ + "ids", ConvertCountryCodeFromRetailys((string)adr["country"]))));
+            string Phone = (string)adr["phone"] ?? (string)order["phone"];
+            string Email = (string)adr["email"] ?? (string)order["email"];
+            if (!string.IsNullOrEmpty(Phone)) x.Add(new XElement(typ + "phone", Phone));
+            if (!string.IsNullOrEmpty(Email)) x.Add(new XElement(typ + "email", Email));
+            return x;
         }
     }
 }

@@ -28,8 +28,16 @@ namespace TalneZo
             SmsUnicode = false;
         }
 
-        public const string SmsServer = "https://portal.bulkgate.com/api/1.0/simple/transactional";
-        public const string SmsServerShort = "https://portal.bulkgate.com/api/1.0/shortener/shorten";
+        // Adresu brány lze nahradit proměnnou prostředí SMS_URL_PROMENNA (např. místní zástupnou bránou).
+        public const string SMS_URL_PROMENNA = "TALNEZO_SMS_URL";
+        public static readonly string SmsServer = AdresaBrany() + "/api/1.0/simple/transactional";
+        public static readonly string SmsServerShort = AdresaBrany() + "/api/1.0/shortener/shorten";
+
+        private static string AdresaBrany()
+        {
+            string url = Environment.GetEnvironmentVariable(SMS_URL_PROMENNA);
+            return string.IsNullOrWhiteSpace(url) ? "https://portal.bulkgate.com" : url.Trim().TrimEnd('/');
+        }
 
         public string ApplicationId { get; set; }
         public string ApplicationToken { get; set; }
@@ -187,7 +195,7 @@ namespace TalneZo
         /// Returns "" on success, otherwise a Czech error text; exceptions are caught and returned
         /// as text, never thrown.
         /// </summary>
-        public async Task<string> SendSms(string to, Record record, string BBAPiUser)
+        public async Task<string> SendSms(string to, Record record = null, string BBAPiUser = null)
         {
             string retErr = "";
             try

@@ -41,7 +41,7 @@ namespace TalneZo
       /// With false, the existing object is kept and its client is initialized, so SmsSettings must
       /// not be null in that case.
       /// </summary>
-      public void GetActualSmsSettings(bool DisposeRestClient)
+      public void GetActualSmsSettings(bool DisposeRestClient = true)
       {
          if (DisposeRestClient)
          {
@@ -221,7 +221,7 @@ namespace TalneZo
 
          //fill settings
          FillPohodaSettings(this.PohodaSettings);
-         FillTalralioSettings(this.TalralioSettings);
+         FillBalikobotSettings(this.BalikobotSettings);
          FillEmailSettings(this.EmailSettings);
          FillSmsSettings(this.SmsSettings);
          FillMappingSettings(this.ServicesMapping);
@@ -241,6 +241,7 @@ namespace TalneZo
          FillOrderFilterSettings(this.PohodaOrderFilters);
          FillInvoiceFilterSettings(this.PohodaInvoiceFilters);
          FillVydejkyFilterSettings(this.PohodaVydejkyFilters);
+         FillRetailysFilterSettings(this.RetailysOrderFilters, this.RetailysInvoiceFilters);
          FillLicenseSettings(this.LicenseSettings);
          FillLicenseBaseSettings(this.LicenseBaseSettings);
          if (!string.IsNullOrEmpty(ProfileColor))
@@ -267,7 +268,7 @@ namespace TalneZo
                // A refresh is due when the data is older than the chosen interval in hours. For
                // example, with an interval of 24 and data saved 30 hours ago, 30 > 24 triggers a
                // refresh.
-               TimeSpan diff = DateTime.Now - TalralioDataDateTime;
+               TimeSpan diff = DateTime.Now - BalikobotDataDateTime;
                if (diff.TotalHours > ShippersDataIntervalHours)
                {
                   shippersDataUploadWOLbl = await Program.frm1.BbSaveBBotDataHandler();
@@ -287,11 +288,11 @@ namespace TalneZo
                // If the online load returns null, the copy stored in the profile is used only for
                // API v1. With v2, or when there is no stored copy, an empty dictionary is used so
                // that AllShippersData is never null.
-               Dictionary<string, Shipper> d = OtherSettings.UseTalralioApiV2 ? null : this.TalralioData;
+               Dictionary<string, Shipper> d = OtherSettings.UseTalralioApiV2 ? null : this.BalikobotData;
                Program.frm1.BBotObj.AllShippersData = d ?? new Dictionary<string, Shipper>();
             }
          }
-         Program.frm1.LblBBDataUpdateTime.Text = TalralioDataDateTime.ToString("g");
+         Program.frm1.LblBBDataUpdateTime.Text = BalikobotDataDateTime.ToString("g");
 
 
          //zobrazit pouze dopravce, kteří mají v profilu services

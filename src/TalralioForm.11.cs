@@ -66,7 +66,7 @@ namespace TalneZo
                 SetObj.ReadDefaultServicesFromGridView();
                 SetObj.GetActualMappingSettings();
                 SetObj.GetActualPohodaSettings();
-                SetObj.GetActualTalralioSettings();
+                SetObj.GetActualBalikobotSettings();
                 SetObj.GetActualEmailSettings();
                 SetObj.GetActualSmsSettings();
                 SetObj.GetActualRetailysSettings();
@@ -87,7 +87,7 @@ namespace TalneZo
                 SetObj.GetActualRetailysFilterSettings();
                 // Shipper data is taken from BBotObj. A null BBotObj would throw here, unlike the
                 // null-conditional dispose calls below.
-                SetObj.TalralioData = BBotObj.AllShippersData;
+                SetObj.BalikobotData = BBotObj.AllShippersData;
 
                 try
                 {
@@ -347,9 +347,9 @@ namespace TalneZo
                 // A profile matches when its TalralioSettings, keyed by the TxtBbApiName control's
                 // Name, equals the API derived from the lookup key. Profiles with null
                 // TalralioSettings never match.
-                return Profil.TalralioSettings != null
-                    && Profil.TalralioSettings.ContainsKey(owner.TxtBbApiName.Name)
-                    && Profil.TalralioSettings[owner.TxtBbApiName.Name] == Functions.ApiZKliceCiselniku(API);
+                return Profil.BalikobotSettings != null
+                    && Profil.BalikobotSettings.ContainsKey(owner.TxtBbApiName.Name)
+                    && Profil.BalikobotSettings[owner.TxtBbApiName.Name] == Functions.ApiZKliceCiselniku(API);
             }
         }
         #endregion
@@ -410,7 +410,7 @@ namespace TalneZo
                         using (var hourGlass = new HourGlass()) // kurzor presypaci hodiny
                         {
                             var response = await httpClient.GetStringAsync(BBWebServer.GetServerUrl(tmpPort, true));
-                            if (response == "OK = odpoved z bServeru talralio.")
+                            if (response == BBWebServer.HELLO_MESSAGE)
                             {
                                 IsWebserverRunning = true;
                             }

@@ -1376,7 +1376,7 @@ namespace TalneZo
                                     }
                                 }
 
-                                if (Functions.IsStegu(Program.frm1.TxtBbApiName.Text))
+                                if (Functions.IsPelnetia(Program.frm1.TxtBbApiName.Text))
                                 {
                                     if (rec.ShipperCode.Equals("dbschenker") && !rec.HasPackages())
                                     {
@@ -2216,13 +2216,13 @@ namespace TalneZo
                                     {
                                         Settings existingProfile = this.ListOfProfiles.Find(x => x.ProfileName == record.ProfileName);
 
-                                        if (existingProfile != null && existingProfile.TalralioSettings != null
-                                            && existingProfile.TalralioSettings.ContainsKey(this.TxtBbApiName.Name)
+                                        if (existingProfile != null && existingProfile.BalikobotSettings != null
+                                            && existingProfile.BalikobotSettings.ContainsKey(this.TxtBbApiName.Name)
 
-                                            && !string.IsNullOrEmpty(existingProfile.TalralioSettings[this.TxtBbApiName.Name])
-                                            && !existingProfile.TalralioSettings[this.TxtBbApiName.Name].Equals(this.TxtBbApiName.Text))
+                                            && !string.IsNullOrEmpty(existingProfile.BalikobotSettings[this.TxtBbApiName.Name])
+                                            && !existingProfile.BalikobotSettings[this.TxtBbApiName.Name].Equals(this.TxtBbApiName.Text))
                                         {
-                                            this.FillErrorMessage(dgvRowNumber, "Tato zásilka byla vytvořena v profilu '" + existingProfile.ProfileName + "' s API uživatelským jménem '" + existingProfile.TalralioSettings[this.TxtBbApiName.Name] + "'. Nyní je tato zásilka načtena v profilu '" + currProfile + "' s API uživatelským jménem '" + this.TxtBbApiName.Text + "'. Toto není standardní situace a může způsobit problémy např. při odeslání dat dopravci.", true);
+                                            this.FillErrorMessage(dgvRowNumber, "Tato zásilka byla vytvořena v profilu '" + existingProfile.ProfileName + "' s API uživatelským jménem '" + existingProfile.BalikobotSettings[this.TxtBbApiName.Name] + "'. Nyní je tato zásilka načtena v profilu '" + currProfile + "' s API uživatelským jménem '" + this.TxtBbApiName.Text + "'. Toto není standardní situace a může způsobit problémy např. při odeslání dat dopravci.", true);
                                         }
                                     }
                                 }

@@ -8,7 +8,6 @@ using System.Xml.Linq;
 using EmbedIO;
 using RestSharp;
 using System.Data;
-using Swan.Formatters;
 using System.Security.Cryptography;
 
 namespace TalneZo

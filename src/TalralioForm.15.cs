@@ -158,7 +158,7 @@ namespace TalneZo
         /// directory. CSVAutomat reaches ProcessReadingData only when the wait window path is not
         /// taken; the wait window path always passes false.
         /// </summary>
-        private async Task LoadOrders(bool VolanoZTlacitka, List<string> ListOfDoklady, bool CSVAutomat)
+        internal async Task LoadOrders(bool VolanoZTlacitka, List<string> ListOfDoklady, bool CSVAutomat)
         {
             if (string.IsNullOrEmpty(SetObj.OrdersDbDir))
             {

@@ -475,7 +475,7 @@ namespace TalneZo
                                     strAnswer = await httpclient.GetStringAsync(BBWebServer.GetServerUrl(tmpPort, true));
                                 }
 
-                                if (strAnswer == "OK = odpoved z bServeru talralio.")
+                                if (strAnswer == BBWebServer.HELLO_MESSAGE)
                                 {
                                     MessageBox.Show(
                                         "Webserver komunikuje správně na adrese " +

@@ -42,7 +42,7 @@ namespace TalneZo
         /// instead. Nothing happens unless the data source is "shoptet" and UseShoptetProducts is
         /// on.
         /// </summary>
-        public async Task<(float, float, float)> ReadShoptetProducts(bool UseShoptetProducts, bool UseShoptetImages, string ActualDataSource, string HoursInterval, string ShoptetProductsExportUrl, DateTime ProductListUpdateTime, List<RecordItem> ListOfItems, bool ShowErrorMessages, bool readOnlyRozmery)
+        public async Task<(float, float, float)> ReadShoptetProducts(bool UseShoptetProducts, bool UseShoptetImages, string ActualDataSource, string HoursInterval, string ShoptetProductsExportUrl, DateTime ProductListUpdateTime, List<RecordItem> ListOfItems, bool ShowErrorMessages = true, bool readOnlyRozmery = false)
         {
             float height = 0;
             float width = 0;
@@ -226,7 +226,7 @@ namespace TalneZo
         /// <summary>
         /// precitame kody z XML exportu Pohody zo zoznamu tovarov
         /// </summary>
-        public async Task ReadDodavatelCodesFromPohoda(bool ReadDodavatelCodes, bool AllowChangesInExpedition, List<RecordItem> ListOfItems, string AccountUnitIC, bool ShowErrorMessages)
+        public async Task ReadDodavatelCodesFromPohoda(bool ReadDodavatelCodes, bool AllowChangesInExpedition, List<RecordItem> ListOfItems, string AccountUnitIC, bool ShowErrorMessages = true)
         {
             // Runs only for the "pohoda" data source when changes in expedition are allowed.
             if (ReadDodavatelCodes && AllowChangesInExpedition && (SetObj.OtherSettings.ActualDataSource == "pohoda"))
@@ -362,7 +362,7 @@ namespace TalneZo
         /// <summary>
         /// Precitame zo ulozeneho XML exportu Pohody zoznam produktov pre prilohy a do zoznamu tovarov prilepime linky na obrazky
         /// </summary>
-        public async Task ReadImagesFromPohoda(bool UseImages, string ActualDataSource, List<RecordItem> ListOfItems, string AccountUnitIC, bool ShowErrorMessages)
+        public async Task ReadImagesFromPohoda(bool UseImages, string ActualDataSource, List<RecordItem> ListOfItems, string AccountUnitIC, bool ShowErrorMessages = true)
         {
             // Only items with a stock id and no cached image are queried. Cached images are never
             // refreshed here.

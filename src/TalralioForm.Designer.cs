@@ -136,7 +136,7 @@ namespace TalneZo
                         {
                             Newtonsoft.Json.Linq.JObject JD = FlexiBeeObj.PreparePostData(data);
 
-                            await FlexiBeeObj.MakeSaveRequest(FlexiBeeObj.PrepareUrlWithParameters(selectedCompany, "skupina-stitku"), JD, RestSharp.Method.PUT, false);
+                            await FlexiBeeObj.MakeSaveRequest(FlexiBeeObj.PrepareUrlWithParameters(selectedCompany, "skupina-stitku"), JD, RestSharp.Method.Put, false);
                             messages += "Podařilo se vytvořit štítky. ";
 
                             if (ChkFlexibeeUseStitkyTrackstatusV2.Checked)

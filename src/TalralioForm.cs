@@ -132,8 +132,8 @@ namespace TalneZo
 								GC.Collect(GC.MaxGeneration, GCCollectionMode.Forced, true, true);
 
 								msg = "Data dopravců byla načtena z Balíkobotu a uložena do souboru '" + BbCiselnikFile + "'";
-								SetObj.TalralioDataDateTime = DateTime.Now;
-								LblBBDataUpdateTime.Text = SetObj.TalralioDataDateTime.ToString("g");
+								SetObj.BalikobotDataDateTime = DateTime.Now;
+								LblBBDataUpdateTime.Text = SetObj.BalikobotDataDateTime.ToString("g");
 
 								ret = true;
 							}
@@ -237,9 +237,9 @@ namespace TalneZo
 
 				// Settings and BBotObj get the same new empty dictionary, and the update time is
 				// reset to DateTime.MinValue.
-				SetObj.TalralioData = BBotObj.AllShippersData = new Dictionary<string, Shipper>();
-				SetObj.TalralioDataDateTime = DateTime.MinValue;
-				LblBBDataUpdateTime.Text = SetObj.TalralioDataDateTime.ToString("g");
+				SetObj.BalikobotData = BBotObj.AllShippersData = new Dictionary<string, Shipper>();
+				SetObj.BalikobotDataDateTime = DateTime.MinValue;
+				LblBBDataUpdateTime.Text = SetObj.BalikobotDataDateTime.ToString("g");
 
 				MessageBox.Show("Data dopravců byla vymazána", "OK", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}

@@ -1,11 +1,9 @@
 using CsvHelper;
 using Microsoft.Win32.TaskScheduler;
-using MimeKit;
 using MongoDB.Driver;
 using MongoDB.Driver.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PdfiumViewer;
 using RestSharp;
 using System;
 using System.Collections.Generic;
@@ -56,6 +54,22 @@ namespace TalneZo
         private static RestClient _WelbeDorAtlasRestClient = null;
 
         /// <summary>
+        /// Server that replaces the shops' fixed addresses (appSettings "WebhooksServer" in the
+        /// .config file, e.g. http://127.0.0.1:8091). Empty means the shops' own addresses. The
+        /// path and query of each fixed address are kept.
+        /// </summary>
+        public static string WebhooksServer { get; set; } = System.Configuration.ConfigurationManager.AppSettings["WebhooksServer"];
+
+        private static string WebhookUrl(string FixedUrl)
+        {
+            if (string.IsNullOrEmpty(WebhooksServer))
+            {
+                return FixedUrl;
+            }
+            return WebhooksServer.TrimEnd('/') + new Uri(FixedUrl).PathAndQuery;
+        }
+
+        /// <summary>
         /// Builds only the client or clients whose shop check matches APIUser. The return inside
         /// each branch fires only when a client was just created. If that client already exists,
         /// control falls through to the later shop checks, so an APIUser that matches several
@@ -69,7 +83,7 @@ namespace TalneZo
                 {
                     // 1800000 ms is a 30 minute timeout, so a slow shop can hold the awaiting
                     // caller for up to half an hour per request.
-                    _CynenixRestClient = new RestClient(new RestClientOptions(CynenixUrl)
+                    _CynenixRestClient = new RestClient(new RestClientOptions(WebhookUrl(CynenixUrl))
                     {
                         Timeout = TimeSpan.FromMilliseconds(1800000)
                     });
@@ -82,11 +96,11 @@ namespace TalneZo
                     return;
                 }
             }
-            if (Functions.IsRalleRoShop(APIUser))
+            if (Functions.IsCydeRex(APIUser))
             {
                 if (_RalleRoRestClient == null)
                 {
-                    _RalleRoRestClient = new RestClient(new RestClientOptions(RalleRoUrl)
+                    _RalleRoRestClient = new RestClient(new RestClientOptions(WebhookUrl(RalleRoUrl))
                     {
                         Timeout = TimeSpan.FromMilliseconds(1800000)
                     });
@@ -101,7 +115,7 @@ namespace TalneZo
             {
                 if (_SyririaRestClient == null)
                 {
-                    _SyririaRestClient = new RestClient(new RestClientOptions(SyririaUrl)
+                    _SyririaRestClient = new RestClient(new RestClientOptions(WebhookUrl(SyririaUrl))
                     {
                         Timeout = TimeSpan.FromMilliseconds(1800000)
                     });
@@ -118,7 +132,7 @@ namespace TalneZo
             {
                 if (_TalrivoRestClient == null)
                 {
-                    _TalrivoRestClient = new RestClient(new RestClientOptions(TalrivoUrl)
+                    _TalrivoRestClient = new RestClient(new RestClientOptions(WebhookUrl(TalrivoUrl))
                     {
                         Timeout = TimeSpan.FromMilliseconds(1800000)
                     });
@@ -139,7 +153,7 @@ namespace TalneZo
                     // The Oblerix URL carries its own query string and the request has no
                     // resource path, so the form parameter is posted straight to that address. No
                     // default headers are set, so the body goes out form-encoded.
-                    _OblerixRestClient = new RestClient(new RestClientOptions(OblerixUrl)
+                    _OblerixRestClient = new RestClient(new RestClientOptions(WebhookUrl(OblerixUrl))
                     {
                         Timeout = TimeSpan.FromMilliseconds(1800000)
                     });
@@ -150,7 +164,7 @@ namespace TalneZo
             {
                 if (_MinovioRestClient == null)
                 {
-                    _MinovioRestClient = new RestClient(new RestClientOptions(Minovio)
+                    _MinovioRestClient = new RestClient(new RestClientOptions(WebhookUrl(Minovio))
                     {
                         Timeout = TimeSpan.FromMilliseconds(1800000)
                     });
@@ -165,7 +179,7 @@ namespace TalneZo
             {
                 if (_SolterelSkRestClient == null)
                 {
-                    _SolterelSkRestClient = new RestClient(new RestClientOptions(SolterelSk)
+                    _SolterelSkRestClient = new RestClient(new RestClientOptions(WebhookUrl(SolterelSk))
                     {
                         Timeout = TimeSpan.FromMilliseconds(1800000)
                     });
@@ -180,7 +194,7 @@ namespace TalneZo
             {
                 if (_SolterelCzRestClient == null)
                 {
-                    _SolterelCzRestClient = new RestClient(new RestClientOptions(SolterelCz)
+                    _SolterelCzRestClient = new RestClient(new RestClientOptions(WebhookUrl(SolterelCz))
                     {
                         Timeout = TimeSpan.FromMilliseconds(1800000)
                     });

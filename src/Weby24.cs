@@ -57,12 +57,12 @@ namespace TalneZo
         }
 
         /// <summary>
-        /// The empty-value checks run only when ControlEmptyValue is true. Otherwise empty values
+        /// The empty-value checks run only when save is true. Otherwise empty values
         /// are stored as they are.
         /// </summary>
-        public void SetWeby24Params(string Server, string User, string Pass, string CustomerKey, string Prefix, bool lUseDatesInterval, bool ControlEmptyValue)
+        public void SetWeby24Params(string Server, string User, string Pass, string CustomerKey, string Prefix, bool lUseDatesInterval, bool save = false)
         {
-            if (ControlEmptyValue)
+            if (save)
             {
                 if (string.IsNullOrEmpty(Server))
                 {

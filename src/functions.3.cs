@@ -240,7 +240,7 @@ public static string CestaKTextJson()
         /// never throw; they come back as a message in err with the remaining clients null. The
         /// incoming err value is ignored.
         /// </summary>
-        public static async Task<(string err, SmtpClient MailKitClient, GmailService GmailService, GraphServiceClient MSgraphClient)> CreateSmtpClient(Email Settings, string err)
+        public static async Task<(string err, SmtpClient MailKitClient, GmailService GmailService, GraphServiceClient MSgraphClient)> CreateSmtpClient(Email Settings, string err = "")
         {
             err = "";
             SmtpClient MailKitClient = null;
@@ -354,7 +354,8 @@ public static string CestaKTextJson()
                     // Zabezpečení spojení se zvolí automaticky podle portu serveru
                     await MailKitClient.ConnectAsync(Settings.SmtpServer, Settings.SmtpPort, MailKit.Security.SecureSocketOptions.Auto);
 
-                    await MailKitClient.AuthenticateAsync(Settings.SmtpUsername, Settings.SmtpPassword);
+                    if (Settings.SmtpAuthNeeded)
+                        await MailKitClient.AuthenticateAsync(Settings.SmtpUsername, Settings.SmtpPassword);
                 }
             }
             catch (Exception ex)

@@ -1,0 +1,125 @@
+/*
+ * Stands in for the NuGet package PdfiumViewer (PDFium renderer and Windows printing; not served
+ * here). A plain stand-in: PdfDocument.Load reads the PDF (PDFsharp counts its pages, so a file
+ * that is no PDF fails as it would in the renderer), and the PrintDocument from
+ * CreatePrintDocument() prints nothing: when Print() is called it records the job (printer,
+ * document name, pages, copies and a copy of the PDF) in PrintJobLog.LogFile in the temp folder
+ * and cancels the print, so a run can see what would have been printed.
+ * Only the members TalneZo calls: PdfDocument.Load(Stream), CreatePrintDocument(), Dispose().
+ */
+using System;
+using System.Drawing.Printing;
+using System.Globalization;
+using System.IO;
+using PdfSharp.Pdf.IO;
+
+namespace PdfiumViewer
+{
+    public class PdfDocument : IDisposable
+    {
+        private byte[] _data;
+
+        private PdfDocument(byte[] data, int pageCount)
+        {
+            _data = data;
+            PageCount = pageCount;
+        }
+
+        public int PageCount { get; }
+
+        public static PdfDocument Load(Stream stream)
+        {
+            if (stream == null)
+                throw new ArgumentNullException(nameof(stream));
+
+            byte[] data;
+            using (MemoryStream ms = new MemoryStream())
+            {
+                stream.CopyTo(ms);
+                data = ms.ToArray();
+            }
+
+            int pages;
+            try
+            {
+                using (MemoryStream ms = new MemoryStream(data))
+                using (PdfSharp.Pdf.PdfDocument doc = PdfReader.Open(ms, PdfDocumentOpenMode.Import))
+                {
+                    pages = doc.PageCount;
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new IOException("Soubor není platný PDF dokument: " + ex.Message, ex);
+            }
+            return new PdfDocument(data, pages);
+        }
+
+        public PrintDocument CreatePrintDocument()
+        {
+            if (_data == null)
+                throw new ObjectDisposedException(nameof(PdfDocument));
+            return new RecordedPrintDocument(_data, PageCount);
+        }
+
+        public void Dispose()
+        {
+            _data = null;
+        }
+
+        private class RecordedPrintDocument : PrintDocument
+        {
+            private readonly byte[] _data;
+            private readonly int _pages;
+
+            public RecordedPrintDocument(byte[] data, int pages)
+            {
+                _data = data;
+                _pages = pages;
+            }
+
+            protected override void OnBeginPrint(PrintEventArgs e)
+            {
+                base.OnBeginPrint(e);
+                if (e.Cancel)
+                    return;
+                string printer = PrinterSettings?.PrinterName;
+                short copies = PrinterSettings != null ? PrinterSettings.Copies : (short)1;
+                PrintJobLog.Record(printer, DocumentName, _pages, copies, _data, ".pdf");
+                // No printer is driven: the job ends here.
+                e.Cancel = true;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The log of print jobs that the stand-in took instead of a printer: one tab-separated line
+    /// per job, next to a copy of the printed data.
+    /// </summary>
+    public static class PrintJobLog
+    {
+        public static string LogFile => Path.Combine(Path.GetTempPath(), "TalneZo-print.log");
+
+        private static readonly object Zamek = new object();
+        private static int Poradi;
+
+        public static string Record(string printer, string documentName, int pages, int copies, byte[] data, string extension)
+        {
+            lock (Zamek)
+            {
+                DateTime now = DateTime.Now;
+                string file = Path.Combine(Path.GetTempPath(), "TalneZo-print-" + now.ToString("yyyyMMdd-HHmmss-fff", CultureInfo.InvariantCulture) + "-" + (++Poradi) + extension);
+                File.WriteAllBytes(file, data ?? new byte[0]);
+                string line = now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
+                    + "\tprinter=" + printer
+                    + "\tdocument=" + documentName
+                    + "\tpages=" + pages
+                    + "\tcopies=" + copies
+                    + "\tfile=" + file
+                    + Environment.NewLine;
+                File.AppendAllText(LogFile, line);
+                return file;
+            }
+        }
+    }
+}
