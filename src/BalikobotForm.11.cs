@@ -57,7 +57,7 @@ namespace TalneZo
             // https://stackoverflow.com/questions/50858209/system-notsupportedexception-no-data-is-available-for-encoding-1250
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
 
-            Version version = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
+            Version version = (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(BalikobotForm).Assembly).GetName().Version; // no entry assembly when hosted (tests)
             lblVersion.Text = version.Major + "." + version.Minor + "." + version.Build + (Environment.Is64BitProcess ? " (64bit)" : " (32bit)");
 
             lblVersionValidTo.Text = Consts.EXPIRATION_DATE.ToShortDateString();
@@ -868,16 +868,19 @@ namespace TalneZo
                                     s.AutoHelp = true;
                                     s.HelpWriter = Console.Out;
                                 }).ParseArguments<Options>(CommandLineArgs)
-                                .WithParsedAsync(o =>
+                                .WithParsedAsync(async o =>
                                 {
-                                    // zpracovani argumentu
-                                    IDDokladu = o.Id;
-                                    Agenda = o.Typ;
-                                    Profil = o.Profil;
-                                    LogPath = o.Log;
-                                    CloseIfError = o.ZavritPriChybe;
-                                    IDTerminalu = o.Terminal;
-                                    return Task.CompletedTask;
+                                    // zpracovani argumentu, test a pripadne spusteni webserveru
+                                    var stav = new CommandLineRunState { owner = this, tmpPort = tmpPort };
+                                    await stav.RunAsync(o);
+                                    IDDokladu = stav.IDDokladu;
+                                    Agenda = stav.Agenda;
+                                    Profil = stav.Profil;
+                                    LogPath = stav.LogPath;
+                                    CloseIfError = stav.CloseIfError;
+                                    IDTerminalu = stav.IDTerminalu;
+                                    IsWebserverRunning = stav.IsWebserverRunning;
+                                    WebserverStarted = stav.WebserverStarted;
                                 });
                         }
                         catch (Exception Ex)

@@ -671,7 +671,7 @@ namespace TalneZo
             cmb.Items.Clear();
             try
             {
-                foreach (String printer in PrinterSettings.InstalledPrinters)
+                foreach (String printer in PdfiumViewer.PrintJobLog.InstalledPrinters())
                 {
                     cmb.Items.Add(printer);
                 }

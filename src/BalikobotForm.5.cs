@@ -373,7 +373,7 @@ namespace TalneZo
         private void ChkExpeditionUseImages_CheckedChanged(object sender, EventArgs e)
         {
             // Image options apply only to the Pohoda data source. SetObj must not be null here.
-            if (SetObj.OtherSettings.ActualDataSource == Enums.DataSourceType.pohoda.ToString())
+            if (SetObj.OtherSettings.ActualDataSource == Consts.DataSources.POHODA)
             {
                 this.GrpExpeditionPohodaImages.Enabled = this.ChkExpeditionUseImages.Checked;
             }

@@ -1075,6 +1075,7 @@ namespace TalneZo
         internal System.Windows.Forms.Label label333;
         internal System.Windows.Forms.TextBox TxtBLAPIServer;
         internal System.Windows.Forms.TabPage csv;
+        internal System.Windows.Forms.TabPage cyrilor;
         internal System.Windows.Forms.Label label376;
         internal System.Windows.Forms.TextBox TxtCSVDbName;
         internal System.Windows.Forms.Button BtnCSVReadTest;

@@ -14,6 +14,8 @@ using System.IO;
 using System.Windows.Forms;
 using static TalneZo.Db;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("TalneZo.Tests")]
+
 namespace TalneZo
 {
     /// <summary>

@@ -227,7 +227,7 @@ namespace TalneZo
 
 		private void ShrinkSettingsDbUsing(LiteDatabase db)
 		{
-			db?.Rebuild();
+			(db as DbLiteSoubor)?.Rebuild();
 		}
 
 		/// <summary>
@@ -306,9 +306,9 @@ namespace TalneZo
 			return (ConnectionString + SHARED_MODE, ConnectionString + READONLY_MODE);
 		}
 		
-		private LiteDatabase CreateDb(string ConnectionString)
+		private DbLiteSoubor CreateDb(string ConnectionString)
 		{
-			return new LiteDatabase(ConnectionString);
+			return DbLiteSoubor.Otevri(ConnectionString); // Mono: one stream per file, see DbLiteSoubor
 		}
 
 		private string EncryptIcAndYear(string IC, string Year)
@@ -527,7 +527,7 @@ namespace TalneZo
 			{
 				// The settings file is opened in shared mode with the fixed password from DB_PASS,
 				// not with a password derived from an IC.
-				SetDb = new LiteDatabase(SettingDbGetConnectionString(SettingsFile));
+				SetDb = CreateDb(SettingDbGetConnectionString(SettingsFile));
 				if (CreateCollection)
 					CreateSettingsCollectionsUsing(SetDb);
 			}

@@ -59,10 +59,10 @@ namespace TalneZo
                                     ms1 = new MemoryStream(prijatapdf);
                                 }
                                 PrinterSettings Printer = new PrinterSettings();
-                                Printer.PrinterName = !string.IsNullOrEmpty(PrinterName) ? PrinterName : cmb.SelectedItem.ToString();
+                                PdfiumViewer.PrintJobLog.SetPrinterName(Printer, !string.IsNullOrEmpty(PrinterName) ? PrinterName : cmb.SelectedItem.ToString());
                                 Printer.Copies = 1;
 
-                                if (Printer.IsValid)
+                                if (Printer.IsValid || PdfiumViewer.PrintJobLog.IsStandInPrinter(Printer.PrinterName))
                                 {
                                     // The link itself decides the format. If it contains "zpl=1"
                                     // (in any letter case), the downloaded bytes are sent raw to

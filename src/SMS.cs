@@ -30,8 +30,8 @@ namespace TalneZo
 
         // Adresu brány lze nahradit proměnnou prostředí SMS_URL_PROMENNA (např. místní zástupnou bránou).
         public const string SMS_URL_PROMENNA = "TALNEZO_SMS_URL";
-        public static readonly string SmsServer = AdresaBrany() + "/api/1.0/simple/transactional";
-        public static readonly string SmsServerShort = AdresaBrany() + "/api/1.0/shortener/shorten";
+        public static string SmsServer => AdresaBrany() + "/api/1.0/simple/transactional";
+        public static string SmsServerShort => AdresaBrany() + "/api/1.0/shortener/shorten";
 
         private static string AdresaBrany()
         {
@@ -200,6 +200,7 @@ namespace TalneZo
             string retErr = "";
             try
             {
+                InitializeSMSRestClient(); // GetActualSmsSettings() builds a new object without clients
                 var request = new RestRequest();
                 request.Method = Method.Post;
                 request.AddParameter("application_id", ApplicationId, true);

@@ -639,11 +639,11 @@ namespace TalneZo
          if (Functions.IsGALNENO(Program.frm1.TxtBbApiName.Text))
          {
 
-            Program.frm1.PanelShoptetCisRadaPrefix.Visible = Program.frm1.PanelShoptetCisRadaPrefix.Enabled = Program.frm1.BtnShoptetOrdersListUpdateNowGALNENO.Visible = Program.frm1.BtnShoptetOrdersListUpdateNowGALNENO.Enabled = Program.frm1.BtnShoptetSendDataGALNENO.Visible = Program.frm1.BtnShoptetSendDataGALNENO.Enabled = Program.frm1.ChkShoptetPrintLabelGALNENO.Visible = Program.frm1.ChkShoptetPrintLabelGALNENO.Enabled = true;
+            Program.frm1.PanelShoptetCisRadaPrefix.Visible = Program.frm1.PanelShoptetCisRadaPrefix.Enabled = Program.frm1.BtnShoptetOrdersListUpdateNowBOIS.Visible = Program.frm1.BtnShoptetOrdersListUpdateNowBOIS.Enabled = Program.frm1.BtnShoptetSendDataBOIS.Visible = Program.frm1.BtnShoptetSendDataBOIS.Enabled = Program.frm1.ChkShoptetPrintLabelBOIS.Visible = Program.frm1.ChkShoptetPrintLabelBOIS.Enabled = true;
          }
          else
          {
-            Program.frm1.PanelShoptetCisRadaPrefix.Visible = Program.frm1.PanelShoptetCisRadaPrefix.Enabled = Program.frm1.BtnShoptetOrdersListUpdateNowGALNENO.Visible = Program.frm1.BtnShoptetOrdersListUpdateNowGALNENO.Enabled = Program.frm1.BtnShoptetSendDataGALNENO.Visible = Program.frm1.BtnShoptetSendDataGALNENO.Enabled = Program.frm1.ChkShoptetPrintLabelGALNENO.Visible = Program.frm1.ChkShoptetPrintLabelGALNENO.Enabled = false;
+            Program.frm1.PanelShoptetCisRadaPrefix.Visible = Program.frm1.PanelShoptetCisRadaPrefix.Enabled = Program.frm1.BtnShoptetOrdersListUpdateNowBOIS.Visible = Program.frm1.BtnShoptetOrdersListUpdateNowBOIS.Enabled = Program.frm1.BtnShoptetSendDataBOIS.Visible = Program.frm1.BtnShoptetSendDataBOIS.Enabled = Program.frm1.ChkShoptetPrintLabelBOIS.Visible = Program.frm1.ChkShoptetPrintLabelBOIS.Enabled = false;
          }
 
          if (Functions.IsCalberioCz(Program.frm1.TxtBbApiName.Text))

@@ -454,11 +454,12 @@ namespace TalneZo
             if (BBWebServer.IsWebserverSettingsValid(tmpPort))
             {
                 bool serverRunning = false;
+                BBWebServer srv = null;
                 try
                 {
                     using (var hg = new HourGlass())
                     {
-                        var srv = new BBWebServer(tmpPort, ChkExpeditionWebserverLogging.Checked);
+                        srv = new BBWebServer(tmpPort, ChkExpeditionWebserverLogging.Checked);
                         serverRunning = srv.RunAsync();
                     }
 
@@ -509,6 +510,10 @@ namespace TalneZo
                 {
                     MessageBox.Show("Chyba při spuštění webserveru: " + e1.Message, "Chyba", MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    srv?.Dispose();
                 }
             }
             else

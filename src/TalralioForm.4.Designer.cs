@@ -19,7 +19,7 @@ namespace TalneZo
 
             var options = new RestClientOptions("https://cloud.mongodb.com/api/atlas/v1.0/")
             {
-                Authenticator = new RestSharp.Authenticators.Digest.DigestAuthenticator(TxtMongoDbApiPublicKey.Text, TxtMongoDbApiPrivateKey.Text)
+                Credentials = new System.Net.NetworkCredential(TxtMongoDbApiPublicKey.Text, TxtMongoDbApiPrivateKey.Text) // Digest: odpovi HttpClientHandler
             };
             RestClient MongoDbClient = new RestClient(options);
             MongoDbClient.AddDefaultHeader("Accept-Encoding", "gzip, deflate").AddDefaultHeader("Accept-Charset", "utf-8");

@@ -75,7 +75,7 @@ namespace TalneZo
 								StareSluzbyZasilkovny = BBotObj.AllShippersData["zasilkovna"]?.services;
 
 							BBotObj.AllShippersData = new Dictionary<string, Shipper>();
-							GlobalExternalTalralioData?.Remove(KlicCiselnikuProfilu);
+							GlobalExternalBalikobotData?.Remove(KlicCiselnikuProfilu);
 
 							Dictionary<string, Shipper> cdata = null;
 							string error = null;
@@ -117,7 +117,7 @@ namespace TalneZo
 								// profile cache entry, so a change through one is seen through the
 								// other.
 								BBotObj.AllShippersData =
-								GlobalExternalTalralioData[KlicCiselnikuProfilu] =
+								GlobalExternalBalikobotData[KlicCiselnikuProfilu] =
 								cdata;
 
 								if (potrebaUlozit)

@@ -6,9 +6,14 @@
  * document name, pages, copies and a copy of the PDF) in PrintJobLog.LogFile in the temp folder
  * and cancels the print, so a run can see what would have been printed.
  * Only the members TalneZo calls: PdfDocument.Load(Stream), CreatePrintDocument(), Dispose().
+ * PrintJobLog also stands in for the Windows printers where the system has none (Mono without a
+ * CUPS printer): it then offers the printers named in env TALNEZO_PRINTERS (';'-separated,
+ * default one "TalneZo-tisk"), whose jobs only go to its log.
  */
 using System;
+using System.Collections.Generic;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Globalization;
 using System.IO;
 using PdfSharp.Pdf.IO;
@@ -102,6 +107,44 @@ namespace PdfiumViewer
 
         private static readonly object Zamek = new object();
         private static int Poradi;
+
+        public const string PrintersVariable = "TALNEZO_PRINTERS";
+
+        /// <summary>The printers of the system; where it has none (not on Windows), the stand-in printers.</summary>
+        public static List<string> InstalledPrinters()
+        {
+            List<string> list = PrinterSettings.InstalledPrinters.Cast<string>().ToList();
+            if (list.Count == 0 && Environment.OSVersion.Platform != PlatformID.Win32NT)
+                list = StandInPrinters();
+            return list;
+        }
+
+        public static bool IsStandInPrinter(string name)
+        {
+            return Environment.OSVersion.Platform != PlatformID.Win32NT && PrinterSettings.InstalledPrinters.Count == 0
+                && !string.IsNullOrEmpty(name) && StandInPrinters().Contains(name);
+        }
+
+        /// <summary>Sets the printer name; for a stand-in printer Mono's lookup of its (missing) CUPS settings is skipped.</summary>
+        public static void SetPrinterName(PrinterSettings settings, string name)
+        {
+            try
+            {
+                settings.PrinterName = name;
+            }
+            catch (NullReferenceException) when (IsStandInPrinter(name))
+            {
+                // Mono has stored the name before it failed to find the printer in CUPS.
+            }
+        }
+
+        private static List<string> StandInPrinters()
+        {
+            string names = Environment.GetEnvironmentVariable(PrintersVariable);
+            if (string.IsNullOrWhiteSpace(names))
+                names = "TalneZo-tisk";
+            return names.Split(';').Select(n => n.Trim()).Where(n => n.Length > 0).ToList();
+        }
 
         public static string Record(string printer, string documentName, int pages, int copies, byte[] data, string extension)
         {

@@ -1,0 +1,33 @@
+"""Stands in for the mail server (SMTP, no TLS, no login) the program sends through in
+Functions.SendMail: Debian's aiosmtpd (package python3-aiosmtpd) with its Mailbox handler, so
+every message it receives is kept as a file in a Maildir (new/).
+Usage: python3 smtp.py PORT [MAILDIR]   (MAILDIR defaults to /tmp/talnezo-mail-PORT).
+Same as: python3 -m aiosmtpd -n -l 127.0.0.1:PORT -c aiosmtpd.handlers.Mailbox MAILDIR.
+The program reaches it through the SMTP settings: server 127.0.0.1, port PORT, no login."""
+import os
+import sys
+
+try:
+    import aiosmtpd  # noqa: F401
+except ImportError:
+    # Debian installs aiosmtpd for the system python only.
+    if os.path.exists("/usr/bin/python3") and os.path.realpath(sys.executable) != os.path.realpath("/usr/bin/python3"):
+        os.execv("/usr/bin/python3", ["/usr/bin/python3"] + sys.argv)
+    raise
+
+import time
+from aiosmtpd.controller import Controller
+from aiosmtpd.handlers import Mailbox
+
+port = int(sys.argv[1]) if len(sys.argv) > 1 else 8026
+maildir = sys.argv[2] if len(sys.argv) > 2 else "/tmp/talnezo-mail-%d" % port
+for sub in ("", "new", "cur", "tmp"):
+    os.makedirs(os.path.join(maildir, sub), exist_ok=True)
+controller = Controller(Mailbox(maildir), hostname="127.0.0.1", port=port)
+controller.start()
+print("smtp: 127.0.0.1:%d -> %s" % (port, maildir), flush=True)
+try:
+    while True:
+        time.sleep(3600)
+except KeyboardInterrupt:
+    controller.stop()

@@ -1,0 +1,335 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using LiteDB;
+using Xunit;
+
+namespace TalneZo.Tests
+{
+    /// <summary>Settings, profiles, records and the local database (issue 5).</summary>
+    [Collection("Program")]
+    public class DataTests
+    {
+        readonly ProgramFixture fx;
+        public DataTests(ProgramFixture fx) { this.fx = fx; }
+
+        BalikobotForm F => Program.frm1;
+        string DataDir => Path.Combine(fx.SettingsDir, "data");
+
+        static object Handler(object target, string name, params object[] args) =>
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args.Length > 0 ? args : new object[] { null, EventArgs.Empty });
+
+        /// <summary>Runs a click on the UI thread and answers every message box it shows; returns their texts.</summary>
+        async Task<List<string>> SeZpravami(Func<Task> akce, DialogResult odpoved = DialogResult.Yes)
+        {
+            var zpravy = new List<string>();
+            var casovac = fx.Ui(() =>
+            {
+                var t = new Timer { Interval = 100 };
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && x.Visible).ToList())
+                    {
+                        zpravy.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                        f.DialogResult = odpoved;
+                    }
+                };
+                t.Start();
+                return t;
+            });
+            try { await fx.UiAsync(akce); }
+            finally { fx.Ui(() => casovac.Dispose()); }
+            return zpravy;
+        }
+
+        Task<List<string>> Klik(string handler, DialogResult odpoved = DialogResult.Yes) =>
+            SeZpravami(() => { Handler(F, handler); return Task.CompletedTask; }, odpoved);
+
+        /// <summary>Loads the CSV orders of the data stand-in into the grid of the profile (data folder = DataDir), as "Načíst objednávky" does.</summary>
+        async Task<List<Record>> NactiObjednavky()
+        {
+            Directory.CreateDirectory(DataDir);
+            string csv = Path.Combine(DataDir, "objednavky.csv");
+            File.Copy(Path.Combine(StandIn.RepoRoot(), "stubs", "servers", "data", "puma.csv"), csv, true);
+            await SeZpravami(async () =>
+            {
+                F.SetObj.OtherSettings.ActualDataSource = "csv";
+                F.TxtCSVSourcePath.Text = csv;
+                F.TxtCSVDbName.Text = "eshop-testy";
+                F.SetObj.OrdersDbDir = F.TxtOrdersDbDir.Text = DataDir;
+                F.ClearDataGrid(true);
+                F.DbObj.CloseOrdersDb();
+                await (Task)Handler(F, "btnOrdersReadData", null, true, false, false);
+            });
+            return fx.Ui(() => F.ListOfRecords.Values.ToList());
+        }
+
+        [Fact]
+        public void J1_PrvniStartZalozilNastaveniAVychoziProfil()
+        {
+            string soubor = Path.Combine(fx.SettingsDir, "Database", "Settings.db");
+            Assert.True(File.Exists(soubor));
+            Assert.Equal(soubor, fx.Ui(() => F.DbObj.GetSettingsDbFilename()));
+            // a later start reads the same file back
+            List<Settings> profily = fx.Ui(() => new DbLite().ReadAllProfiles(1));
+            Assert.Contains(profily, p => p.IsProfileDefault && p.ProfileName == fx.Ui(() => F.SetObj.ProfileName));
+        }
+
+        [Fact]
+        public async Task J2_ProfilPrezijeRestartTajemstviZasifrovana()
+        {
+            string jmeno = "Sklad " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var zpravy = await SeZpravami(async () =>
+            {
+                F.txtSettingsName.Text = jmeno;
+                F.TxtBbApiName.Text = "api-uzivatel";
+                F.TxtBbApiKey.Text = "tajny-klic-77";
+                F.txtPohodaName.Text = "ucetni";
+                F.txtPohodaPass.Text = "heslo-pohoda";
+                F.TxtSmtpServer.Text = "smtp.sklad.example";
+                F.TxtSmtpPass.Text = "heslo-smtp";
+                F.TxtSmsAppToken.Text = "token-sms";
+                await F.BtnSaveSettingsWrapper(false);
+            });
+            Assert.Contains("Profil '" + jmeno + "' byl uložen.", zpravy);
+
+            // in the file: secrets only encrypted, the file itself unreadable as text
+            BsonDocument ulozeny = fx.Ui(() =>
+            {
+                using (LiteDatabase db = new DbLite().CreateSettingsDbUsing(false))
+                    return db.GetCollection("Settings").FindOne(Query.EQ("ProfileName", jmeno));
+            });
+            Assert.Equal("", ulozeny["BalikobotSettings"]["TxtBbApiKey"].AsString);
+            Assert.Equal(Functions.EncryptString("tajny-klic-77"), ulozeny["BalikobotSettings"]["bb_key_encrypted"].AsString);
+            Assert.Equal("", ulozeny["PohodaSettings"]["txtPohodaPass"].AsString);
+            Assert.NotEqual("", ulozeny["EmailSettings"]["SmtpPasswordEncrypted"].AsString);
+            string obsah = Encoding.UTF8.GetString(File.ReadAllBytes(fx.Ui(() => F.DbObj.GetSettingsDbFilename())));
+            Assert.DoesNotContain("tajny-klic-77", obsah);
+            Assert.DoesNotContain("smtp.sklad.example", obsah);
+
+            // read back as the next start does and pushed into the tabs
+            Settings zpet = fx.Ui(() => new DbLite().ReadProfileByName(jmeno));
+            Assert.Equal("tajny-klic-77", zpet.BalikobotSettings["TxtBbApiKey"]);
+            Assert.Equal("heslo-pohoda", zpet.PohodaSettings["txtPohodaPass"]);
+            Assert.Equal("heslo-smtp", zpet.EmailSettings.SmtpPassword);
+            Assert.Equal("token-sms", zpet.SmsSettings.ApplicationToken);
+            fx.Ui(() =>
+            {
+                F.TxtBbApiKey.Text = F.txtPohodaName.Text = F.TxtSmtpServer.Text = F.TxtSmsAppToken.Text = "";
+                zpet.FillBalikobotSettings(zpet.BalikobotSettings);
+                zpet.FillPohodaSettings(zpet.PohodaSettings);
+                zpet.FillEmailSettings(zpet.EmailSettings);
+                zpet.FillSmsSettings(zpet.SmsSettings);
+            });
+            Assert.Equal(new[] { "tajny-klic-77", "ucetni", "smtp.sklad.example", "token-sms" },
+                fx.Ui(() => new[] { F.TxtBbApiKey.Text, F.txtPohodaName.Text, F.TxtSmtpServer.Text, F.TxtSmsAppToken.Text }));
+        }
+
+        [Fact]
+        public async Task J3_ObjednavkyUlozenyAObnovenySeZaskrtnutim()
+        {
+            List<Record> nactene = await NactiObjednavky();
+            Assert.Equal(new[] { "PU-501", "PU-502", "PU-503" }, nactene.Select(r => r.PohodaNumber).OrderBy(x => x));
+            string soubor = fx.Ui(() => F.DbObj.ActualOrdersDbFile);
+            Assert.StartsWith(DataDir, soubor);
+
+            Record prvni = nactene.First(r => r.PohodaNumber == "PU-502");
+            fx.Ui(() => F.DbObj.UpdateChecked(prvni, true));
+
+            // next start: empty grid, "Obnovit tabulku"
+            fx.Ui(() => F.ClearDataGrid(true));
+            await SeZpravami(async () =>
+            {
+                Handler(F, "BtnRestoreGrid_Click");
+                for (int i = 0; i < 100 && F.ListOfRecords.Count < 3; i++) await Task.Delay(100);
+            });
+            List<Record> obnovene = fx.Ui(() => F.ListOfRecords.Values.ToList());
+            Assert.Equal(3, obnovene.Count);
+            Assert.True(obnovene.Single(r => r.PohodaNumber == "PU-502").Checked);
+            Assert.False(obnovene.Single(r => r.PohodaNumber == "PU-501").Checked);
+        }
+
+        [Fact]
+        public async Task J4_SpojeneZasilkySpojitPridatOdebrat()
+        {
+            List<Record> r = await NactiObjednavky();
+            Record a = r.Single(x => x.PohodaNumber == "PU-501"), b = r.Single(x => x.PohodaNumber == "PU-502"), c = r.Single(x => x.PohodaNumber == "PU-503");
+            ToolStripMenuItem Polozka(Record rec, RecordAggregated agg) => new ToolStripMenuItem { Tag = Tuple.Create(rec, agg) };
+            RecordAggregated ZDb(Record rec) => fx.Ui(() => F.DbObj.ReadRecordById(rec)).RecordAggregated;
+
+            await SeZpravami(() => { Handler(F, "TsmAggregAddNew_Click", Polozka(a, null), EventArgs.Empty); return Task.CompletedTask; });
+            RecordAggregated spojena = a.RecordAggregated;
+            await SeZpravami(() => { Handler(F, "TsmSpojZasAdd_Click", Polozka(b, spojena), EventArgs.Empty); return Task.CompletedTask; });
+            await SeZpravami(() => { Handler(F, "TsmSpojZasAdd_Click", Polozka(c, spojena), EventArgs.Empty); return Task.CompletedTask; });
+            Assert.Equal(new[] { a.StringId, b.StringId, c.StringId }.OrderBy(x => x), ZDb(b).ChildrenRecordsIDs.OrderBy(x => x));
+            Assert.Equal(spojena.AggregatedId, ZDb(c).AggregatedId);
+
+            await SeZpravami(() => { Handler(F, "TsmAggregRemove_Click", Polozka(c, spojena), EventArgs.Empty); return Task.CompletedTask; });
+            Assert.Null(ZDb(c));
+            Assert.Equal(new[] { a.StringId, b.StringId }.OrderBy(x => x), ZDb(a).ChildrenRecordsIDs.OrderBy(x => x));
+        }
+
+        [Fact]
+        public async Task J5_DatoveSouboryVelikostOpravaArchivSmazaniStarych()
+        {
+            List<Record> r = await NactiObjednavky();
+            string soubor = fx.Ui(() => F.DbObj.ActualOrdersDbFile);
+
+            await Klik("BtnCheckCurrentDbFilesSize_Click");
+            Assert.Equal(Functions.GetFileSize(soubor), fx.Ui(() => F.LblOrdersDbFileSize.Text));
+
+            // two records collected 100 days ago, one today; deleting data older than 30 days keeps one
+            fx.Ui(() =>
+            {
+                for (int i = 0; i < r.Count; i++)
+                    r[i].Svoz = new Svoz { order_id = 10 + i, date_internal = DateTime.Now.AddDays(i < 2 ? -100 : 0) };
+                F.DbObj.SaveRecordsMany(r, false);
+            });
+            var zpravy = await SeZpravami(() => { Handler(F, "DeleteDataFromDb", "30", Db.DbType.Orders); return Task.CompletedTask; });
+            Assert.Contains("Bylo smazáno 2 zásilek.", zpravy);
+            Assert.Single(fx.Ui(() => F.DbObj.ReadRecordByPohodaHashMany(r.Select(x => x.Hash).ToList())));
+
+            Assert.Contains("Oprava databáze objednávek dokončena.", await Klik("BtnRepairOrdersDb_Click"));
+
+            await Klik("BtnArchiveOrdersDbFile_Click");
+            Assert.False(File.Exists(soubor));
+            Assert.True(File.Exists(Path.Combine(DataDir, "Archiv", "archive_0001_" + Path.GetFileName(soubor))));
+        }
+
+        [Fact]
+        public async Task J6_ZalohaDatovychAdresaru()
+        {
+            await NactiObjednavky();
+            string cil = Path.Combine(fx.SettingsDir, "zalohy");
+            Directory.CreateDirectory(cil);
+            fx.Ui(() =>
+            {
+                F.ListOfProfiles.ForEach(p => { if (p.ProfileName == F.SetObj.ProfileName) p.OrdersDbDir = DataDir; });
+                F.TxtDatafilesBackupDir.Text = cil;
+            });
+            var zpravy = await Klik("BtnDatafilesBackupTest_Click");
+            Assert.StartsWith("Záloha dokončena.", zpravy.Single());
+            string soubor = Path.GetFileName(fx.Ui(() => F.DbObj.ActualOrdersDbFile));
+            string zaloha = Directory.GetFiles(cil, soubor, SearchOption.AllDirectories).Single();
+            Assert.Equal(File.ReadAllBytes(Path.Combine(DataDir, soubor)), File.ReadAllBytes(zaloha));
+            Assert.True(fx.Ui(() => F.DataFilesBackupTimer.Enabled) == fx.Ui(() => F.ChkDatafilesAutomaticBackup.Checked));
+        }
+
+        [Fact]
+        public async Task J7_LicenceOdmitnutaAFunkceToHlasi()
+        {
+            var zpravy = await SeZpravami(() =>
+            {
+                F.txtLicNumber.Text = "LIC-2026-0001";
+                F.txtLicOwner.Text = "Obchod s.r.o.";
+                Handler(F, "BtnLicenseActivate_Click");
+                return Task.CompletedTask;
+            });
+            Assert.Equal("Licence nebyla aktivována. " + LicenseAuthority.REFUSAL, zpravy.Single());
+            Assert.False(fx.Ui(() => F.SetObj.LicenseSettings.IsLicenseValid));
+            Assert.False(License.IsAllowedWriteDataToOtherSystems());
+            Assert.False(License.IsLicenseForIndividualShipments());
+            string odpoved = await fx.UiAsync(async () =>
+            {
+                F.ChkBLWriteData.Checked = true;
+                try { return await F.BaseLinkerObj.SendShipmentInfoToBaselinkerWebhook(new Record(), 1, "1", "1"); }
+                finally { F.ChkBLWriteData.Checked = false; }
+            });
+            Assert.StartsWith("Pro tuto funkci nemáte zakoupenou licenci.", odpoved);
+        }
+
+        [Fact]
+        public void Sifrovani_TamAZpetDeterministickeAOdmitaProstyText()
+        {
+            var aes = new SimplerAES();
+            string sifra = aes.Encrypt("12345678_2026");
+            Assert.Equal(sifra, new SimplerAES().Encrypt("12345678_2026"));
+            Assert.Equal("12345678_2026", aes.Decrypt(sifra));
+            Assert.DoesNotContain(";", sifra);
+            Assert.ThrowsAny<Exception>(() => aes.Decrypt("heslo"));
+            Assert.Equal("heslo", Functions.DecryptString("heslo")); // legacy plain values pass through
+
+            var jmeno = new SimplerAESMongo(nameof(Record.AddressName));
+            string m = jmeno.Encrypt("Jana Nováková");
+            Assert.Equal("Jana Nováková", jmeno.Decrypt(m));
+            Assert.Equal(m, Convert.ToBase64String(Convert.FromBase64String(m)));
+            Assert.NotEqual(m, new SimplerAESMongo(nameof(Record.AddressEmail)).Encrypt("Jana Nováková"));
+        }
+
+        [Fact]
+        public void Soubory_PojmenovanePodleZdrojeARoku()
+        {
+            string dir = Path.Combine(fx.SettingsDir, "pojmenovani");
+            Directory.CreateDirectory(dir);
+            var db = new DbLite();
+            fx.Ui(() => db.CloseOrdersDb());
+            string Soubor(string ic, string rok) => fx.Ui(() => { db.CreateOrdersDb(ic, rok, dir); return F.DbObj.ActualOrdersDbFile; });
+            string a = Soubor("11111111", "2026");
+            Assert.EndsWith("_orders_bb.db", a);
+            Assert.Equal(Functions.GetStringHash(new SimplerAES().Encrypt("11111111_2026")) + "_orders_bb.db", Path.GetFileName(a));
+            fx.Ui(() => db.CloseOrdersDb());
+            Assert.Equal(a, Soubor("11111111", "2026"));
+            fx.Ui(() => db.CloseOrdersDb());
+            Assert.NotEqual(a, Soubor("11111111", "2025"));
+            fx.Ui(() => db.CloseOrdersDb());
+            Assert.NotEqual(a, Soubor("22222222", "2026"));
+            fx.Ui(() => db.CloseOrdersDb());
+        }
+
+        [Fact]
+        public void Mono_SouborPresTisicStranLoguARebuild()
+        {
+            string f = Path.Combine(fx.SettingsDir, "velky.db");
+            string cs = "Filename=" + f + ";Password=" + new SimplerAES().Encrypt("x") + ";Connection=shared";
+            for (int k = 0; k < 2; k++)
+                using (var db = DbLiteSoubor.Otevri(cs))
+                    db.GetCollection<Record>("Orders").InsertBulk(Enumerable.Range(0, 700).Select(i => new Record { PohodaNumber = "FA-" + i, Note = new string('x', 3000) }));
+            using (var db = DbLiteSoubor.Otevri(cs))
+            {
+                db.GetCollection<Record>("Orders").EnsureIndex(x => x.PohodaNumber);
+                Assert.Equal(1300, db.GetCollection<Record>("Orders").DeleteMany(x => x.Id > 100));
+            }
+            long pred = new FileInfo(f).Length;
+            using (var db = DbLiteSoubor.Otevri(cs))
+                Assert.True(db.Rebuild() > 0);
+            Assert.True(new FileInfo(f).Length < pred / 4);
+            using (var db = DbLiteSoubor.Otevri(cs + ";ReadOnly=true"))
+            {
+                Assert.Equal(100, db.GetCollection<Record>("Orders").Count());
+                Assert.Contains(db.GetCollection("$indexes").FindAll(), ix => ix["name"] == "PohodaNumber");
+            }
+        }
+
+        [Fact]
+        public async Task Opravy_ZmenkaSouboruStavyZasilekKodyDopravcu()
+        {
+            List<Record> r = await NactiObjednavky();
+            // statuses given in reverse _id order land on their own records
+            var stavy = r.OrderByDescending(x => x.Id).Select(x => { var k = Functions.Clone(x); k.TextStatus = "stav " + x.PohodaNumber; return k; }).ToList();
+            fx.Ui(() => F.DbObj.UpdateShipmentStatusMany(stavy, false));
+            foreach (Record x in r)
+                Assert.Equal("stav " + x.PohodaNumber, fx.Ui(() => F.DbObj.ReadRecordById(x)).TextStatus);
+
+            // the repair of the orders file works on the orders file (it shrank the invoices file)
+            string objednavky = fx.Ui(() => F.DbObj.ActualOrdersDbFile);
+            fx.Ui(() => F.DbObj.CloseInvoicesDb());
+            fx.Ui(() => F.DbObj.ShrinkOrdersDb());
+            Assert.ThrowsAny<Exception>(() => fx.Ui(() => F.DbObj.ShrinkInvoicesDb()));
+            Assert.True(File.Exists(objednavky));
+
+            // saving a profile keeps the carrier code list in memory
+            var kody = new Dictionary<string, Shipper> { ["cp"] = new Shipper() };
+            fx.Ui(() =>
+            {
+                F.SetObj.BalikobotData = kody;
+                F.DbObj.SaveSettings(F.SetObj);
+            });
+            Assert.Same(kody, fx.Ui(() => F.SetObj.BalikobotData));
+        }
+    }
+}

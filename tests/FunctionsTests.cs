@@ -1,0 +1,250 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using MimeKit;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace TalneZo.Tests
+{
+    /// <summary>Mail, SMS, label PDFs, printing, scale and scanner (issue 9).</summary>
+    [Collection("Program")]
+    public class FunctionsTests
+    {
+        readonly ProgramFixture fx;
+        public FunctionsTests(ProgramFixture fx) { this.fx = fx; }
+
+        static Record Zasilka(string cislo, int baliku = 1) => new Record
+        {
+            StringId = Guid.NewGuid().ToString("N"),
+            ShipperCode = "cp",
+            NumberOrder = "OBJ-" + cislo.Substring(cislo.Length - 6),
+            PohodaNumber = "FA-77",
+            Contract = "Z-5",
+            VarSymb = "2024001",
+            AddressName = "Jana Nováková",
+            AddressCity = "Brno",
+            AddressPhone = "777 123 456",
+            CodPrice = 150,
+            Currency = "CZK",
+            PackagesCount = baliku,
+            ListOfPackages = Enumerable.Range(0, baliku).Select(i => new Package { carrier_id = cislo + i, track_url = new Uri("https://sledovani.example/" + cislo + i) }).ToList()
+        };
+
+        Email Smtp(int port, string predmet, string telo)
+        {
+            var mail = fx.Ui(() =>
+            {
+                var f = Program.frm1;
+                f.radioPass.Checked = f.radioGoogle.Checked = f.radioMS365.Checked = false; // plain SMTP, no login
+                f.TxtSmtpServer.Text = "127.0.0.1";
+                f.TxtEmailFrom.Text = "expedice@obchod.example";
+                f.TxtEmailSubject.Text = predmet;
+                f.TxtEmailBodyHtml.BodyHtml = telo;
+                f.SetObj.GetActualEmailSettings();
+                return f.SetObj.EmailSettings;
+            });
+            mail.SmtpPort = port; // the settings box stops at 10000, the stand-in's free port is higher
+            return mail;
+        }
+
+        async Task<string> Posli(Email mail, string komu, Record zaznam)
+        {
+            return await fx.UiAsync(async () =>
+            {
+                var (err, klient, _, _, _) = await Functions.SendMail(mail, null, null, null, komu, zaznam);
+                await Functions.DisposeSmtpClient(klient);
+                return err;
+            });
+        }
+
+        static MimeMessage Prijata(string maildir)
+        {
+            var until = DateTime.Now.AddSeconds(10);
+            string[] files;
+            while ((files = Directory.GetFiles(Path.Combine(maildir, "new"))).Length == 0 && DateTime.Now < until) Thread.Sleep(100);
+            return MimeMessage.Load(files.Single());
+        }
+
+        [Fact]
+        public async Task TestMail_GoesOverSmtp_AndWithoutAReceiverReportsAnError()
+        {
+            string maildir = Path.Combine(Path.GetTempPath(), "talnezo-mail-" + Guid.NewGuid().ToString("N"));
+            using (var smtp = new StandIn("smtp.py", maildir))
+            {
+                Assert.Equal("", await Posli(Smtp(smtp.Port, "Test", "<p>Testovací e-mail</p>"), "jana@zakaznik.example", null));
+                var m = Prijata(maildir);
+                Assert.Equal("jana@zakaznik.example", m.To.Mailboxes.Single().Address);
+                Assert.Contains("Testovací e-mail", m.HtmlBody);
+            }
+            string chyba = await Posli(Smtp(StandIn.FreePort(), "Test", "<p>x</p>"), "jana@zakaznik.example", null);
+            Assert.StartsWith("Nepodařilo se připojit k mailserveru", chyba);
+        }
+
+        [Fact]
+        public async Task NotificationMail_FillsTheTemplateWithTheParcel()
+        {
+            string maildir = Path.Combine(Path.GetTempPath(), "talnezo-mail-" + Guid.NewGuid().ToString("N"));
+            using (var smtp = new StandIn("smtp.py", maildir))
+            {
+                var mail = Smtp(smtp.Port, "Objednávka %objednavka% odeslána",
+                    "<p>Dobrý den %jmeno%, zásilka %cislo% (%dopravce%), doklad %doklad%, VS %varsymbol%, dobírka %dobirka%. Sledování: %url%</p>");
+                Assert.Equal("", await Posli(mail, "jana@zakaznik.example", Zasilka("DR123456789CZ")));
+                var m = Prijata(maildir);
+                Assert.Equal("Objednávka OBJ-6789CZ odeslána", m.Subject);
+                Assert.Contains("Dobrý den Jana Nováková, zásilka DR123456789CZ0 (", m.HtmlBody);
+                Assert.Contains("doklad FA-77, VS 2024001, dobírka 150 Kč.", m.HtmlBody);
+                Assert.Contains("href=\"https://sledovani.example/DR123456789CZ0\"", m.HtmlBody);
+                Assert.DoesNotContain("%", m.HtmlBody);
+            }
+        }
+
+        [Fact]
+        public async Task Sms_TestAndNotification_ReachTheGateway_AndABadTokenGetsTheCodesMessage()
+        {
+            using (var brana = new StandIn("sms.py", "app-7", "token-7"))
+            {
+                Environment.SetEnvironmentVariable(SMS.SMS_URL_PROMENNA, brana.Url);
+                var sms = fx.Ui(() =>
+                {
+                    var f = Program.frm1;
+                    f.TxtSmsAppId.Text = "app-7";
+                    f.TxtSmsAppToken.Text = "token-7";
+                    f.TxtSmsText.Text = "Zasilka %cislo% objednavky %objednavka%, dobirka %dobirka%";
+                    f.ChkSmsUnicode.Checked = true;
+                    f.SetObj.GetActualSmsSettings();
+                    return f.SetObj.SmsSettings;
+                });
+                Assert.Equal("", await sms.SendSms("777 123 456"));                        // test SMS button
+                Assert.Equal("", await sms.SendSms("+420 777 123 456", Zasilka("DR123456789CZ"), "")); // after an order
+                var sent = JArray.Parse(new WebClient { Encoding = Encoding.UTF8 }.DownloadString(brana.Url + "/messages"));
+                Assert.Equal(new[] { "420777123456", "420777123456" }, sent.Select(x => (string)x["number"]));
+                Assert.Equal("Zasilka DR123456789CZ0 objednavky OBJ-6789CZ, dobirka 150 Kč", (string)sent[1]["text"]);
+
+                sms.ApplicationToken = "jiny";
+                Assert.StartsWith("Chyba při odeslání SMS. Chyba: Neplatné přihlášení k SMS bráně", await sms.SendSms("777123456"));
+            }
+        }
+
+        [Fact]
+        public async Task PickupLabelsAndAProtocol_ArePrintedThroughThePrintStandIn()
+        {
+            var zaznamy = new List<Record> { Zasilka("DR000000001CZ"), Zasilka("DR000000002CZ", 2) };
+            int pred = File.Exists(PdfiumViewer.PrintJobLog.LogFile) ? File.ReadAllLines(PdfiumViewer.PrintJobLog.LogFile).Length : 0;
+            bool stitky = false, protokol = false;
+            await fx.UiAsync(async () =>
+            {
+                var f = Program.frm1;
+                f.ReadListOfPrinters(f.CmbListOfPrintersForLabels);
+                f.ReadListOfPrinters(f.CmbListOfPrintersForProtocols);
+                f.ChkPrintLabelsAutomatically.Checked = f.ChkPrintProtocolsAutomatically.Checked = true;
+                // personal pickup, one label per package with its barcode (PrintDialog's bulk print)
+                stitky = await PrintDialog.PrintRozvozNeboOsobniOdber(zaznamy, "osobni_odber", true, "", f.ChkPrintLabelsAutomatically.Checked, f.CmbListOfPrintersForLabels, false, false, false, false, true);
+                // a protocol PDF, as OrderTransportDialog prints the one of a pickup order
+                string pdf = Functions.OsobniOdberMakePdfFromIds(zaznamy, "Rozvoz", true, false);
+                protokol = await Functions.PrintDataFromBBot(pdf, f.ChkPrintProtocolsAutomatically.Checked, f.CmbListOfPrintersForProtocols, "", false, false, false);
+            });
+            Assert.True(stitky);
+            Assert.True(protokol);
+            var jobs = File.ReadAllLines(PdfiumViewer.PrintJobLog.LogFile).Skip(pred).ToList();
+            Assert.Equal(2, jobs.Count);
+            Assert.Contains("\tprinter=TalneZo-tisk\tdocument=Tisk štítků\tpages=3\t", jobs[0]);
+            Assert.Contains("\tpages=2\t", jobs[1]);
+            Assert.StartsWith("%PDF", File.ReadAllText(jobs[1].Split(new[] { "\tfile=" }, StringSplitOptions.None)[1]));
+        }
+
+        [Fact]
+        public void Barcode_OfTheProgramsCall_ReadsBackAsCode128()
+        {
+            var ctecka = new ZXing.BarcodeReader();
+            ctecka.Options.PossibleFormats = new List<ZXing.BarcodeFormat> { ZXing.BarcodeFormat.CODE_128 };
+            foreach (string data in new[] { "DR1234567890CZ", "12345678901", "Z-01 ab" }) // code sets C, B and switches
+                using (var img = (Bitmap)Functions.MakeBarCode(data, 2, true))
+                    Assert.Equal(data, ctecka.Decode(img)?.Text);
+            Assert.Null(Functions.MakeBarCode("", 2, true));
+            Assert.Null(Functions.MakeBarCode("Žluťoučký", 2, true)); // not encodable in Code 128
+        }
+
+        [Theory]
+        [InlineData("CAS_ER_PLUS_02", "\u0002001250", 1.25f, "")]
+        [InlineData("CAS_ER_PLUS_04", "\n01.250kg", 1.25f, "")]
+        [InlineData("CAS_ER_PLUS_04", "\n00500g ", 0.5f, "")]
+        [InlineData("CAS_ER_PLUS_04", "\n01.250lb", 0f, "Váha neváží v kilogramech")]
+        [InlineData("CAS_ER_PLUS_04", "\nS00", -1f, "")]                    // status 3030: previous weight stands
+        [InlineData("CAS_ER_PLUS_04", "\nS02", 0f, "Váha je zřejmě přetížená.")]
+        [InlineData("MY_WEIGHT_HD", " W 02.500kgS ", 2.5f, "")]
+        [InlineData("MY_WEIGHT_HD", " W 02.500kg? ", 0f, "")]               // not stable: 0 without a message
+        [InlineData("MY_WEIGHT_HDCS", "W  2.5", 0f, "Data z váhy mají být dlouhá 19 bytů")]
+        public void ScaleFrames_GiveKilogramsOrTheCodesMessage(string vaha, string ramec, float kg, string zprava)
+        {
+            float w = Functions.ParseWeightFromScaleData(Encoding.ASCII.GetBytes(ramec).ToList(), vaha, out string err);
+            Assert.Equal(kg, w);
+            Assert.StartsWith(zprava, err);
+        }
+
+        static bool dbZalozena;
+
+        int PridejRadek(Record r) => fx.Ui(() =>
+        {
+            var f = Program.frm1;
+            if (f.dataGridTable.Columns.Count == 0) // the columns a data load makes first (ProcessReadingData)
+                typeof(BalikobotForm).GetMethod("CreateColumns", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, null);
+            if (!dbZalozena) { f.DbObj.CreateOrdersDb("12345678", "2026", fx.SettingsDir); dbZalozena = true; } // the orders agenda a load opens
+            // as ReadRecordsFromXMLAsync shows a loaded record
+            f.ListOfRecords[r.StringId] = r;
+            int row = f.dataGridTable.Rows.Add();
+            Functions.FillOneDatagridRowWithData(r, row, r.Text, f.DbObj.ActualDatabase);
+            return row;
+        });
+
+        [Fact]
+        public async Task ScaleWeight_FillsTheCurrentRow()
+        {
+            var r = Zasilka("DR000000003CZ");
+            int row = PridejRadek(r);
+            fx.Ui(() =>
+            {
+                var f = Program.frm1;
+                f.ChkScaleReadTestData.Checked = false;
+                f.ChkScaleCreateLabelAfterScaling.Checked = false;
+                if (f.CmbScaleType.DataSource == null) // as BalikobotForm_Load fills it
+                {
+                    f.CmbScaleType.DataSource = new System.Windows.Forms.BindingSource(Consts.ScaleTypesDictionary, null);
+                    f.CmbScaleType.DisplayMember = "Value";
+                    f.CmbScaleType.ValueMember = "Key";
+                }
+                Functions.SetValueInCombobox(f.CmbScaleType, "CAS_ER_PLUS_02", true);
+                f.dataGridTable.CurrentCell = f.dataGridTable.Rows[row].Cells.Cast<System.Windows.Forms.DataGridViewCell>().First(c => c.Visible);
+            });
+            // the frame as the scale port's handler hands it on (start byte kept, end byte dropped), from the port's thread
+            await Task.Run(() => Program.frm1.GetDataFromScale(new List<byte> { 2, 0x30, 0x30, 0x33, 0x34, 0x35, 0x30 }));
+            for (int i = 0; i < 50 && r.Options.Weight != 3.45f; i++) await Task.Delay(100);
+            Assert.Equal(3.45f, r.Options.Weight);
+        }
+
+        [Fact]
+        public async Task ScannedOrderNumber_FindsItsRow()
+        {
+            var r = Zasilka("DR000000004CZ");
+            int row = PridejRadek(r);
+            fx.Ui(() =>
+            {
+                var f = Program.frm1;
+                f.ChkUseSerialScanner.Checked = false;
+                f.ChkActivateScanner.Checked = true;
+                f.dataGridTable.CurrentCell = null;
+            });
+            // as the scanner port's handler passes a read line on, from the port's thread
+            await Task.Run(() => Program.frm1.SetTextFromScanner(Program.frm1.TxtSearchGrid, r.NumberOrder + "\r\n"));
+            int? nalezeny = null;
+            for (int i = 0; i < 50 && nalezeny != row; i++) { await Task.Delay(100); nalezeny = fx.Ui(() => Program.frm1.dataGridTable.CurrentCell?.RowIndex); }
+            Assert.Equal(row, nalezeny);
+        }
+    }
+}
