@@ -288,7 +288,7 @@ namespace TalneZo.Tests
             string cs = "Filename=" + f + ";Password=" + new SimplerAES().Encrypt("x") + ";Connection=shared";
             for (int k = 0; k < 2; k++)
                 using (var db = DbLiteSoubor.Otevri(cs))
-                    db.GetCollection<Record>("Orders").InsertBulk(Enumerable.Range(0, 700).Select(i => new Record { PohodaNumber = "FA-" + i, Note = new string('x', 3000) }));
+                    db.GetCollection<Record>("Orders").InsertBulk(Enumerable.Range(0, 700).Select(i => new Record { PohodaNumber = "FA-" + i, Text = new string('x', 3000) }));
             using (var db = DbLiteSoubor.Otevri(cs))
             {
                 db.GetCollection<Record>("Orders").EnsureIndex(x => x.PohodaNumber);
