@@ -592,7 +592,7 @@ namespace TalneZo
 
                         //zjisti cislo dostupne verze a zkontroluje, jestli je novejsi nez aktualne instalovana verze
                         RestClient GRest = _GlobalRestClient;
-                        var response = await GRest.GetAsync<ApplicationVersion>("https://updates.example/instal/verze.php", new CancellationToken());
+                        var response = await GRest.GetAsync<ApplicationVersion>(Properties.Settings.Default.UpdateServerUrl + "verze.php", new CancellationToken());
                         ApplicationVersion objres = response;
                         string cislo = objres.Cislo;
                         string popis = objres.Popis;

@@ -15,7 +15,6 @@ namespace TalneZo
 
             // databaze a nastaveni se nacitaji az v Load, tady se jen vytvori objekty
             DbObj = new Db();
-            SetObj = new Settings();
             NastavBBotObjPodleVerzeApi(true);
 
             PohodaObj = new Pohoda();

@@ -303,7 +303,7 @@ namespace TalneZo
                     // the published version number.
                     string versionWithoutRevision = $"{Version.Major}.{Version.Minor}.{Version.Build}";
 
-                    var applicationVersion = await _GlobalRestClient.GetAsync<ApplicationVersion>("https://updates.example/instal/verze.php");
+                    var applicationVersion = await _GlobalRestClient.GetAsync<ApplicationVersion>(Properties.Settings.Default.UpdateServerUrl + "verze.php");
 
                     string version = applicationVersion.Cislo;
                     string popis = applicationVersion.Popis;
@@ -386,7 +386,7 @@ namespace TalneZo
                     // the first run.
                     File.Delete(newsFile);
 
-                    ApplicationNews applicationNews = await _GlobalRestClient.GetAsync<ApplicationNews>("https://updates.example/instal/info.php");
+                    ApplicationNews applicationNews = await _GlobalRestClient.GetAsync<ApplicationNews>(Properties.Settings.Default.UpdateServerUrl + "info.php");
                     File.WriteAllText(newsFile, JsonConvert.SerializeObject(applicationNews));
                 }
             }

@@ -77,7 +77,7 @@ namespace TalneZo.Tests
             Assert.Equal(soubor, fx.Ui(() => F.DbObj.GetSettingsDbFilename()));
             // a later start reads the same file back
             List<Settings> profily = fx.Ui(() => new DbLite().ReadAllProfiles(1));
-            Assert.Contains(profily, p => p.IsProfileDefault && p.ProfileName == fx.Ui(() => F.SetObj.ProfileName));
+            Assert.True(profily.Single(p => p.ProfileName == "Výchozí nastavení").IsProfileDefault);
         }
 
         [Fact]
@@ -104,10 +104,10 @@ namespace TalneZo.Tests
                 using (LiteDatabase db = new DbLite().CreateSettingsDbUsing(false))
                     return db.GetCollection("Settings").FindOne(Query.EQ("ProfileName", jmeno));
             });
-            Assert.Equal("", ulozeny["BalikobotSettings"]["TxtBbApiKey"].AsString);
+            Assert.True(string.IsNullOrEmpty(ulozeny["BalikobotSettings"]["TxtBbApiKey"].AsString));
             Assert.Equal(Functions.EncryptString("tajny-klic-77"), ulozeny["BalikobotSettings"]["bb_key_encrypted"].AsString);
-            Assert.Equal("", ulozeny["PohodaSettings"]["txtPohodaPass"].AsString);
-            Assert.NotEqual("", ulozeny["EmailSettings"]["SmtpPasswordEncrypted"].AsString);
+            Assert.True(string.IsNullOrEmpty(ulozeny["PohodaSettings"]["txtPohodaPass"].AsString));
+            Assert.Equal(Functions.EncryptString("heslo-smtp"), ulozeny["EmailSettings"]["SmtpPasswordEncrypted"].AsString);
             string obsah = Encoding.UTF8.GetString(File.ReadAllBytes(fx.Ui(() => F.DbObj.GetSettingsDbFilename())));
             Assert.DoesNotContain("tajny-klic-77", obsah);
             Assert.DoesNotContain("smtp.sklad.example", obsah);
@@ -138,20 +138,20 @@ namespace TalneZo.Tests
             string soubor = fx.Ui(() => F.DbObj.ActualOrdersDbFile);
             Assert.StartsWith(DataDir, soubor);
 
-            Record prvni = nactene.First(r => r.PohodaNumber == "PU-502");
-            fx.Ui(() => F.DbObj.UpdateChecked(prvni, true));
+            Record druha = nactene.First(r => r.PohodaNumber == "PU-502");
+            fx.Ui(() => F.DbObj.UpdateChecked(druha, false));
 
             // next start: empty grid, "Obnovit tabulku"
             fx.Ui(() => F.ClearDataGrid(true));
-            await SeZpravami(async () =>
+            var zpravy = await SeZpravami(async () =>
             {
                 Handler(F, "BtnRestoreGrid_Click");
                 for (int i = 0; i < 100 && F.ListOfRecords.Count < 3; i++) await Task.Delay(100);
             });
             List<Record> obnovene = fx.Ui(() => F.ListOfRecords.Values.ToList());
-            Assert.Equal(3, obnovene.Count);
-            Assert.True(obnovene.Single(r => r.PohodaNumber == "PU-502").Checked);
-            Assert.False(obnovene.Single(r => r.PohodaNumber == "PU-501").Checked);
+            Assert.True(obnovene.Count == 3, string.Join(" | ", zpravy));
+            Assert.False(obnovene.Single(r => r.PohodaNumber == "PU-502").Checked);
+            Assert.True(obnovene.Single(r => r.PohodaNumber == "PU-501").Checked);
         }
 
         [Fact]

@@ -110,6 +110,15 @@ namespace TalneZo.Properties
             set { this["WebServerLogging"] = value; }
         }
 
+        // adresa serveru s informacemi o verzích a novinkách (verze.php, info.php)
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://updates.example/instal/")]
+        public string UpdateServerUrl
+        {
+            get { return ((string)(this["UpdateServerUrl"])); }
+            set { this["UpdateServerUrl"] = value; }
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string LastDokladyInGrid

@@ -32,9 +32,22 @@ LOCK = threading.Lock()
 STATE = {}
 
 
+def dates(v):
+    """'@today' / '@today-N' in the data file become dates relative to the day the stand-in starts."""
+    if isinstance(v, dict):
+        return {k: dates(x) for k, x in v.items()}
+    if isinstance(v, list):
+        return [dates(x) for x in v]
+    if isinstance(v, str):
+        m = re.match(r"^@today(?:-(\d+))?(.*)$", v)
+        if m:
+            return (datetime.date.today() - datetime.timedelta(days=int(m.group(1) or 0))).isoformat() + m.group(2)
+    return v
+
+
 def load(path):
     with open(path, encoding="utf-8") as f:
-        STATE.update(json.load(f))
+        STATE.update(dates(json.load(f)))
     for co in STATE["data"].values():
         for ev in ("objednavka-prijata", "faktura-vydana", "skladovy-pohyb", "filtr", "typ-faktury-vydane",
                    "adresar", "cenik", "sarze", "uzivatelsky-dotaz", "skupina-stitku", "stitek", "priloha"):
