@@ -150,13 +150,12 @@ namespace TalneZo
                     }
                 }
 
-                // The search starts at the row whose index equals the current page number shown in
-                // the toolbar, not at the first row of that page; an empty page box starts at row
-                // 0.
-                int StartOfSearch = toolStripActualPage.Text == "" ? 0 : Convert.ToInt32(toolStripActualPage.Text);
+                // The whole grid is searched (the page number is no row index: from page 2 rows 0 and 1
+                // were skipped); the page of the found row is shown below.
+                int StartOfSearch = 0;
                 //Pokud užíváme skenování čárového kódu compackem nebo sečtečkou, tak nepotřebuji vyhledávat v určitých konkrétních sloupcích...
                 //Odebírám proto poslední sloupec "parameters" i "checkbox" se zaškrtávátkem...
-                int EndOfSearch = this.dataGridTable.Columns.GetColumnCount(DataGridViewElementStates.Visible) - 2;
+                int EndOfSearch = this.dataGridTable.Columns.Cast<DataGridViewColumn>().Count(c => c.Visible) - 2; // Mono counts no column by GetColumnCount(Visible)
 
                 for (int i = StartOfSearch; i < this.dataGridTable.Rows.Count; i++)
                 {

@@ -1112,15 +1112,15 @@ namespace TalneZo
             // 
             // SettingsSaveFileDialog
             // 
-            this.SettingsSaveFileDialog.DefaultExt = "json";
+            this.SettingsSaveFileDialog.DefaultExt = "db";
             this.SettingsSaveFileDialog.FileName = "nastaveni";
-            this.SettingsSaveFileDialog.Filter = "Nastavení (*.json)|*.json|Všechny soubory (*.*)|*.*";
+            this.SettingsSaveFileDialog.Filter = "Nastavení (*.db)|*.db|Všechny soubory (*.*)|*.*";
             this.SettingsSaveFileDialog.Title = "Uložit nastavení do souboru";
             // 
             // SettingsOpenFileDialog
             // 
             this.SettingsOpenFileDialog.FileName = "";
-            this.SettingsOpenFileDialog.Filter = "Nastavení (*.json)|*.json|Všechny soubory (*.*)|*.*";
+            this.SettingsOpenFileDialog.Filter = "Nastavení (*.db)|*.db|Všechny soubory (*.*)|*.*";
             this.SettingsOpenFileDialog.Title = "Načíst nastavení ze souboru";
             // 
             // backgroundWorker1

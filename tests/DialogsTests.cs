@@ -91,6 +91,7 @@ namespace TalneZo.Tests
                     r.ShipperService = "DR";
                     int row = AddRow(r);
                     Assert.Equal("", await r.AddLabel(row, false, false, true));
+                    F.UpdateButtons(r, row);
                     records.Add(r);
                 }
             });
@@ -294,6 +295,7 @@ namespace TalneZo.Tests
             using (var carrier = new StandIn("carrier.py"))
             {
                 Record r = (await LabelledRecords(carrier, "cp", 1))[0];
+                r.Svoz = await fx.UiAsync(() => F.BBotObj.OrderAsync("cp", DateTime.Now, "", r.ListOfPackages)); // tracking follows a pickup
                 Task t = null;
                 fx.Ui(() =>
                 {

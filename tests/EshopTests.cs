@@ -72,7 +72,7 @@ namespace TalneZo.Tests
                 try { await F.LoadOrders(false, numbers, false); }
                 finally { F.ChkComputeWeightFromItems.Checked = false; }
             }, 0);
-            Assert.Equal("", messages);
+            Assert.True(messages == "", messages);
             return fx.Ui(() => F.ListOfRecords.Values.ToList());
         }
 

@@ -27,8 +27,12 @@ namespace TalneZo.Tests
             {
                 try
                 {
+                    Application.EnableVisualStyles();
+                    try { Application.SetCompatibleTextRenderingDefault(false); } catch (InvalidOperationException) { } // another test made a window first
                     Program.frm1 = new BalikobotForm();
-                    Program.frm1.Shown += (s, e) => shown.Set();
+                    // the test host's own arguments make Load take the unattended branch (no web server, update check,
+                    // backup timer, message boxes); afterwards the form answers as after a user's start
+                    Program.frm1.Shown += (s, e) => { Program.frm1.IsRunFromCommandLine = false; shown.Set(); };
                     Application.Run(Program.frm1);
                 }
                 catch (Exception ex) { error = ex; shown.Set(); }

@@ -428,6 +428,8 @@ class Handler(BaseHTTPRequestHandler):
     def reply(self, status, body, ctype="application/json; charset=utf-8"):
         data = body if isinstance(body, bytes) else json.dumps(body, ensure_ascii=False).encode("utf-8")
         self.send_response(status)
+        if status == 401:
+            self.send_header("WWW-Authenticate", 'Basic realm="FlexiBee"')
         self.send_header("Content-Type", ctype)
         self.send_header("Content-Length", str(len(data)))
         self.end_headers()
@@ -526,7 +528,7 @@ class Handler(BaseHTTPRequestHandler):
         if fields is not None:
             for rel in rels:
                 if rel:
-                    fields.setdefault(rel, None)
+                    fields[rel] = None
         out = [project(x, fields) for x in found]
         body = {ev: out}
         if (query.get("add-row-count") or ["false"])[0] == "true":
