@@ -585,7 +585,7 @@ namespace TalneZo
                     {
                         // Only major, minor and build are compared, so a revision-only difference
                         // never triggers the offer.
-                        Version assemlyVersion = Assembly.GetEntryAssembly().GetName().Version;
+                        Version assemlyVersion = (Assembly.GetEntryAssembly() ?? typeof(BalikobotForm).Assembly).GetName().Version; // no entry assembly when hosted (tests)
                         string aplVersionWithoutRevision =
                             assemlyVersion.Major.ToString() + "." + assemlyVersion.Minor.ToString() + "."
                             + assemlyVersion.Build.ToString();

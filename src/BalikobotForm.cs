@@ -297,7 +297,7 @@ namespace TalneZo
             {
                 using (new HourGlass())
                 {
-                    var Version = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
+                    var Version = (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(BalikobotForm).Assembly).GetName().Version; // no entry assembly when hosted (tests)
 
                     // The revision part is left out, so only Major.Minor.Build is compared with
                     // the published version number.

@@ -919,10 +919,10 @@ namespace TalneZo
         public static List<string> ListOfPohodaSysPasswords = new List<string> { "<POHODA_SYS_PASSWORD>" };
 
         /// <summary>
-        /// Display names keyed by DataSources constants. CYRILOR and CSV have no label here, so the
-        /// indexer throws KeyNotFoundException for them.
+        /// Display names keyed by DataSources constants. CSV has no label here, so the
+        /// indexer throws KeyNotFoundException for it.
         /// </summary>
-        public static Dictionary<string, string> DataSourcesDict = new Dictionary<string, string>() { { DataSources.POHODA, "Pohoda" }, { DataSources.RETAILYS, "Retailys" }, { DataSources.FLEXIBEE, "FlexiBee" }, { DataSources.SHOPTET, "Shoptet" }, { DataSources.WEBY24, "Weby24" }, { DataSources.BASELINKER, "BaseLinker" }, { DataSources.MONEYS3, "Money S3" }, { DataSources.MONEYS4, "Money S4/S5" }, { DataSources.UPGATES, "Upgates" } };
+        public static Dictionary<string, string> DataSourcesDict = new Dictionary<string, string>() { { DataSources.POHODA, "Pohoda" }, { DataSources.RETAILYS, "Retailys" }, { DataSources.FLEXIBEE, "FlexiBee" }, { DataSources.SHOPTET, "Shoptet" }, { DataSources.WEBY24, "Weby24" }, { DataSources.BASELINKER, "BaseLinker" }, { DataSources.MONEYS3, "Money S3" }, { DataSources.MONEYS4, "Money S4/S5" }, { DataSources.UPGATES, "Upgates" }, { DataSources.CYRILOR, "Cyrilor" } };
 
 
         /// <summary>

@@ -570,7 +570,6 @@ namespace TalneZo
             OtherSettings o = OtherSettings;
             BalikobotForm f = Program.frm1;
 
-            o.ActualDataSource = f.CmbDataSource.SelectedValue?.ToString() ?? o.ActualDataSource;
             o.UseTalralioApiV2 = f.ChkUseTalralioApiV2.Checked;
             o.CheckIfLabelAlreadyExists = f.ChkCheckIfLabelAlreadyExists.Checked;
             o.DefaultCurrency = f.CmbCurrencies.SelectedItem?.ToString() ?? o.DefaultCurrency;

@@ -176,7 +176,7 @@ namespace TalneZo
             // DataSource is detached before Rows.Clear, since rows of a bound grid can't be
             // cleared directly.
             dataGridTable.DataSource = null;
-            dataGridTable.CurrentCell = null; // Mono leaves a removed current cell behind otherwise
+            dataGridTable.CancelEdit(); dataGridTable.CurrentCell = null; // Mono leaves a removed current cell behind otherwise; CancelEdit: else Mono commits the check box editor into row 0
             dataGridTable.Rows.Clear();
             dataGridTable.Columns.Clear();            
 

@@ -116,6 +116,7 @@ namespace TalneZo.Tests
                 foreach (var r in new[] { one, two })
                     F.dataGridTable["order_check", AddRow(r)].Value = true;
                 await (Task)Call("LabelCreate", new List<string>());
+                for (int i = 0; i < F.dataGridTable.Rows.Count; i++) F.dataGridTable["order_check", i].Value = false;
             });
             Assert.Single(one.ListOfPackages);
             Assert.True(one.ListOfPackages[0].package_id > 0);

@@ -16,10 +16,16 @@ namespace TalneZo.Tests
     public class DataTests
     {
         readonly ProgramFixture fx;
-        public DataTests(ProgramFixture fx) { this.fx = fx; }
+        public DataTests(ProgramFixture fx)
+        {
+            this.fx = fx;
+            // the form's Load goes on after Shown (profiles, code lists); wait until it has picked the profile
+            for (int i = 0; i < 600 && fx.Ui(() => F.CmbProfiles.SelectedItem == null || F.SetObj == null); i++) System.Threading.Thread.Sleep(100);
+        }
 
         BalikobotForm F => Program.frm1;
-        string DataDir => Path.Combine(fx.SettingsDir, "data");
+        readonly string dataDir = "data-" + Guid.NewGuid().ToString("N").Substring(0, 8); // xunit makes one instance per test
+        string DataDir => Path.Combine(fx.SettingsDir, dataDir);
 
         static object Handler(object target, string name, params object[] args) =>
             target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args.Length > 0 ? args : new object[] { null, EventArgs.Empty });
@@ -58,7 +64,7 @@ namespace TalneZo.Tests
             File.Copy(Path.Combine(StandIn.RepoRoot(), "stubs", "servers", "data", "puma.csv"), csv, true);
             await SeZpravami(async () =>
             {
-                F.SetObj.OtherSettings.ActualDataSource = "csv";
+                F.SetObj.OtherSettings.ActualDataSource = "csv"; // the CSV source is not in the source list; a profile holds it
                 F.TxtCSVSourcePath.Text = csv;
                 F.TxtCSVDbName.Text = "eshop-testy";
                 F.SetObj.OrdersDbDir = F.TxtOrdersDbDir.Text = DataDir;
@@ -145,6 +151,7 @@ namespace TalneZo.Tests
             fx.Ui(() => F.ClearDataGrid(true));
             var zpravy = await SeZpravami(async () =>
             {
+                F.SetObj.OtherSettings.ActualDataSource = "csv";
                 Handler(F, "BtnRestoreGrid_Click");
                 for (int i = 0; i < 100 && F.ListOfRecords.Count < 3; i++) await Task.Delay(100);
             });
@@ -211,13 +218,31 @@ namespace TalneZo.Tests
             {
                 F.ListOfProfiles.ForEach(p => { if (p.ProfileName == F.SetObj.ProfileName) p.OrdersDbDir = DataDir; });
                 F.TxtDatafilesBackupDir.Text = cil;
+                F.ChkDatafilesAutomaticBackup.Checked = true;
             });
             var zpravy = await Klik("BtnDatafilesBackupTest_Click");
             Assert.StartsWith("Záloha dokončena.", zpravy.Single());
             string soubor = Path.GetFileName(fx.Ui(() => F.DbObj.ActualOrdersDbFile));
             string zaloha = Directory.GetFiles(cil, soubor, SearchOption.AllDirectories).Single();
             Assert.Equal(File.ReadAllBytes(Path.Combine(DataDir, soubor)), File.ReadAllBytes(zaloha));
-            Assert.True(fx.Ui(() => F.DataFilesBackupTimer.Enabled) == fx.Ui(() => F.ChkDatafilesAutomaticBackup.Checked));
+            Assert.True(fx.Ui(() => F.DataFilesBackupTimer.Enabled)); // the timer backs up again at the chosen interval
+            fx.Ui(() => F.ChkDatafilesAutomaticBackup.Checked = false);
+
+            // the dialog shown on closing backs up the data folders and the settings file
+            string cil2 = Path.Combine(fx.SettingsDir, "zalohy-konec");
+            Directory.CreateDirectory(cil2);
+            DialogResult vysledek = fx.Ui(() =>
+            {
+                using (var d = new BackupDialog())
+                {
+                    d.TxtDatafilesBackupDir.Text = cil2;
+                    Handler(d, "BtnBackup_Click");
+                    return d.DialogResult;
+                }
+            });
+            Assert.Equal(DialogResult.OK, vysledek);
+            Assert.Single(Directory.GetFiles(cil2, soubor, SearchOption.AllDirectories));
+            Assert.Single(Directory.GetFiles(cil2, "Settings.db", SearchOption.AllDirectories));
         }
 
         [Fact]

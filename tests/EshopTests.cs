@@ -68,9 +68,9 @@ namespace TalneZo.Tests
                 F.SetObj.OrdersDbDir = Consts.SETTINGS_DIR;
                 if (F.CmbOrdersFilters.Items.Count == 0) F.CmbOrdersFilters.Items.Add("X = Moje označené");
                 F.CmbOrdersFilters.SelectedIndex = 0;
-                F.ChkComputeWeightFromItems.Checked = true;     // the items of each order are read too
+                F.TxtPackagesCountCode.Text = "BALIK";      // a package-count code makes the items of each order be read too
                 try { await F.LoadOrders(false, numbers, false); }
-                finally { F.ChkComputeWeightFromItems.Checked = false; }
+                finally { F.TxtPackagesCountCode.Text = ""; }
             }, 0);
             Assert.True(messages == "", messages);
             return fx.Ui(() => F.ListOfRecords.Values.ToList());
@@ -216,9 +216,6 @@ namespace TalneZo.Tests
                 Assert.Equal(2, fx.Ui(() => F.ChkListUpgatesLanguages.Items.Count));
                 Assert.Contains("(5 stavů)", await Click("BtnUpgatesReloadOrderStatuses_Click"));
 
-                F.UpgatesObj.SeedDaysBack = (decimal)(DateTime.Now - new DateTime(2026, 12, 10)).TotalDays;
-                Assert.Contains("staženo 2 nových nebo změněných objednávek", await Click("BtnUpgatesReloadOrders_Click"));
-
                 fx.Ui(() => Functions.SetValueInCombobox(F.CmbUpgatesStatuses, "2"));
                 var records = await LoadOrders("upgates");
                 Assert.Equal(new[] { "UP-2026-101", "UP-2026-102" }, records.Select(r => r.NumberOrder).OrderBy(x => x));
@@ -226,6 +223,9 @@ namespace TalneZo.Tests
                 var postal = records.Single(r => r.NumberOrder == "UP-2026-102");
                 Assert.Equal("Krátka 2", postal.AddressStreet);      // the postal address is the delivery address
                 Assert.Equal(0, postal.CodPrice);
+
+                F.UpgatesObj.SeedDaysBack = (decimal)(DateTime.Now - new DateTime(2026, 12, 10)).TotalDays;
+                Assert.Contains("staženo 2 nových nebo změněných objednávek", await Click("BtnUpgatesReloadOrders_Click"));
 
                 fx.Ui(() => F.ChkUpgatesWriteData.Checked = true);
                 var errors = await fx.UiAsync(() => F.UpgatesObj.WriteTrackingCodesToUpgatesMany(new List<(string, string, string)> { ("UP-2026-101", "Z1", "3") }));
@@ -292,12 +292,17 @@ namespace TalneZo.Tests
             Assert.Equal(1250, two.CodPrice);                       // "1250,00" with a decimal comma
             Assert.Equal(0, records.Single(r => r.NumberOrder == "PU-502").CodPrice);
 
-            F.BeginInvoke(new Action(() => Call("BtnCSVReadOrdersAutomat_Click")));
+            F.BeginInvoke(new Action(() => { F.SetObj.OtherSettings.ActualDataSource = "csv"; Call("BtnCSVReadOrdersAutomat_Click"); }));
             await Task.Delay(1500);
             File.AppendAllText(csv, "PU-504;18.12.2026;Jan Dlouhý;;Krátká 1;Kolín;28002;CZ;;;PPL;;CZK;100;;X-1;Hrnek;1;0,3\n");
             var until = DateTime.Now.AddSeconds(20);
-            while (!fx.Ui(() => F.ListOfRecords.Values.Any(r => r.NumberOrder == "PU-504")) && DateTime.Now < until) await Task.Delay(200);
-            Assert.True(fx.Ui(() => F.ListOfRecords.Values.Any(r => r.NumberOrder == "PU-504")));
+            var shown = new List<string>();
+            while (!fx.Ui(() => F.ListOfRecords.Values.Any(r => r.NumberOrder == "PU-504")) && DateTime.Now < until)
+            {
+                await Task.Delay(200);
+                shown.AddRange(CloseMessageBoxes());
+            }
+            Assert.True(fx.Ui(() => F.ListOfRecords.Values.Any(r => r.NumberOrder == "PU-504")), string.Join(" | ", shown));
             Assert.Contains("Došlo k ručnímu přerušení automatického zpracování CSV souboru", await Click("BtnCSVReadOrdersAutomatStop_Click"));
         }
 

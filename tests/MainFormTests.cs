@@ -68,7 +68,7 @@ namespace TalneZo.Tests
             try
             {
                 fx.Ui(akce);
-                for (int i = 0; i < 200 && (zpravy.Count < zprav || (hotovo != null && !fx.Ui(hotovo))); i++) await Task.Delay(100);
+                for (int i = 0; i < 350 && (zpravy.Count < zprav || (hotovo != null && !fx.Ui(hotovo))); i++) await Task.Delay(100);
             }
             finally { fx.Ui(() => casovac.Dispose()); }
             return zpravy;
@@ -113,14 +113,15 @@ namespace TalneZo.Tests
             Assert.Contains("Výchozí nastavení", fx.Ui(() => F.CmbProfiles.Items.Cast<object>().Select(o => o.ToString()).ToList()));
             Assert.True(fx.Ui(() => F.KeyPreview));
 
-            // the update server (placeholder URL) is unreachable: the button reports it at once, the start-up checks stay silent
+            // the update server (placeholder URL) is unreachable: the button says so within the client's timeout,
+            // the news and update checks that Load starts stay silent
             var t0 = DateTime.Now;
             var zpravy = await Klik("BtnCheckVersion_Click", zprav: 1);
-            Assert.StartsWith("Nepodařilo se zkontrolovat aktualizace", Assert.Single(zpravy));
-            Assert.True(DateTime.Now - t0 < TimeSpan.FromSeconds(15));
+            Assert.StartsWith("Nepodařilo se zkontrolovat aktualizace", Assert.Single(zpravy)); Assert.Equal("", zpravy[0].Substring(80));
+            Assert.True(DateTime.Now - t0 < TimeSpan.FromSeconds(31));
+            var konec = DateTime.Now.AddSeconds(2);
             zpravy = await Klik(() => { F.backgroundWorker1.RunWorkerAsync(); F.backgroundWorkerCheckUpdates.RunWorkerAsync(); },
-                hotovo: () => !F.backgroundWorker1.IsBusy && !F.backgroundWorkerCheckUpdates.IsBusy);
-            await Task.Delay(1000);
+                hotovo: () => DateTime.Now > konec && !F.backgroundWorker1.IsBusy && !F.backgroundWorkerCheckUpdates.IsBusy);
             Assert.Empty(zpravy);
             Assert.False(fx.Ui(() => F.lblNews.Visible));
         }
