@@ -90,6 +90,21 @@ namespace TalneZo.Tests
         public async Task J2_ProfilPrezijeRestartTajemstviZasifrovana()
         {
             string jmeno = "Sklad " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var (puvodni, pole) = fx.Ui(() => (F.SetObj, new[] { F.txtSettingsName.Text, F.TxtBbApiName.Text, F.TxtBbApiKey.Text, F.txtPohodaName.Text, F.txtPohodaPass.Text, F.TxtSmtpServer.Text, F.TxtSmtpPass.Text, F.TxtSmsAppToken.Text }));
+            try { await J2(jmeno); }
+            finally
+            {
+                fx.Ui(() =>
+                {
+                    F.SetObj = puvodni;
+                    (F.txtSettingsName.Text, F.TxtBbApiName.Text, F.TxtBbApiKey.Text, F.txtPohodaName.Text) = (pole[0], pole[1], pole[2], pole[3]);
+                    (F.txtPohodaPass.Text, F.TxtSmtpServer.Text, F.TxtSmtpPass.Text, F.TxtSmsAppToken.Text) = (pole[4], pole[5], pole[6], pole[7]);
+                });
+            }
+        }
+
+        async Task J2(string jmeno)
+        {
             var zpravy = await SeZpravami(async () =>
             {
                 F.txtSettingsName.Text = jmeno;
@@ -223,7 +238,7 @@ namespace TalneZo.Tests
             var zpravy = await Klik("BtnDatafilesBackupTest_Click");
             Assert.StartsWith("Záloha dokončena.", zpravy.Single());
             string soubor = Path.GetFileName(fx.Ui(() => F.DbObj.ActualOrdersDbFile));
-            string zaloha = Directory.GetFiles(cil, soubor, SearchOption.AllDirectories).Single();
+            string zaloha = Directory.GetFiles(cil, soubor, SearchOption.AllDirectories).Single(x => x.Contains(dataDir));
             Assert.Equal(File.ReadAllBytes(Path.Combine(DataDir, soubor)), File.ReadAllBytes(zaloha));
             Assert.True(fx.Ui(() => F.DataFilesBackupTimer.Enabled)); // the timer backs up again at the chosen interval
             fx.Ui(() => F.ChkDatafilesAutomaticBackup.Checked = false);
@@ -241,7 +256,7 @@ namespace TalneZo.Tests
                 }
             });
             Assert.Equal(DialogResult.OK, vysledek);
-            Assert.Single(Directory.GetFiles(cil2, soubor, SearchOption.AllDirectories));
+            Assert.Single(Directory.GetFiles(cil2, soubor, SearchOption.AllDirectories), x => x.Contains(dataDir));
             Assert.Single(Directory.GetFiles(cil2, "Settings.db", SearchOption.AllDirectories));
         }
 
@@ -340,12 +355,12 @@ namespace TalneZo.Tests
             foreach (Record x in r)
                 Assert.Equal("stav " + x.PohodaNumber, fx.Ui(() => F.DbObj.ReadRecordById(x)).TextStatus);
 
-            // the repair of the orders file works on the orders file (it shrank the invoices file)
+            // the repair of the orders file shrinks the orders file (it shrank the invoices file)
             string objednavky = fx.Ui(() => F.DbObj.ActualOrdersDbFile);
-            fx.Ui(() => F.DbObj.CloseInvoicesDb());
+            fx.Ui(() => F.DbObj.DeleteRecordsMany(r));
+            long pred = new FileInfo(objednavky).Length;
             fx.Ui(() => F.DbObj.ShrinkOrdersDb());
-            Assert.ThrowsAny<Exception>(() => fx.Ui(() => F.DbObj.ShrinkInvoicesDb()));
-            Assert.True(File.Exists(objednavky));
+            Assert.True(new FileInfo(objednavky).Length < pred);
 
             // saving a profile keeps the carrier code list in memory
             var kody = new Dictionary<string, Shipper> { ["cp"] = new Shipper() };

@@ -62,7 +62,7 @@ namespace TalneZo.Tests
         /// <summary>Loads the orders of a source into the grid as the read button does; returns the records of the grid.</summary>
         async Task<List<Record>> LoadOrders(string source, List<string> numbers = null)
         {
-            string messages = await Ui(async () =>
+            string previous = F.SetObj.OtherSettings.ActualDataSource, messages = await Ui(async () =>
             {
                 F.SetObj.OtherSettings.ActualDataSource = source;
                 F.SetObj.OrdersDbDir = Consts.SETTINGS_DIR;
@@ -70,7 +70,7 @@ namespace TalneZo.Tests
                 F.CmbOrdersFilters.SelectedIndex = 0;
                 F.TxtPackagesCountCode.Text = "BALIK";      // a package-count code makes the items of each order be read too
                 try { await F.LoadOrders(false, numbers, false); }
-                finally { F.TxtPackagesCountCode.Text = ""; }
+                finally { F.TxtPackagesCountCode.Text = ""; F.SetObj.OtherSettings.ActualDataSource = previous; }
             }, 0);
             Assert.True(messages == "", messages);
             return fx.Ui(() => F.ListOfRecords.Values.ToList());
@@ -101,6 +101,7 @@ namespace TalneZo.Tests
                 fx.Ui(() => F.ChkBLWriteData.Checked = true);
                 Assert.Equal(NoLicence, await F.BaseLinkerObj.SendShipmentInfoToBaselinkerWebhook(cod, -10, "", "1003"));
                 Assert.Equal(1002, (int)State(bl)["orders"]["5001"]);
+                fx.Ui(() => F.ChkBLWriteData.Checked = false);
             }
         }
 
@@ -200,6 +201,7 @@ namespace TalneZo.Tests
                 fx.Ui(() => F.ChkWeby24WriteData.Checked = true);
                 Assert.Equal(NoLicence, await fx.UiAsync(() => F.Weby24Obj.SendShipmentInfoToWeby24Webhook(byNumber, w.Url, Weby24.PrepareUrlRequest("order-status", "KEY24"), "Odesláno", -10, "")));
                 Assert.Empty(State(w)["statuses"]);
+                fx.Ui(() => F.ChkWeby24WriteData.Checked = false);
             }
         }
 
@@ -233,6 +235,7 @@ namespace TalneZo.Tests
                 errors = await fx.UiAsync(() => F.UpgatesObj.WriteDeliveredDatesToUpgatesMany(new List<(string, DateTime)> { ("UP-2026-101", DateTime.Today) }));
                 Assert.Equal(NoLicence, errors["UP-2026-101"]);
                 Assert.Empty(State(up)["writes"]);
+                fx.Ui(() => F.ChkUpgatesWriteData.Checked = false);
             }
         }
 
@@ -292,6 +295,7 @@ namespace TalneZo.Tests
             Assert.Equal(1250, two.CodPrice);                       // "1250,00" with a decimal comma
             Assert.Equal(0, records.Single(r => r.NumberOrder == "PU-502").CodPrice);
 
+            string previous = F.SetObj.OtherSettings.ActualDataSource;
             F.BeginInvoke(new Action(() => { F.SetObj.OtherSettings.ActualDataSource = "csv"; Call("BtnCSVReadOrdersAutomat_Click"); }));
             await Task.Delay(1500);
             File.AppendAllText(csv, "PU-504;18.12.2026;Jan Dlouhý;;Krátká 1;Kolín;28002;CZ;;;PPL;;CZK;100;;X-1;Hrnek;1;0,3\n");
@@ -304,6 +308,7 @@ namespace TalneZo.Tests
             }
             Assert.True(fx.Ui(() => F.ListOfRecords.Values.Any(r => r.NumberOrder == "PU-504")), string.Join(" | ", shown));
             Assert.Contains("Došlo k ručnímu přerušení automatického zpracování CSV souboru", await Click("BtnCSVReadOrdersAutomatStop_Click"));
+            F.SetObj.OtherSettings.ActualDataSource = previous;
         }
 
         [Fact]
@@ -327,6 +332,7 @@ namespace TalneZo.Tests
                 Assert.Contains("Objednávka neexistuje.", await Webhooks.SendShipmentInfoToMinovio(unknown, "2.4"));
                 Assert.Equal("", await Webhooks.SendShipmentInfoToMinovio(unknown, "9.9"));   // a state outside the mapping sends nothing
                 Webhooks.DisposeWebhooksRestClients();
+                Webhooks.WebhooksServer = null;
             }
         }
     }

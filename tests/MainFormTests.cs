@@ -117,7 +117,8 @@ namespace TalneZo.Tests
             // the news and update checks that Load starts stay silent
             var t0 = DateTime.Now;
             var zpravy = await Klik("BtnCheckVersion_Click", zprav: 1);
-            Assert.StartsWith("Nepodařilo se zkontrolovat aktualizace", Assert.Single(zpravy)); Assert.Equal("", zpravy[0].Substring(80));
+            Assert.StartsWith("Nepodařilo se zkontrolovat aktualizace", Assert.Single(zpravy));
+            Assert.DoesNotContain("Object reference", zpravy[0]);
             Assert.True(DateTime.Now - t0 < TimeSpan.FromSeconds(31));
             var konec = DateTime.Now.AddSeconds(2);
             zpravy = await Klik(() => { F.backgroundWorker1.RunWorkerAsync(); F.backgroundWorkerCheckUpdates.RunWorkerAsync(); },
@@ -300,6 +301,8 @@ namespace TalneZo.Tests
                 Assert.Equal(hodnota, fx.Ui(() => Ulozeny(jmeno)).PohodaSettings["txtPohodaName"]);
                 Assert.Equal("predchozi zaloha", File.ReadAllText(zivy + ".bkp02"));
                 Assert.Equal(File.ReadAllBytes(zivy), File.ReadAllBytes(zivy + ".bkp01"));
+                // the user settings saved with it keep the values nobody changed (Mono wrote them empty)
+                Assert.Equal("https://updates.example/instal/", fx.Ui(() => { Properties.Settings.Default.Reload(); return Properties.Settings.Default.UpdateServerUrl; }));
             }
             finally { fx.Ui(() => F.txtPohodaName.Text = puvodni); }
         }

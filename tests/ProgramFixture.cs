@@ -21,6 +21,7 @@ namespace TalneZo.Tests
             SettingsDir = Path.Combine(Path.GetTempPath(), "talnezo-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(SettingsDir);
             Consts.SETTINGS_DIR = SettingsDir;
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", SettingsDir); // the user settings (user.config) too
             var shown = new ManualResetEventSlim();
             Exception error = null;
             ui = new Thread(() =>
