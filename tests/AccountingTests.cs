@@ -98,6 +98,9 @@ namespace TalneZo.Tests
                     F.txtPohodaMserverUrl.Text = ph.Url; F.txtPohodaName.Text = "@"; F.txtPohodaPass.Text = "spatne"; F.txtPohodaAccountUnit.Text = "12345678";
                 });
                 Assert.Contains("Špatně zadané přihlašovací údaje do Pohody", await Click("btnPohodaTestConnection_Click"));
+                fx.Ui(() => F.txtPohodaMserverUrl.Text = "mserver:444");
+                Assert.Contains("Adresa mServeru není platná.", await Click("btnPohodaTestConnection_Click"));
+                fx.Ui(() => F.txtPohodaMserverUrl.Text = ph.Url);
                 fx.Ui(() => { F.PohodaObj.DisposePohodaRestClient(); F.txtPohodaPass.Text = "pohoda1"; });
                 string ok = await Click("btnPohodaTestConnection_Click");
                 Assert.Contains("Spojení s Pohodou (mServer) je v pořádku", ok);
@@ -186,7 +189,11 @@ namespace TalneZo.Tests
                 Assert.Equal("+420603555666", place.AddressPhone);
                 Assert.Equal(0, place.CodPrice);
                 Assert.Equal(new[] { "FV0001/2026" }, (await Load("flexibee", Db.DbType.Invoices)).Select(r => r.PohodaNumber));
-                Assert.Equal(new[] { "VYD0001/2026" }, (await Load("flexibee", Db.DbType.Vydejky)).Select(r => r.PohodaNumber));
+                fx.Ui(() => F.ChkExpeditionFlexibeeUseVyrobniCisla.Checked = true);
+                var slip = (await Load("flexibee", Db.DbType.Vydejky)).Single();
+                fx.Ui(() => F.ChkExpeditionFlexibeeUseVyrobniCisla.Checked = false);
+                Assert.Equal("VYD0001/2026", slip.PohodaNumber);
+                Assert.Equal("SN-0001", slip.ListOfItems.Single().SerialNumber);     // the serial numbers issued
 
                 Assert.Contains("Dotaz byl vytvořen, ID uloženého dotazu je:", await Click("BtnExpeditionFlexibeeCreateDotazSarze_Click"));
                 var batches = await F.FlexiBeeObj.GetListOfSarze(new HashSet<int> { 401, 402 }, "demo_sro", fx.Ui(() => F.TxtExpeditionFlexiBeeIDUlozenehoDotazuProSarze.Text));

@@ -94,6 +94,13 @@ namespace TalneZo.Tests
             try { await J2(jmeno); }
             finally
             {
+                // the test profile goes away through the program's own delete, which selects the default profile again
+                await SeZpravami(async () =>
+                {
+                    F.lstSettingList.SelectedItem = jmeno;
+                    Handler(F, "BtnDeleteSettings_Click");
+                    for (int i = 0; i < 100 && (F.lstSettingList.Items.Contains(jmeno) || F.SetObj.ProfileName == jmeno); i++) await Task.Delay(100);
+                });
                 fx.Ui(() =>
                 {
                     F.SetObj = puvodni;
@@ -238,7 +245,7 @@ namespace TalneZo.Tests
             var zpravy = await Klik("BtnDatafilesBackupTest_Click");
             Assert.StartsWith("Záloha dokončena.", zpravy.Single());
             string soubor = Path.GetFileName(fx.Ui(() => F.DbObj.ActualOrdersDbFile));
-            string zaloha = Directory.GetFiles(cil, soubor, SearchOption.AllDirectories).Single(x => x.Contains(dataDir));
+            string zaloha = Path.Combine(Directory.GetDirectories(cil).Single(), dataDir, soubor); // <cil>/<time>/<folder name>/<file>
             Assert.Equal(File.ReadAllBytes(Path.Combine(DataDir, soubor)), File.ReadAllBytes(zaloha));
             Assert.True(fx.Ui(() => F.DataFilesBackupTimer.Enabled)); // the timer backs up again at the chosen interval
             fx.Ui(() => F.ChkDatafilesAutomaticBackup.Checked = false);
@@ -256,8 +263,9 @@ namespace TalneZo.Tests
                 }
             });
             Assert.Equal(DialogResult.OK, vysledek);
-            Assert.Single(Directory.GetFiles(cil2, soubor, SearchOption.AllDirectories), x => x.Contains(dataDir));
-            Assert.Single(Directory.GetFiles(cil2, "Settings.db", SearchOption.AllDirectories));
+            string stamp = Directory.GetDirectories(cil2).Single();
+            Assert.True(File.Exists(Path.Combine(stamp, dataDir, soubor)));
+            Assert.True(File.Exists(Path.Combine(stamp, "Database", "Settings.db")));
         }
 
         [Fact]

@@ -290,25 +290,23 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Tracking_RowButtonShowsCarrierStates()
+        public async Task Tracking_DialogShowsCarrierStatesOfThePackages()
         {
             using (var carrier = new StandIn("carrier.py"))
             {
                 Record r = (await LabelledRecords(carrier, "cp", 1))[0];
-                r.Svoz = await fx.UiAsync(() => F.BBotObj.OrderAsync("cp", DateTime.Now, "", r.ListOfPackages)); // tracking follows a pickup
-                Task t = null;
+                Assert.NotEqual("", await fx.UiAsync(() => r.TrackLabelAsync(0, new TrackingDialog()))); // no pickup yet: the code's message
+                r.Svoz = await fx.UiAsync(() => F.BBotObj.OrderAsync("cp", DateTime.Now, "", r.ListOfPackages));
+                // what the row's "track_label" button does
+                TrackingDialog d = fx.Ui(() => new TrackingDialog { Owner = F });
+                Assert.Equal("", await fx.UiAsync(() => r.TrackLabelAsync(Functions.GetRowIndexFromRecords(r), d)));
                 fx.Ui(() =>
                 {
-                    t = WhenOpen("TrackingDialog", f =>
-                    {
-                        var g = ((TrackingDialog)f).dataGridView1;
-                        Assert.Equal(r.ListOfPackages[0].carrier_id, g[0, 0].Value);
-                        Assert.True(g.Rows.Count > 1);
-                    });
-                    int row = Functions.GetRowIndexFromRecords(r);
-                    Handler(F, "dataGridTable_CellContentClick", F.dataGridTable, new DataGridViewCellEventArgs(F.dataGridTable.Columns["track_label"].Index, row));
+                    d.Show();
+                    Assert.Equal(r.ListOfPackages[0].carrier_id, d.dataGridView1[0, 0].Value);
+                    Assert.True(d.dataGridView1.Rows.Count > 2);
+                    d.Close();
                 });
-                await Done(t);
             }
         }
 

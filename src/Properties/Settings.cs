@@ -4,15 +4,16 @@ namespace TalneZo.Properties
     {
         public Settings()
         {
-            // Mono uklada nezmenena nastavení s vychozi hodnotou jako prazdna (UpdateServerUrl by po prvnim
+            // Mono uklada nezmenena nastaveni s vychozi hodnotou jako prazdna (UpdateServerUrl by po prvnim
             // zavreni programu zustal prazdny); pred ulozenim se jim hodnota nastavi, aby se zapsala
             SettingsSaving += (sender, e) =>
             {
                 foreach (global::System.Configuration.SettingsPropertyValue value in PropertyValues)
                 {
+                    object hodnota = value.PropertyValue; // i dosud nectena nastaveni se tim nactou
                     if (value.UsingDefaultValue)
                     {
-                        value.PropertyValue = value.PropertyValue;
+                        value.PropertyValue = hodnota;
                     }
                 }
             };
