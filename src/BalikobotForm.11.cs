@@ -55,7 +55,7 @@ namespace TalneZo
 
             // System.Text.Encoding'u nenajde bez tohoto
             // https://stackoverflow.com/questions/50858209/system-notsupportedexception-no-data-is-available-for-encoding-1250
-            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) Encoding.RegisterProvider(CodePagesEncodingProvider.Instance); // Mono has the code pages itself; the provider asks Windows (GetCPInfoExW) and breaks HttpListener
 
             Version version = (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(BalikobotForm).Assembly).GetName().Version; // no entry assembly when hosted (tests)
             lblVersion.Text = version.Major + "." + version.Minor + "." + version.Build + (Environment.Is64BitProcess ? " (64bit)" : " (32bit)");

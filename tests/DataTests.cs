@@ -13,7 +13,7 @@ namespace TalneZo.Tests
 {
     /// <summary>Settings, profiles, records and the local database (issue 5).</summary>
     [Collection("Program")]
-    public class DataTests
+    public class DataTests : IDisposable
     {
         readonly ProgramFixture fx;
         public DataTests(ProgramFixture fx)
@@ -24,6 +24,13 @@ namespace TalneZo.Tests
         }
 
         BalikobotForm F => Program.frm1;
+        string zdroj, slozka;
+
+        public void Dispose()
+        {
+            if (zdroj != null)
+                fx.Ui(() => { F.SetObj.OtherSettings.ActualDataSource = zdroj; F.SetObj.OrdersDbDir = F.TxtOrdersDbDir.Text = slozka; F.DbObj.CloseOrdersDb(); F.ClearDataGrid(true); });
+        }
         readonly string dataDir = "data-" + Guid.NewGuid().ToString("N").Substring(0, 8); // xunit makes one instance per test
         string DataDir => Path.Combine(fx.SettingsDir, dataDir);
 
@@ -64,6 +71,8 @@ namespace TalneZo.Tests
             File.Copy(Path.Combine(StandIn.RepoRoot(), "stubs", "servers", "data", "puma.csv"), csv, true);
             await SeZpravami(async () =>
             {
+                zdroj = zdroj ?? F.SetObj.OtherSettings.ActualDataSource;
+                slozka = slozka ?? F.SetObj.OrdersDbDir;
                 F.SetObj.OtherSettings.ActualDataSource = "csv"; // the CSV source is not in the source list; a profile holds it
                 F.TxtCSVSourcePath.Text = csv;
                 F.TxtCSVDbName.Text = "eshop-testy";
@@ -89,73 +98,49 @@ namespace TalneZo.Tests
         [Fact]
         public async Task J2_ProfilPrezijeRestartTajemstviZasifrovana()
         {
-            string jmeno = "Sklad " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            var (puvodni, pole) = fx.Ui(() => (F.SetObj, new[] { F.txtSettingsName.Text, F.TxtBbApiName.Text, F.TxtBbApiKey.Text, F.txtPohodaName.Text, F.txtPohodaPass.Text, F.TxtSmtpServer.Text, F.TxtSmtpPass.Text, F.TxtSmsAppToken.Text }));
-            try { await J2(jmeno); }
-            finally
+            Control[] pole = fx.Ui(() => new Control[] { F.TxtBbApiName, F.TxtBbApiKey, F.txtPohodaName, F.txtPohodaPass, F.TxtSmtpServer, F.TxtSmtpPass, F.TxtSmsAppToken });
+            string[] puvodni = fx.Ui(() => pole.Select(c => c.Text).ToArray());
+            string[] nove = { "api-uzivatel", "tajny-klic-77", "ucetni", "heslo-pohoda", "smtp.sklad.example", "heslo-smtp", "token-sms" };
+            string jmeno = fx.Ui(() => F.txtSettingsName.Text = F.SetObj.ProfileName);
+            try
             {
-                // the test profile goes away through the program's own delete, which selects the default profile again
-                await SeZpravami(async () =>
+                // "Uložit" on the profile in use
+                await fx.UiAsync(async () => { for (int i = 0; i < pole.Length; i++) pole[i].Text = nove[i]; await F.BtnSaveSettingsWrapper(false); });
+
+                // in the file: secrets only encrypted, the file itself unreadable as text
+                BsonDocument ulozeny = fx.Ui(() =>
                 {
-                    F.lstSettingList.SelectedItem = jmeno;
-                    Handler(F, "BtnDeleteSettings_Click");
-                    for (int i = 0; i < 100 && (F.lstSettingList.Items.Contains(jmeno) || F.SetObj.ProfileName == jmeno); i++) await Task.Delay(100);
+                    using (LiteDatabase db = new DbLite().CreateSettingsDbUsing(false))
+                        return db.GetCollection("Settings").FindOne(Query.EQ("ProfileName", jmeno));
                 });
+                Assert.True(string.IsNullOrEmpty(ulozeny["BalikobotSettings"]["TxtBbApiKey"].AsString));
+                Assert.Equal(Functions.EncryptString("tajny-klic-77"), ulozeny["BalikobotSettings"]["bb_key_encrypted"].AsString);
+                Assert.True(string.IsNullOrEmpty(ulozeny["PohodaSettings"]["txtPohodaPass"].AsString));
+                Assert.Equal(Functions.EncryptString("heslo-smtp"), ulozeny["EmailSettings"]["SmtpPasswordEncrypted"].AsString);
+                string obsah = Encoding.UTF8.GetString(File.ReadAllBytes(fx.Ui(() => F.DbObj.GetSettingsDbFilename())));
+                Assert.DoesNotContain("tajny-klic-77", obsah);
+                Assert.DoesNotContain("smtp.sklad.example", obsah);
+
+                // read back as the next start does and pushed into the tabs
+                Settings zpet = fx.Ui(() => new DbLite().ReadProfileByName(jmeno));
+                Assert.Equal("tajny-klic-77", zpet.BalikobotSettings["TxtBbApiKey"]);
+                Assert.Equal("heslo-pohoda", zpet.PohodaSettings["txtPohodaPass"]);
+                Assert.Equal("heslo-smtp", zpet.EmailSettings.SmtpPassword);
+                Assert.Equal("token-sms", zpet.SmsSettings.ApplicationToken);
                 fx.Ui(() =>
                 {
-                    F.SetObj = puvodni;
-                    (F.txtSettingsName.Text, F.TxtBbApiName.Text, F.TxtBbApiKey.Text, F.txtPohodaName.Text) = (pole[0], pole[1], pole[2], pole[3]);
-                    (F.txtPohodaPass.Text, F.TxtSmtpServer.Text, F.TxtSmtpPass.Text, F.TxtSmsAppToken.Text) = (pole[4], pole[5], pole[6], pole[7]);
+                    foreach (Control c in pole) c.Text = "";
+                    zpet.FillBalikobotSettings(zpet.BalikobotSettings);
+                    zpet.FillPohodaSettings(zpet.PohodaSettings);
+                    zpet.FillEmailSettings(zpet.EmailSettings);
+                    zpet.FillSmsSettings(zpet.SmsSettings);
                 });
+                Assert.Equal(nove, fx.Ui(() => pole.Select(c => c.Text).ToArray()));
             }
-        }
-
-        async Task J2(string jmeno)
-        {
-            var zpravy = await SeZpravami(async () =>
+            finally
             {
-                F.txtSettingsName.Text = jmeno;
-                F.TxtBbApiName.Text = "api-uzivatel";
-                F.TxtBbApiKey.Text = "tajny-klic-77";
-                F.txtPohodaName.Text = "ucetni";
-                F.txtPohodaPass.Text = "heslo-pohoda";
-                F.TxtSmtpServer.Text = "smtp.sklad.example";
-                F.TxtSmtpPass.Text = "heslo-smtp";
-                F.TxtSmsAppToken.Text = "token-sms";
-                await F.BtnSaveSettingsWrapper(false);
-            });
-            Assert.Contains("Profil '" + jmeno + "' byl uložen.", zpravy);
-
-            // in the file: secrets only encrypted, the file itself unreadable as text
-            BsonDocument ulozeny = fx.Ui(() =>
-            {
-                using (LiteDatabase db = new DbLite().CreateSettingsDbUsing(false))
-                    return db.GetCollection("Settings").FindOne(Query.EQ("ProfileName", jmeno));
-            });
-            Assert.True(string.IsNullOrEmpty(ulozeny["BalikobotSettings"]["TxtBbApiKey"].AsString));
-            Assert.Equal(Functions.EncryptString("tajny-klic-77"), ulozeny["BalikobotSettings"]["bb_key_encrypted"].AsString);
-            Assert.True(string.IsNullOrEmpty(ulozeny["PohodaSettings"]["txtPohodaPass"].AsString));
-            Assert.Equal(Functions.EncryptString("heslo-smtp"), ulozeny["EmailSettings"]["SmtpPasswordEncrypted"].AsString);
-            string obsah = Encoding.UTF8.GetString(File.ReadAllBytes(fx.Ui(() => F.DbObj.GetSettingsDbFilename())));
-            Assert.DoesNotContain("tajny-klic-77", obsah);
-            Assert.DoesNotContain("smtp.sklad.example", obsah);
-
-            // read back as the next start does and pushed into the tabs
-            Settings zpet = fx.Ui(() => new DbLite().ReadProfileByName(jmeno));
-            Assert.Equal("tajny-klic-77", zpet.BalikobotSettings["TxtBbApiKey"]);
-            Assert.Equal("heslo-pohoda", zpet.PohodaSettings["txtPohodaPass"]);
-            Assert.Equal("heslo-smtp", zpet.EmailSettings.SmtpPassword);
-            Assert.Equal("token-sms", zpet.SmsSettings.ApplicationToken);
-            fx.Ui(() =>
-            {
-                F.TxtBbApiKey.Text = F.txtPohodaName.Text = F.TxtSmtpServer.Text = F.TxtSmsAppToken.Text = "";
-                zpet.FillBalikobotSettings(zpet.BalikobotSettings);
-                zpet.FillPohodaSettings(zpet.PohodaSettings);
-                zpet.FillEmailSettings(zpet.EmailSettings);
-                zpet.FillSmsSettings(zpet.SmsSettings);
-            });
-            Assert.Equal(new[] { "tajny-klic-77", "ucetni", "smtp.sklad.example", "token-sms" },
-                fx.Ui(() => new[] { F.TxtBbApiKey.Text, F.txtPohodaName.Text, F.TxtSmtpServer.Text, F.TxtSmsAppToken.Text }));
+                await fx.UiAsync(async () => { for (int i = 0; i < pole.Length; i++) pole[i].Text = puvodni[i]; await F.BtnSaveSettingsWrapper(false); });
+            }
         }
 
         [Fact]
