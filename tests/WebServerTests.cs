@@ -1,0 +1,357 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace TalneZo.Tests
+{
+    /// <summary>The mobile-app web server, expedition check and picking, plussystem and automats (issue 10), from the started program.</summary>
+    [Collection("Program")]
+    public class WebServerTests : IDisposable
+    {
+        const string User = "talnezo", Key = "bb-klic-2026";
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        readonly ProgramFixture fx;
+        readonly StandIn api;
+        static BalikobotForm F => Program.frm1;
+
+        public WebServerTests(ProgramFixture fx)
+        {
+            this.fx = fx;
+            api = new StandIn("carrier.py");
+            Environment.SetEnvironmentVariable(Balikobot.API_URL_PROMENNA, api.Url);
+            Environment.SetEnvironmentVariable(Balikobot.API_URL_V2_PROMENNA, api.Url + "/apiv2");
+            fx.Ui(() =>
+            {
+                F.TxtBbApiName.Text = User; F.TxtBbApiKey.Text = Key; F.TxtBbEshopId.Text = "1";
+                F.NastavBBotObjPodleVerzeApi(false);
+                F.ChkUseExpedition.Checked = true;
+            });
+        }
+
+        public void Dispose()
+        {
+            fx.Ui(() => F.CloseWebServer(F.ExpeditionPicking.BBPickingNotifyIcon, F.ExpeditionPicking.BBPickingNotifyIconContextMenuStrip));
+            api.Dispose();
+        }
+
+        /// <summary>A free port under 10000 (the settings box allows no more).</summary>
+        static int Port()
+        {
+            for (int p = 9000 + new Random().Next(900); ; p++)
+                if (!BBWebServer.PortInUse(p)) return p;
+        }
+
+        int StartServer()
+        {
+            int port = Port();
+            Assert.True(fx.Ui(() => F.RunWebServer(port.ToString(), true, F.ExpeditionPicking.BBPickingNotifyIcon, F.ExpeditionPicking.BBPickingNotifyIconContextMenuStrip)));
+            return port;
+        }
+
+        static string Bytes(string s) => string.Join(",", Encoding.UTF8.GetBytes(s));
+
+        /// <summary>One request as the mobile app sends it; the profile header in its byte-list form.</summary>
+        static async Task<(int status, string body, WebHeaderCollection headers)> Http(int port, string method, string path, string auth = User + ":" + Key,
+            string mobile = "mob-1", string body = null, string scheme = "Basic", Dictionary<string, string> headers = null)
+        {
+            var req = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + port + path);
+            req.Method = method;
+            if (auth != null) req.Headers["Authorization"] = scheme + " " + Convert.ToBase64String(Encoding.UTF8.GetBytes(auth));
+            req.Headers["X-Profile-Name"] = Bytes(F.CmbProfiles.Invoke(new Func<string>(() => F.CmbProfiles.SelectedItem?.ToString())) as string);
+            if (mobile != null) req.Headers["X-Welbedor-MobileId"] = mobile;
+            foreach (var h in headers ?? new Dictionary<string, string>()) req.Headers[h.Key] = h.Value;
+            if (body != null)
+            {
+                byte[] b = Encoding.UTF8.GetBytes(body);
+                req.ContentType = "application/json";
+                using (var s = await req.GetRequestStreamAsync()) s.Write(b, 0, b.Length);
+            }
+            HttpWebResponse resp;
+            try { resp = (HttpWebResponse)await req.GetResponseAsync(); }
+            catch (WebException ex) when (ex.Response != null) { resp = (HttpWebResponse)ex.Response; }
+            using (resp)
+            using (var r = new System.IO.StreamReader(resp.GetResponseStream(), Encoding.UTF8))
+                return ((int)resp.StatusCode, await r.ReadToEndAsync(), resp.Headers);
+        }
+
+        static Record Objednavka(string cislo)
+        {
+            var r = new Record
+            {
+                StringId = Guid.NewGuid().ToString("N"), PohodaNumber = cislo, ShipperCode = "cp", ShipperService = "DR", AddressName = "Jan Novák",
+                AddressStreet = "Dlouhá 1", AddressCity = "Praha", AddressZip = "11000", AddressCountry = "CZ", AddressEmail = "jan@example.cz",
+                AddressPhone = "+420777111222", Currency = "CZK", PackagesCount = 1,
+            };
+            r.Hash = r.StringId;
+            r.Options.Weight = 2;
+            r.Options.Price = 500;
+            r.ListOfItems = new List<RecordItem>
+            {
+                new RecordItem { Id = 1, Order = 1, StockItemId = 11, Code = "KOD-A", EAN = "8590000000011", Name = "Hrnek", Amount = 2, LeftForCheck = 2 },
+                new RecordItem { Id = 2, Order = 2, StockItemId = 12, Code = "KOD-B", EAN = "8590000000012", Name = "Talíř", Amount = 1, LeftForCheck = 1, SerialNumber = "SN-1,SN-2" },
+            };
+            return r;
+        }
+
+        /// <summary>Puts the record into the main grid as the loaders do.</summary>
+        static int AddRow(Record r)
+        {
+            if (F.dataGridTable.Columns.Count == 0)
+                F.GetType().GetMethod("CreateColumns", All).Invoke(F, null);
+            F.DbObj.CreateOrdersDb("27074358", DateTime.Now.Year.ToString(), Consts.SETTINGS_DIR);
+            F.ListOfRecords[r.StringId] = r;
+            int i = F.dataGridTable.Rows.Add();
+            Functions.FillOneDatagridRowWithData(r, i, r.PohodaNumber, F.DbObj.ActualDatabase);
+            F.UpdateButtons(r, i);
+            return i;
+        }
+
+        /// <summary>Runs a click on the UI thread and answers the dialogs it opens: message boxes (texts returned) and <paramref name="dialog"/>.</summary>
+        async Task<List<string>> Klik(Func<Task> akce, Func<Form, bool> dialog = null)
+        {
+            var zpravy = new List<string>();
+            bool busy = false;
+            var casovac = fx.Ui(() =>
+            {
+                var t = new Timer { Interval = 100 };
+                t.Tick += (s, e) =>
+                {
+                    if (busy) return;
+                    busy = true;
+                    try
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToList())
+                        {
+                            if (f.GetType().Name == "MessageBoxForm")
+                            {
+                                zpravy.Add((string)f.GetType().GetField("msgbox_text", All).GetValue(f));
+                                f.DialogResult = DialogResult.OK;
+                            }
+                            else if (f is SerialNumberSelectDialog sn)
+                            {
+                                sn.CmbSerialNumbers.SelectedIndex = sn.CmbSerialNumbers.Items.Count - 1;
+                                sn.DialogResult = DialogResult.OK;
+                            }
+                            else if (dialog != null && f != F && dialog(f)) dialog = null;
+                        }
+                    }
+                    finally { busy = false; }
+                };
+                t.Start();
+                return t;
+            });
+            try
+            {
+                Task task = await fx.UiAsync(() => Task.FromResult(akce()));
+                if (await Task.WhenAny(task, Task.Delay(60000)) != task) throw new TimeoutException("the click did not finish");
+                await task;
+            }
+            finally { fx.Ui(() => casovac.Dispose()); }
+            return zpravy;
+        }
+
+        static Task Handler(string name, params object[] args) =>
+            (Task)typeof(BalikobotForm).GetMethod(name, All).Invoke(F, args);
+
+        static void Click(string name) => typeof(BalikobotForm).GetMethod(name, All).Invoke(F, new object[] { null, EventArgs.Empty });
+
+        [Fact]
+        public async Task Job1_ServerStartsWithExpeditionOn_AndTestButtonGetsHello()
+        {
+            int port = StartServer();
+            var hello = await Http(port, "GET", "/api/hello", auth: null, mobile: null);
+            Assert.Equal((200, BBWebServer.HELLO_MESSAGE), (hello.status, hello.body));
+            Assert.Equal(User, hello.headers["X-BBAPI-User"]);
+            fx.Ui(() => F.CloseWebServer(F.ExpeditionPicking.BBPickingNotifyIcon, F.ExpeditionPicking.BBPickingNotifyIconContextMenuStrip));
+            Assert.False(fx.Ui(() => F.RunWebServer(port.ToString(), false, F.ExpeditionPicking.BBPickingNotifyIcon, F.ExpeditionPicking.BBPickingNotifyIconContextMenuStrip)));
+
+            int port2 = Port();
+            fx.Ui(() => F.TxtExpeditionWebserverPort.Value = port2);
+            var zpravy = await Klik(async () => { Click("BtnExpeditionWebserverTest_Click"); await Task.Delay(3000); });
+            Assert.Contains(zpravy, z => z.StartsWith("Webserver komunikuje správně na adrese http://"));
+            Assert.False(BBWebServer.PortInUse(port2));   // the test server is disposed again
+        }
+
+        [Fact]
+        public async Task Job2_MobileRoutes_PairPickFinishWithProfileCredentials_401And400()
+        {
+            int port = StartServer();
+            Record r = Objednavka("WEB-" + Guid.NewGuid().ToString("N").Substring(0, 5));
+            fx.Ui(() => AddRow(r));
+            string q = "?dokladnr=" + r.PohodaNumber;
+
+            Assert.Equal(401, (await Http(port, "GET", "/api/pair" + q, auth: null)).status);
+            Assert.Equal(401, (await Http(port, "GET", "/api/pair" + q, auth: User + ":spatne")).status);
+            Assert.Equal((400, "\"Mobilní aplikace nemá nastavené ID.\""), ((await Http(port, "GET", "/api/pair" + q, mobile: null)).status, (await Http(port, "GET", "/api/pair" + q, mobile: null)).body));
+
+            Assert.Equal((200, "True"), ((await Http(port, "GET", "/api/pair" + q)).status, (await Http(port, "GET", "/api/pair" + q)).body));
+            Assert.Equal("mob-1", r.MobileId);
+            Assert.Equal(400, (await Http(port, "GET", "/api/picking" + q, mobile: "mob-2")).status);   // paired with another phone
+
+            var picking = await Http(port, "GET", "/api/picking" + q);
+            Assert.Equal(200, picking.status);
+            var polozky = JsonConvert.DeserializeObject<List<ExpeditionPickingPolozka>>(picking.body);
+            Assert.Equal(new[] { "KOD-A", "KOD-B" }, polozky.Select(p => p.Code).OrderBy(c => c));
+            foreach (var info in polozky.SelectMany(p => p.ListOfDoklady.Values)) info.Checked = info.Amount;
+
+            Assert.Equal(400, (await Http(port, "GET", "/api/images" + q)).status);   // no images in the order
+            var post = await Http(port, "POST", "/api/picking", body: JsonConvert.SerializeObject(polozky));
+            Assert.Equal(200, post.status);
+            Assert.Equal(new[] { r.PohodaNumber }, JsonConvert.DeserializeObject<List<string>>(post.body));
+            Assert.True(r.IsExpeditionOk(out _));
+
+            var finish = await Http(port, "POST", "/api/picking_finish", body: JsonConvert.SerializeObject(polozky));
+            Assert.Equal((200, new[] { r.PohodaNumber }), (finish.status, JsonConvert.DeserializeObject<List<string>>(finish.body).ToArray()));
+            Assert.Equal("", r.MobileId);   // unpaired by the finish
+            Assert.Equal((200, "True"), ((await Http(port, "GET", "/api/unpair" + q)).status, "True"));
+            for (int i = 0; i < 100 && !fx.Ui(() => r.HasPackages()); i++) await Task.Delay(100);
+            Assert.True(fx.Ui(() => r.HasPackages()));   // the finished order got its label at the carrier
+        }
+
+        [Fact]
+        public async Task Job3_ExpeditionCheck_ScannedItemsTickedOffSerialChosenSavedToRecord()
+        {
+            Record r = Objednavka("EXP-" + Guid.NewGuid().ToString("N").Substring(0, 5));
+            int row = fx.Ui(() => { F.ChkExpeditionFlexibeeUseVyrobniCisla.Checked = true; return AddRow(r); });
+            int col = fx.Ui(() => F.dataGridTable.Columns["expedition"].Index);
+            try
+            {
+                var zpravy = await Klik(() => Handler("dgtCellContentClickHandlerAsync", F.dataGridTable, new DataGridViewCellEventArgs(col, row), false, ""), f =>
+                {
+                    if (!(f is ExpeditionCheck ec)) return false;
+                    Assert.Contains(r.PohodaNumber, ec.LblExpeditionDokladInfo.Text);
+                    foreach (string kod in new[] { "8590000000011", "KOD-A", "KOD-B", "NEZNAMY" })
+                    {
+                        ec.TxtExpeditionSearchInput.Text = kod;
+                        ec.ExpeditionSearchInputKeyDownWrapper(Keys.Enter).Wait();
+                    }
+                    Assert.Contains("NEZNAMY", ec.LblExpeditionMessage.Text);
+                    Assert.Equal(0, ec.ExpeditionFromGrid.Rows.Count);
+                    Assert.True(ec.LblExpeditionOK.Visible);
+                    ec.BtnExpeditionOk.PerformClick();
+                    return true;
+                });
+                Assert.Empty(zpravy);
+            }
+            finally { fx.Ui(() => F.ChkExpeditionFlexibeeUseVyrobniCisla.Checked = false); }
+
+            Assert.True(r.IsExpeditionOk(out _));
+            Assert.Equal(new[] { 2f, 1f }, r.ListOfCheckedItems.OrderBy(i => i.Id).Select(i => i.Checked));
+            Assert.Equal("SN-2", r.ListOfCheckedItems.Single(i => i.Code == "KOD-B").CheckedSerialNumber);
+            Record ulozeny = fx.Ui(() => F.DbObj.ReadRecordByPohodaHash(r.Hash));
+            Assert.Equal(3f, ulozeny.ListOfCheckedItems.Sum(i => i.Checked));
+        }
+
+        [Fact]
+        public async Task Job4_Picking_ListAcrossOrders_SortedAndFinished()
+        {
+            Record a = Objednavka("PIC-A" + Guid.NewGuid().ToString("N").Substring(0, 4)), b = Objednavka("PIC-B" + Guid.NewGuid().ToString("N").Substring(0, 4));
+            b.ListOfItems.RemoveAt(1);
+            b.ListOfItems[0].Amount = b.ListOfItems[0].LeftForCheck = 3;
+            fx.Ui(() =>
+            {
+                foreach (DataGridViewRow row in F.dataGridTable.Rows) ((DataGridViewCheckBoxCell)row.Cells["order_check"]).Value = false;
+                foreach (var r in new[] { a, b }) F.dataGridTable["order_check", AddRow(r)].Value = true;
+            });
+
+            var zpravy = await Klik(async () => Click("BtnExpeditionList_Click"), f =>
+            {
+                if (!(f is ExpeditionPicking ep)) return false;
+                var hrnek = ExpeditionPickingCommon.ListOfPolozekGlobal.Single(p => p.Code == "KOD-A");
+                Assert.Equal(5f, hrnek.GetCelkoveMnozstviVeVsechDokladech());   // one line for both orders
+                ep.RadioPickingSortByName.Checked = true;
+                ep.SortPickingGrid();
+                Assert.Equal(3, ep.PickingGrid.Rows.Count);
+                foreach (string kod in new[] { "KOD-A", "KOD-A", "KOD-A", "KOD-A", "KOD-A", "KOD-B" })
+                {
+                    ep.TxtExpeditionSearchInput.Text = kod;
+                    ep.ExpeditionSearchInputKeyDownWrapper(Keys.Enter).Wait();
+                }
+                Assert.True(ep.PickingCheckedOK());
+                ep.BtnPickingOk.PerformClick();
+                return true;
+            });
+            Assert.Empty(zpravy);
+            Assert.True(a.IsExpeditionOk(out _) && b.IsExpeditionOk(out _));
+            Assert.Equal(3f, b.ListOfCheckedItems.Single().Checked);
+        }
+
+        [Fact]
+        public async Task Job5_PlusSystemCreateLabel_ThroughTheProgramServerToTheCarrier()
+        {
+            int port = StartServer();
+            Record r = Objednavka("PS-" + Guid.NewGuid().ToString("N").Substring(0, 5));
+            string profil = fx.Ui(() => { AddRow(r); F.ChkActivateScanner.Checked = true; return F.CmbProfiles.SelectedItem.ToString(); });
+            var o = new Options { Zdroj = "plussystem", Typ = "OBJ", Id = r.PohodaNumber, Profil = profil, ZavritPriChybe = true };
+            var odpoved = Task.Run(() => Http(port, "POST", "/api/plussystem/create_label", body: JsonConvert.SerializeObject(o)));
+            var zpravy = await Klik(async () => { while (!odpoved.IsCompleted) await Task.Delay(100); });
+            Assert.Equal((200, ""), ((await odpoved).status, (await odpoved).body));
+            Assert.True(r.HasPackages(), string.Join("|", zpravy));
+            Assert.Equal(401, (await Http(port, "POST", "/api/plussystem/create_label", auth: "USERNAME:PASSWORD", body: "{}")).status);
+        }
+
+        [Fact]
+        public async Task Job6_Automats_CheckStatusesAndSendData_ScheduledTaskReportsNoScheduler()
+        {
+            Record r = Objednavka("AUT-" + Guid.NewGuid().ToString("N").Substring(0, 5));
+            fx.Ui(() => AddRow(r));
+            Assert.Equal("", await fx.UiAsync(() => r.AddLabel(-1, false, false, false)));
+            fx.Ui(() =>
+            {
+                F.ChkAutomatCheckStatuses.Checked = F.ChkAutomatSendData.Checked = true;
+                F.TxtAutomatCheckStatusesMailAddressTo.Text = F.TxtAutomatSendDataMailAddressTo.Text = "";
+                Functions.SetValueInCombobox(F.CmbAutomatCheckStatusesAgenda, Db.DbType.Orders.ToString());
+                Functions.SetValueInCombobox(F.CmbAutomatSendDataAgenda, Db.DbType.Orders.ToString());
+            });
+            var stavy = string.Join("|", await Klik(async () => Click("BtnAutomatCheckNonDeliveredPackages_Click")));
+            Assert.Contains("Počet zkontrolovaných zásilek je", stavy);
+            var odeslani = string.Join("|", await Klik(async () => Click("BtnAutomatSendData_Click")));
+            Assert.Contains("Počet odeslaných zásilek je", odeslani);
+
+            var uloha = string.Join("|", await Klik(async () => Click("BtnAutomatSendDataCreateWindowsTask_Click")));
+            Assert.StartsWith("Plánovaná úloha nebyla vytvořena, chyba: ", uloha);
+        }
+
+        [Fact]
+        public async Task Auth_AnySchemeCaseInsensitiveUser_OrdinalPassword_NoColonOrNoHeaderIs401()
+        {
+            int port = StartServer();
+            string q = "/api/pair?dokladnr=NENI";
+            Assert.Equal(400, (await Http(port, "GET", q, scheme: "Bearer")).status);            // past the login: the order is unknown
+            Assert.Equal(400, (await Http(port, "GET", q, auth: "TALNEZO:" + Key)).status);
+            Assert.Equal(401, (await Http(port, "GET", q, auth: User + ":" + Key.ToUpper())).status);
+            Assert.Equal(401, (await Http(port, "GET", q, auth: User + Key)).status);
+            Assert.Equal(401, (await Http(port, "GET", q, auth: ":")).status);
+        }
+
+        [Fact]
+        public void HeaderDecoding_ByteListsAreUtf8_PlainTextAndSingleNumbersStay()
+        {
+            Assert.Equal("Výchozí nastavení", BBWebServer.ReadItemFromHeader(Bytes("Výchozí nastavení")));
+            Assert.Equal("mob-1", BBWebServer.ReadItemFromHeader("mob-1"));
+            Assert.Equal("72", BBWebServer.ReadItemFromHeader("72"));
+            Assert.Equal("", BBWebServer.ReadItemFromHeader(null));
+            Assert.Throws<FormatException>(() => BBWebServer.ReadItemFromHeader("a,b"));
+        }
+
+        [Fact]
+        public async Task RouteDispatch_VerbsQueryCorsAndTheCatchAll()
+        {
+            int port = StartServer();
+            Assert.Equal((200, "{\"Message\":\"Error\"}"), ((await Http(port, "GET", "/nikde")).status, (await Http(port, "GET", "/nikde")).body));
+            Assert.Equal(405, (await Http(port, "DELETE", "/api/pair")).status);
+            Assert.Equal("\"Z mobilu nepřišlo číslo dokladu.\"", (await Http(port, "GET", "/api/pair?jiny=1")).body);   // query bound, dokladnr missing
+            var cors = await Http(port, "OPTIONS", "/api/picking", auth: null);
+            Assert.Equal((200, "*"), (cors.status, cors.headers["Access-Control-Allow-Origin"]));
+            Assert.Equal("\"Z mobilní aplikace přišla prázdná data.\"", (await Http(port, "POST", "/api/picking", body: "")).body);
+        }
+    }
+}
