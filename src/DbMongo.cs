@@ -196,6 +196,16 @@ namespace TalneZo
         }
 
 
+        /// <summary>
+        /// The record filter for the aggregated collection: the driver does not translate a lambda whose
+        /// parameter has the base type (Db.ConvertExpressionToRecordAggregated), so it is rendered as a Record
+        /// filter and applied as a document.
+        /// </summary>
+        private static FilterDefinition<RecordAggregated> ConvertExpressionToRecordAggregated(Expression<Func<Record, bool>> expression)
+        {
+            return new BsonDocumentFilterDefinition<RecordAggregated>(Builders<Record>.Filter.Where(expression).Render(new RenderArgs<Record>(BsonSerializer.SerializerRegistry.GetSerializer<Record>(), BsonSerializer.SerializerRegistry)));
+        }
+
         public void DisconnectFromMongo()
         {
             MongoClient = null;
@@ -498,7 +508,7 @@ namespace TalneZo
                     IMongoCollection<RecordAggregated> aggr = GetAggregatedCollection(database);
                     if (aggr != null)
                     {
-                        var listAgg = aggr.Find(Db.ConvertExpressionToRecordAggregated(Expression))?.ToList();
+                        var listAgg = aggr.Find(ConvertExpressionToRecordAggregated(Expression))?.ToList();
 
                         deleteResultRecords = ReadChildrenRecordsAndMergeWithMainList(deleteResultRecords, listAgg, col);
 
@@ -1916,7 +1926,7 @@ namespace TalneZo
             {
                 // The same condition is translated for merged shipments, and the children of every
                 // match are added to the result.
-                var listAgg = aggs.Find(Db.ConvertExpressionToRecordAggregated(query))?.ToList();
+                var listAgg = aggs.Find(ConvertExpressionToRecordAggregated(query))?.ToList();
                 ListOfRecords = ReadChildrenRecordsAndMergeWithMainList(ListOfRecords, listAgg, recs);
             }
             return Record.UpdateStringIdWithId(ListOfRecords);
@@ -1946,7 +1956,7 @@ namespace TalneZo
             IMongoCollection<RecordAggregated> aggs = GetAggregatedCollection(Program.frm1.DbObj.ActualDatabase);
             if (aggs != null)
             {
-                var listAgg = aggs.Find(Db.ConvertExpressionToRecordAggregated(query))?.ToList();
+                var listAgg = aggs.Find(ConvertExpressionToRecordAggregated(query))?.ToList();
                 ListOfRecords = ReadChildrenRecordsAndMergeWithMainList(ListOfRecords, listAgg, recs);
             }
             return Record.UpdateStringIdWithId(ListOfRecords);
@@ -1977,7 +1987,7 @@ namespace TalneZo
                     IMongoCollection<RecordAggregated> aggs = GetAggregatedCollection(Program.frm1.DbObj.ActualDatabase);
                     if (aggs != null)
                     {
-                        var listAgg = aggs.Find(Db.ConvertExpressionToRecordAggregated(query))?.ToList();
+                        var listAgg = aggs.Find(ConvertExpressionToRecordAggregated(query))?.ToList();
                         ListOfRecords = ReadChildrenRecordsAndMergeWithMainList(ListOfRecords, listAgg, recs);
                     }
                 }
@@ -2047,7 +2057,7 @@ namespace TalneZo
                     IMongoCollection<RecordAggregated> aggs = GetAggregatedCollection(database);
                     if (aggs != null)
                     {
-                        var listAgg = aggs.Find(Db.ConvertExpressionToRecordAggregated(query))?.ToList();
+                        var listAgg = aggs.Find(ConvertExpressionToRecordAggregated(query))?.ToList();
                         pc = ReadChildrenRecordsAndMergeWithMainList(pc, listAgg, recs);
                     }
                     return Record.UpdateStringIdWithId(pc);
@@ -2078,7 +2088,7 @@ namespace TalneZo
                     IMongoCollection<RecordAggregated> aggs = GetAggregatedCollection(database);
                     if (aggs != null)
                     {
-                        var listAgg = aggs.Find(Db.ConvertExpressionToRecordAggregated(query))?.ToList();
+                        var listAgg = aggs.Find(ConvertExpressionToRecordAggregated(query))?.ToList();
                         pc = ReadChildrenRecordsAndMergeWithMainList(pc, listAgg, recs);
                     }
                     return Record.UpdateStringIdWithId(pc);

@@ -97,7 +97,7 @@ namespace TalneZo
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         public System.Windows.Forms.ListBox LsbSpojenePrimary;
-        private System.Windows.Forms.TextBox TxtSpojeneDetail;
+        public System.Windows.Forms.TextBox TxtSpojeneDetail;
         private System.Windows.Forms.Button BtnClose;
     }
 }

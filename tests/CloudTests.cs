@@ -40,7 +40,13 @@ namespace TalneZo.Tests
             if (zdroj != null)
                 fx.Ui(() => F.SetObj.OtherSettings.ActualDataSource = zdroj);
             bool nastaveniVCloudu = fx.Ui(() => F.ChkSettingsInCloud.Checked);
-            fx.Ui(() => { F.ChkDataInCloud.Checked = F.ChkSettingsInCloud.Checked = F.ChkCloudPrivat.Checked = false; F.DbObj.DbMongo.DisconnectFromMongo(); });
+            fx.Ui(() =>
+            {
+                F.ChkDataInCloud.Checked = F.ChkSettingsInCloud.Checked = F.ChkSettingsInCloudPrimary.Checked = F.ChkCloudPrivat.Checked = false;
+                F.DbObj.DbMongo.DisconnectFromMongo();
+                F.SetLocalObj.GetSettingsFromGUI();
+                F.DbObj.DbLite.SaveSettingsLocal(F.SetLocalObj);
+            });
             if (nastaveniVCloudu)
                 SeZpravami("ActivateLocalSettings", null).Wait();
             mongo.Dispose();
@@ -97,6 +103,13 @@ namespace TalneZo.Tests
             zpravy = await SeZpravami("CloudCheckConnection", null);
             Assert.StartsWith("Nepodařilo se připojit do cloudu, chyba: ", Assert.Single(zpravy));
             Assert.Contains("authenticate", zpravy[0]);
+
+            // an existing database is kept (its user too); an empty name gets the next number
+            Assert.Equal(new[] { "Databáze a uživatel vytvořeny v pořádku." }, await VytvorDatabazi());
+            Assert.Equal("databaze_00001", fx.Ui(() => F.TxtCloudDbName.Text));
+            fx.Ui(() => F.TxtCloudDbName.Text = "");
+            await VytvorDatabazi();
+            Assert.Equal("databaze_00002", fx.Ui(() => F.TxtCloudDbName.Text));
         }
 
         [Fact]
@@ -164,7 +177,7 @@ namespace TalneZo.Tests
             // joined shipment of CL-1 and CL-2 (Guid id), as "Nová spojená zásilka" saves it
             RecordAggregated spojena = fx.Ui(() =>
             {
-                var a = new RecordAggregated(r[0]) { ChildrenRecordsIDs = new HashSet<string> { r[0].StringId, r[1].StringId }, ChildrenRecordsNumbers = new HashSet<string> { "CL-1", "CL-2" } };
+                var a = new RecordAggregated(r[0]) { ChildrenRecordsIDs = new HashSet<string> { r[0].StringId, r[1].StringId }, ChildrenRecordsNumbers = new HashSet<string> { "CL-1", "CL-2" }, Svoz = r[0].Svoz };
                 r[0].RecordAggregatedMongoId = r[1].RecordAggregatedMongoId = a.AggregatedId;
                 a.SaveAggregatedRecord(Db.DbType.Orders, r[0], false, true, true);
                 F.DbObj.SaveRecordsMany(r, true);
@@ -179,14 +192,42 @@ namespace TalneZo.Tests
             Assert.Equal(new[] { "CL-1", "CL-2" }, zpet.RecordAggregated.ChildrenRecordsNumbers.OrderBy(x => x));
             Assert.Null(fx.Ui(() => F.DbObj.ReadRecordById(r[2])).RecordAggregated);
 
-            // size and the count of orders older than a month, then "Smazat staré zásilky" removes the old one and its joined shipment
+            // size and the count of orders older than a month, then "Smazat staré zásilky" removes the old joined shipment with both its orders
             Assert.True(await fx.UiAsync(() => F.DbObj.DbMongo.GetCollectionSize(Db.DbType.Orders)) > 0);
             Assert.Equal(1, fx.Ui(() => F.DbObj.DbMongo.DeleteRecordsFromDbByDate(30, Db.DbType.Orders, true)));
             fx.Ui(() => Functions.SetValueInCombobox(F.CmbCloudDeleteDataInterval, "30", true));
             var zpravy = await SeZpravami("BtnCloudDeleteDatabase_Click", new object[] { null, EventArgs.Empty });
             Assert.True(Assert.Single(zpravy).StartsWith($"Z agendy {Db.DbGetHumanName(Db.DbType.Orders)} bylo smazáno 2 zásilek."), zpravy[0]);
-            Assert.Null(fx.Ui(() => F.DbObj.ReadRecordById(r[0])));
+            Assert.Null(fx.Ui(() => F.DbObj.ReadRecordById(r[1])));
             Assert.NotNull(fx.Ui(() => F.DbObj.ReadRecordById(r[2])));
+        }
+
+        [Fact]
+        public async Task J4_HromadneKopirovaniObjednavekDoCloudu()
+        {
+            await VytvorDatabazi();
+            ObjednavkyDoCloudu();
+            string[] puvodni = fx.Ui(() => new[] { F.txtPohodaMserverUrl.Text, F.txtPohodaName.Text, F.txtPohodaAccountUnit.Text });
+            try
+            {
+                fx.Ui(() =>
+                {
+                    F.txtPohodaMserverUrl.Text = "http://127.0.0.1:1/";
+                    F.txtPohodaName.Text = "ucetni";
+                    F.txtPohodaAccountUnit.Text = "12345678";
+                    if (F.CmbOrdersFilters.Items.Count == 0) F.CmbOrdersFilters.Items.Add("Vše");
+                    F.CmbOrdersFilters.SelectedIndex = 0;
+                });
+                // the test-data button: 100 generated orders in batches of 10, into Orders only
+                var zpravy = await SeZpravami("button1_Click", new object[] { null, EventArgs.Empty }, z => z == "Hotovo");
+                Assert.Equal(new[] { "Hotovo" }, zpravy);
+                Assert.Equal(100, fx.Ui(() => F.DbObj.DbMongo.DeleteRecordsFromDbByDate(30, Db.DbType.Orders, true)));
+                Assert.Equal(0, fx.Ui(() => F.DbObj.DbMongo.DeleteRecordsFromDbByDate(30, Db.DbType.Invoices, true)));
+            }
+            finally
+            {
+                fx.Ui(() => { F.txtPohodaMserverUrl.Text = puvodni[0]; F.txtPohodaName.Text = puvodni[1]; F.txtPohodaAccountUnit.Text = puvodni[2]; });
+            }
         }
     }
 }

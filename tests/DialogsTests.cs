@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -47,7 +48,7 @@ namespace TalneZo.Tests
         }
 
         /// <summary>Acts on a modal form as soon as it is open (inside its modal loop), then closes it; the task ends with the act.</summary>
-        static Task WhenOpen(string name, Func<Form, Task> act)
+        static Task WhenOpen(string name, Func<Form, Task> act, bool close = true)
         {
             var done = new TaskCompletionSource<bool>();
             var t = new Timer { Interval = 100 };
@@ -58,13 +59,13 @@ namespace TalneZo.Tests
                 t.Stop(); t.Dispose();
                 try { await act(f); done.SetResult(true); }
                 catch (Exception ex) { done.SetException(ex); }
-                finally { if (f.Visible) f.Close(); }
+                finally { if (close && f.Visible) f.Close(); }
             };
             t.Start();
             return done.Task;
         }
 
-        static Task WhenOpen(string name, Action<Form> act) => WhenOpen(name, f => { act(f); return Task.FromResult(true); });
+        static Task WhenOpen(string name, Action<Form> act, bool close = true) => WhenOpen(name, f => { act(f); return Task.FromResult(true); }, close);
 
         static async Task Done(Task t)
         {
@@ -98,6 +99,9 @@ namespace TalneZo.Tests
             return records;
         }
 
+        static void ClickRow(string column, int row) =>
+            Handler(F, "dataGridTable_CellContentClick", F.dataGridTable, new DataGridViewCellEventArgs(F.dataGridTable.Columns[column].Index, row));
+
         static TabControl.TabPageCollection Tabs(OptionsDialog d) => ((TabControl)d.Controls.Find("TabOptions", true).Single()).TabPages;
 
         [Fact]
@@ -117,7 +121,7 @@ namespace TalneZo.Tests
                     d.CmbOptionsPackagesCount.SelectedIndex = d.CmbOptionsPackagesCount.FindStringExact("2");
                     d.AcceptButton.PerformClick();
                 });
-                F.HandleParamsDialog(row, r, true);
+                ClickRow("parameters", row);
                 t.GetAwaiter().GetResult();
                 Assert.Equal(7f, r.Options.Weight);
                 Assert.True(r.Options.CPDodejka);
@@ -131,7 +135,7 @@ namespace TalneZo.Tests
                     Assert.True(d.ChkOptionsCPDodejka.Checked);
                     Assert.Equal(2, Tabs(d).Count);
                 });
-                F.HandleParamsDialog(row, r, true);
+                ClickRow("parameters", row);
                 t.GetAwaiter().GetResult();
             });
         }
@@ -151,7 +155,7 @@ namespace TalneZo.Tests
                     d.TxtOptionsWeight.Value = 9;
                     d.DialogResult = DialogResult.OK; // a scanned "ok" closes it so
                 });
-                F.HandleParamsDialog(row, r, false);
+                ClickRow("parameters", row);
                 t.GetAwaiter().GetResult();
                 Assert.Equal(3f, r.Options.Weight);
             });
@@ -232,9 +236,14 @@ namespace TalneZo.Tests
             using (var carrier = new StandIn("carrier.py"))
             {
                 List<Record> recs = await LabelledRecords(carrier, "cp", 2);
+                string log = PdfiumViewer.PrintJobLog.LogFile;
+                int before = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
                 Task t = null;
                 fx.Ui(() =>
                 {
+                    F.ReadListOfPrinters(F.CmbListOfPrintersForLabels);
+                    F.ChkPrintLabelsAutomatically.Checked = true;
+                    F.ChkPrintLabelsDisablePositionDialog.Checked = false;
                     t = WhenOpen("PrintDialog", async f =>
                     {
                         var g = ((PrintDialog)f).dataGridPrint;
@@ -242,13 +251,20 @@ namespace TalneZo.Tests
                         Assert.Equal("cp", g["shipper_id", 0].Value);
                         Assert.Equal("2", g["count", 0].Value);
                         Assert.Contains(string.Join("-", recs.Select(r => r.ListOfPackages[0].package_id)), g["label", 0].Value.ToString());
-                        Task pos = WhenOpen("PrintPositionDialog", p => Assert.Contains("Česká pošta", p.Controls.Find("LblShipper", true)[0].Text));
+                        Task pos = WhenOpen("PrintPositionDialog", p =>
+                        {
+                            Assert.Contains("Česká pošta", p.Controls.Find("LblShipper", true)[0].Text);
+                            Handler(p, "BtnPrint_Click"); // closes itself once printed
+                        }, close: false);
                         Handler(f, "dataGridPrint_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["labels"].Index, 0));
                         await pos;
                     });
                     F.BtnLabelsPrint.PerformClick();
                 });
                 await Done(t);
+                for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length == before); i++) await Task.Delay(100);
+                Assert.Contains("\tpages=2\t", File.ReadAllLines(log).Skip(before).Single()); // both labels in one job
+                await Task.Delay(300);
             }
         }
 
@@ -308,6 +324,93 @@ namespace TalneZo.Tests
                     d.Close();
                 });
             }
+        }
+
+        [Fact]
+        public async Task Dashboard_CountsNewLabelsPerCarrier_AfterCatalogueLoadShowsWaitForm()
+        {
+            using (var carrier = new StandIn("carrier.py"))
+            {
+                await LabelledRecords(carrier, "cp", 0);
+                Task wait = null;
+                fx.Ui(() => wait = WhenOpen("WaitForm", f => Assert.True(f.Visible), close: false));
+                Assert.True(await fx.UiAsync(() => F.BbSaveBBotDataHandler())); // long work behind the wait dialog
+                await Done(wait);
+
+                Func<int> cpCount = () => fx.Ui(() =>
+                {
+                    using (var d = new Dashboard { Owner = F })
+                    {
+                        d.Show();
+                        d.TxtDashboardDateFrom.Checked = true;
+                        d.TxtDashboardDateFrom.Value = DateTime.Today;
+                        Handler(d, "BtnDashboardShow_Click");
+                        var g = d.DashboardGridShippers;
+                        return g.Rows.Count == 0 ? 0 : Convert.ToInt32(g["dashboard_cp", g.Rows.Count - 1].Value); // footer row
+                    }
+                });
+                int before = cpCount();
+                await LabelledRecords(carrier, "cp", 2);
+                Assert.Equal(before + 2, cpCount());
+            }
+        }
+
+        [Fact]
+        public void UserSelection_CodeTypedOrScannedLogsTheUserIn()
+        {
+            fx.Ui(() =>
+            {
+                F.TxtUsersList.Lines = new[] { "Jana Nováková [J1]", "Petr Malý" };
+                Task t = WhenOpen("UserSelection", f =>
+                {
+                    var u = (UserSelection)f;
+                    Assert.Equal("Petr Malý", u.tableLayoutPanel1.Controls["BtnUser1"].Text);
+                    Assert.False(u.tableLayoutPanel1.Controls["BtnUser2"].Visible);
+                    u.TxtUserCode.Text = "j1";
+                    u.TxtUserCodeKeyDownWrapper(Keys.Enter);
+                });
+                typeof(BalikobotForm).GetMethod("UkazSeznamUzivatelu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(F, null);
+                t.GetAwaiter().GetResult();
+                Assert.Equal("Jana Nováková", F.ActuallyLoggedUser.Name);
+                F.ActuallyLoggedUser = null;
+            });
+        }
+
+        [Fact]
+        public void JoinedShipments_DialogListsEachJoinedShipmentWithItsDocuments()
+        {
+            fx.Ui(() =>
+            {
+                Record a = NewRecord("cp"), b = NewRecord("cp");
+                a.PohodaNumber = "OBJ-A1"; b.PohodaNumber = "OBJ-B2";
+                AddRow(a); AddRow(b);
+                var agg = new RecordAggregated(a);
+                agg.ChildrenRecordsNumbers.Add(a.PohodaNumber); agg.ChildrenRecordsNumbers.Add(b.PohodaNumber);
+                F.ListOfAggregatedRecords.Add(agg);
+                try
+                {
+                    Task t = WhenOpen("MultipleRecordsShipmentDialog", f =>
+                    {
+                        string detail = ((MultipleRecordsShipmentDialog)f).TxtSpojeneDetail.Text;
+                        Assert.Contains("OBJ-A1", detail);
+                        Assert.Contains("OBJ-B2", detail);
+                    });
+                    Handler(F, "TsmOthersSpojeneZasilky_Click");
+                    t.GetAwaiter().GetResult();
+                }
+                finally { F.ListOfAggregatedRecords.Remove(agg); }
+            });
+        }
+
+        [Fact]
+        public async Task Toast_ScanOfUnknownNumberShowsAndClosesItself()
+        {
+            Task t = null;
+            fx.Ui(() => t = WhenOpen("ToastWindow", f => Assert.Equal("Záznam nenalezen.", ((ToastWindow)f).Message), close: false));
+            var found = await fx.UiAsync(() => F.SearchGrid("NEEXISTUJE-999", false, true));
+            await Done(t);
+            Assert.False(found.success);
+            Assert.DoesNotContain(fx.Ui(() => Application.OpenForms.Cast<Form>().Select(f => f.Name).ToList()), n => n == "ToastWindow");
         }
 
         [Fact]
