@@ -1024,7 +1024,7 @@ namespace TalneZo
                                                     // per-parcel mails.
                                                     if ((SetObj.EmailSettings.SmtpGoogleOAuth && !Functions.IsGMailServiceConnected(GmailService)) ||
                                                         (SetObj.EmailSettings.SmtpMS365OAuth && !Functions.IsMSGraphClientConnected(MSgraphClient)) ||
-                                                        (SetObj.EmailSettings.SmtpAuthNeeded && !Functions.IsSmtpClientConnected(MailKitClient)))
+                                                        (!SetObj.EmailSettings.SmtpGoogleOAuth && !SetObj.EmailSettings.SmtpMS365OAuth && !Functions.IsSmtpClientConnected(MailKitClient)))
                                                     {
                                                         (ConnectOk, MailKitClient, GmailService, MSgraphClient) = await Functions.CreateSmtpClient(SetObj.EmailSettings, "");
                                                     }
@@ -1054,7 +1054,7 @@ namespace TalneZo
                                                             // https://learn.microsoft.com/en-us/graph/api/user-sendmail?view=graph-rest-1.0&tabs=http
                                                             await MSgraphClient.Me.SendMail.PostAsync(requestBody);
                                                         }
-                                                        else if (SetObj.EmailSettings.SmtpAuthNeeded && Functions.IsSmtpClientConnected(MailKitClient))
+                                                        else if (Functions.IsSmtpClientConnected(MailKitClient))
                                                         {
                                                             await MailKitClient.SendAsync(msg2);
                                                             MailErr = "";

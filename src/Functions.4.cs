@@ -917,7 +917,7 @@ namespace TalneZo
                     MemoryStream ms = new MemoryStream();
                     bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                     XImage xbitmap = XImage.FromStream(ms);
-                    gfx.DrawImage(xbitmap, x, y);
+                    gfx.DrawImage(xbitmap, x, y, xbitmap.PixelWidth * 72.0 / bitmap.HorizontalResolution, xbitmap.PixelHeight * 72.0 / bitmap.VerticalResolution); // size by the bitmap's DPI, which a PNG saved under Mono does not carry
                 }
 
                 if (logo != null)

@@ -328,7 +328,7 @@ namespace TalneZo
                                                     // enabled causes a fresh client to be created. If
                                                     // none of the three flags is set, nothing is created
                                                     // and no send branch below runs.
-                                                    if ((SetObj.EmailSettings.SmtpGoogleOAuth && !Functions.IsGMailServiceConnected(service)) || (SetObj.EmailSettings.SmtpMS365OAuth && !Functions.IsMSGraphClientConnected(graphClient)) || (SetObj.EmailSettings.SmtpAuthNeeded && !Functions.IsSmtpClientConnected(client)))
+                                                    if ((SetObj.EmailSettings.SmtpGoogleOAuth && !Functions.IsGMailServiceConnected(service)) || (SetObj.EmailSettings.SmtpMS365OAuth && !Functions.IsMSGraphClientConnected(graphClient)) || (!SetObj.EmailSettings.SmtpGoogleOAuth && !SetObj.EmailSettings.SmtpMS365OAuth && !Functions.IsSmtpClientConnected(client)))
                                                     {
                                                         (err, client, service, graphClient) = await Functions.CreateSmtpClient(SetObj.EmailSettings, "");
                                                     }
@@ -354,7 +354,7 @@ namespace TalneZo
                                                             var message = Functions.ConvertMimeKitToMSGraphMessage(mail);
                                                             await graphClient.Me.SendMail.PostAsync(new Microsoft.Graph.Me.SendMail.SendMailPostRequestBody { Message = message, SaveToSentItems = true });
                                                         }
-                                                        else if (SetObj.EmailSettings.SmtpAuthNeeded && Functions.IsSmtpClientConnected(client))
+                                                        else if (Functions.IsSmtpClientConnected(client))
                                                         {
                                                             await client.SendAsync(mail);
                                                         }

@@ -13,13 +13,30 @@ namespace TalneZo.Tests
 {
     /// <summary>Accounting systems (issue 7): Pohoda, FlexiBee, Money S3, Money S4, Cyrilor against the stand-ins of stubs/servers/, from the started program.</summary>
     [Collection("Program")]
-    public class AccountingTests
+    public class AccountingTests : IDisposable
     {
         const string NoLicence = "Pro tuto funkci nemáte zakoupenou licenci. Prosím kontaktujte mě na info@vendor.example pro další informace.";
         readonly ProgramFixture fx;
         static BalikobotForm F => Program.frm1;
 
-        public AccountingTests(ProgramFixture fx) { this.fx = fx; }
+        readonly string source0, ordersDir0, invoicesDir0, vydejkyDir0;
+        readonly Db.DbType database0;
+
+        public AccountingTests(ProgramFixture fx)
+        {
+            this.fx = fx;
+            (source0, ordersDir0, invoicesDir0, vydejkyDir0, database0) = fx.Ui(() => (F.SetObj.OtherSettings.ActualDataSource, F.SetObj.OrdersDbDir, F.SetObj.InvoicesDbDir, F.SetObj.VydejkyDbDir, F.DbObj.ActualDatabase));
+        }
+
+        /// <summary>Leaves the shared program as it was: its data source, data folders and agenda, no writing to FlexiBee.</summary>
+        public void Dispose() => fx.Ui(() =>
+        {
+            Functions.SetValueInCombobox(F.CmbDataSource, source0);
+            F.SetObj.OtherSettings.ActualDataSource = source0;
+            (F.SetObj.OrdersDbDir, F.SetObj.InvoicesDbDir, F.SetObj.VydejkyDbDir, F.DbObj.ActualDatabase) = (ordersDir0, invoicesDir0, vydejkyDir0, database0);
+            F.ChkFlexiBeeWriteData.Checked = false;
+            F.FlexiBeeObj.StitkyTrackstatusV2Created = false;
+        });
 
         static object Call(string method, params object[] args) =>
             typeof(BalikobotForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(F, args.Length == 0 ? new object[] { F, EventArgs.Empty } : args);

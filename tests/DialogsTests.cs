@@ -333,7 +333,7 @@ namespace TalneZo.Tests
             {
                 await LabelledRecords(carrier, "cp", 0);
                 Task wait = null;
-                fx.Ui(() => wait = WhenOpen("WaitForm", f => Assert.True(f.Visible), close: false));
+                fx.Ui(() => { wait = WhenOpen("WaitForm", f => Assert.True(f.Visible), close: false); });
                 Assert.True(await fx.UiAsync(() => F.BbSaveBBotDataHandler())); // long work behind the wait dialog
                 await Done(wait);
 
@@ -406,7 +406,7 @@ namespace TalneZo.Tests
         public async Task Toast_ScanOfUnknownNumberShowsAndClosesItself()
         {
             Task t = null;
-            fx.Ui(() => t = WhenOpen("ToastWindow", f => Assert.Equal("Záznam nenalezen.", ((ToastWindow)f).Message), close: false));
+            fx.Ui(() => { t = WhenOpen("ToastWindow", f => Assert.Equal("Záznam nenalezen.", ((ToastWindow)f).Message), close: false); });
             var found = await fx.UiAsync(() => F.SearchGrid("NEEXISTUJE-999", false, true));
             await Done(t);
             Assert.False(found.success);

@@ -224,8 +224,9 @@ namespace TalneZo.Tests
             });
             // the frame as the scale port's handler hands it on (start byte kept, end byte dropped), from the port's thread
             await Task.Run(() => Program.frm1.GetDataFromScale(new List<byte> { 2, 0x30, 0x30, 0x33, 0x34, 0x35, 0x30 }));
-            for (int i = 0; i < 50 && r.Options.Weight != 3.45f; i++) await Task.Delay(100);
-            Assert.Equal(3.45f, r.Options.Weight);
+            float w = 0; // read on the UI thread, so the handler has also saved the row when it shows
+            for (int i = 0; i < 50 && w != 3.45f; i++) { await Task.Delay(100); w = fx.Ui(() => r.Options.Weight); }
+            Assert.Equal(3.45f, w);
         }
 
         [Fact]

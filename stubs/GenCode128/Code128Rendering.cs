@@ -65,6 +65,7 @@ namespace GenCode128
             int height = Math.Max(MIN_HEIGHT, width / 4);
 
             Bitmap bitmap = new Bitmap(width, height);
+            bitmap.SetResolution(96, 96); // the screen resolution a new Bitmap has on Windows (libgdiplus leaves 0)
             using (Graphics g = Graphics.FromImage(bitmap))
             {
                 g.Clear(Color.White);
