@@ -42,8 +42,8 @@ namespace TalneZo
         public int PagesCount = 0;
 
         // seriova ctecka a vaha
-        public SerialPort _serialPort;
-        public SerialPort _serialPortScale;
+        public SerialPortMono _serialPort;
+        public SerialPortMono _serialPortScale;
         private List<byte> SerialPortScaleResponse = new List<byte>();
         private string SerialPortScaleProtocolType = "";
         private int SerialPortScaleProtocolInterval = 0;

@@ -399,7 +399,7 @@ namespace TalneZo
         {
             Functions.ZapisNeosetrenouChybu(ex, $"sériový port {Zarizeni}");
 
-            SerialPort Port = sender as SerialPort;
+            SerialPortMono Port = sender as SerialPortMono;
             // Errors on a closed port are only logged, because closing the port while reading
             // raises them routinely.
             if (Port?.IsOpen != true)
@@ -459,7 +459,7 @@ namespace TalneZo
                 int.TryParse(SetObj.OtherSettings.ScannerBaudRate, out int BaudRete);
                 int.TryParse(SetObj.OtherSettings.ScannerDataBits, out int ScannerDataBits);
                 CloseSerialPort();
-                _serialPort = new System.IO.Ports.SerialPort(SetObj.OtherSettings.ScannerComPort, BaudRete, SetObj.OtherSettings.ScannerParity, ScannerDataBits, SetObj.OtherSettings.ScannerStopBits);
+                _serialPort = new SerialPortMono(SetObj.OtherSettings.ScannerComPort, BaudRete, SetObj.OtherSettings.ScannerParity, ScannerDataBits, SetObj.OtherSettings.ScannerStopBits);
                 _serialPort.Handshake = System.IO.Ports.Handshake.None;
                 _serialPort.ReadTimeout = 1000;
 
@@ -650,7 +650,7 @@ namespace TalneZo
                     int.TryParse(SetObj.OtherSettings.ScaleDataBits, out int ScaleDataBits);
 
                     ClosePortForSerialScale();
-                    _serialPortScale = new System.IO.Ports.SerialPort(SetObj.OtherSettings.ScaleComPort, BaudRate, SetObj.OtherSettings.ScaleParity, ScaleDataBits, SetObj.OtherSettings.ScaleStopBits);
+                    _serialPortScale = new SerialPortMono(SetObj.OtherSettings.ScaleComPort, BaudRate, SetObj.OtherSettings.ScaleParity, ScaleDataBits, SetObj.OtherSettings.ScaleStopBits);
                     // The port is opened before the handler is attached, so bytes that arrive in
                     // between only wait in the buffer until the next event.
                     _serialPortScale.Handshake = System.IO.Ports.Handshake.XOnXOff;

@@ -222,11 +222,41 @@ namespace TalneZo.Tests
                 Functions.SetValueInCombobox(f.CmbScaleType, "CAS_ER_PLUS_02", true);
                 f.dataGridTable.CurrentCell = f.dataGridTable.Rows[row].Cells.Cast<System.Windows.Forms.DataGridViewCell>().First(c => c.Visible);
             });
-            // the frame as the scale port's handler hands it on (start byte kept, end byte dropped), from the port's thread
-            await Task.Run(() => Program.frm1.GetDataFromScale(new List<byte> { 2, 0x30, 0x30, 0x33, 0x34, 0x35, 0x30 }));
-            float w = 0; // read on the UI thread, so the handler has also saved the row when it shows
-            for (int i = 0; i < 50 && w != 3.45f; i++) { await Task.Delay(100); w = fx.Ui(() => r.Options.Weight); }
-            Assert.Equal(3.45f, w);
+            // the scale is one end of a socat pty pair (socat missing: the test fails), the test plays the scale on the other end
+            string vaha = Path.Combine(Path.GetTempPath(), "talnezo-vaha-" + Guid.NewGuid().ToString("N")), port = vaha + "-port";
+            var socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat", $"pty,raw,echo=0,link={port} pty,raw,echo=0,link={vaha}") { UseShellExecute = false });
+            try
+            {
+                for (int i = 0; i < 50 && !(File.Exists(port) && File.Exists(vaha)); i++) await Task.Delay(100);
+                using (var zarizeni = new FileStream(vaha, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+                {
+                    fx.Ui(() =>
+                    {
+                        var f = Program.frm1;
+                        f.ChkUseScale.Checked = false;
+                        var porty = new Dictionary<string, string> { [port] = port }; // the port list as Load makes it from GetPortNames
+                        f.CmbScalePort.DataSource = new System.Windows.Forms.BindingSource(porty, null);
+                        f.CmbScalePort.DisplayMember = "Value";
+                        f.CmbScalePort.ValueMember = "Key";
+                        f.ChkUseScale.Checked = true; // opens the port the scale settings name
+                    });
+                    var pozadavek = new byte[1]; // CAS ER Plus 02 is polled: its request "W" reaches the device
+                    var cteni = Task.Run(() => zarizeni.Read(pozadavek, 0, 1));
+                    Assert.Same(cteni, await Task.WhenAny(cteni, Task.Delay(5000)));
+                    Assert.Equal((byte)'W', pozadavek[0]);
+                    byte[] ramec = { 2, 0x30, 0x30, 0x33, 0x34, 0x35, 0x30, 13 }; // STX 003450 CR: 3.45 kg
+                    zarizeni.Write(ramec, 0, ramec.Length);
+                    zarizeni.Flush();
+                    float w = 0; // read on the UI thread, so the handler has also saved the row when it shows
+                    for (int i = 0; i < 50 && w != 3.45f; i++) { await Task.Delay(100); w = fx.Ui(() => r.Options.Weight); }
+                    Assert.Equal(3.45f, w);
+                }
+            }
+            finally
+            {
+                fx.Ui(() => Program.frm1.ChkUseScale.Checked = false);
+                socat.Kill();
+            }
         }
 
         [Fact]
