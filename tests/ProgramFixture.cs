@@ -53,7 +53,8 @@ namespace TalneZo.Tests
 
         public void Dispose()
         {
-            try { Program.frm1.BeginInvoke(new Action(() => Program.frm1.Dispose())); } catch (Exception) { }
+            try { Program.frm1.Invoke(new Action(() => { Program.frm1.Dispose(); Application.ExitThread(); })); } catch (Exception) { }
+            ui.Join(10000);
         }
     }
 }
