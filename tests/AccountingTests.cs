@@ -331,11 +331,16 @@ namespace TalneZo.Tests
                         while (input == null) { await Task.Delay(100); input = fx.Ui(() => Application.OpenForms.OfType<MultiOrderNumbersInput>().FirstOrDefault()); }
                         fx.Ui(() => { input.TxtNumbersInput.Lines = new[] { "CY26-0003" }; input.DialogResult = DialogResult.OK; });
                     });
-                    Call("BtnCyrilorMultiInput_Click");
+                    Call("BtnCyrilorMultiInput_Click");                        // async void: the reading goes on after the dialog
                     await dialog;
                 }, 0);
+                List<string> loaded = null;
+                for (var until = DateTime.Now.AddSeconds(30); DateTime.Now < until && loaded?.Count != 3; await Task.Delay(100))
+                {
+                    messages += string.Join(" | ", CloseMessageBoxes());
+                    loaded = fx.Ui(() => F.ListOfRecords.Values.Select(r => r.PohodaNumber).OrderBy(x => x).ToList());
+                }
                 Assert.True(messages == "", messages);
-                var loaded = fx.Ui(() => F.ListOfRecords.Values.Select(r => r.PohodaNumber).OrderBy(x => x).ToList());
                 Assert.Equal(new[] { "CY26-0001", "CY26-0002", "CY26-0003" }, loaded);     // the rows in the grid plus the numbers typed
 
                 var rec = fx.Ui(() => F.ListOfRecords.Values.Single(r => r.PohodaNumber == "CY26-0003"));

@@ -115,46 +115,52 @@ namespace TalneZo.Tests
         }
 
         /// <summary>Runs a click on the UI thread and answers the dialogs it opens: message boxes (texts returned) and <paramref name="dialog"/>.</summary>
-        async Task<List<string>> Klik(Func<Task> akce, Func<Form, bool> dialog = null)
+        async Task<List<string>> Klik(Func<Task> akce, Func<Form, bool> dialog = null, bool naUi = true, int zprav = 0)
         {
             var zpravy = new List<string>();
             bool busy = false;
-            var casovac = fx.Ui(() =>
+            var casovace = fx.Ui(() =>
             {
-                var t = new Timer { Interval = 100 };
+                var t = new Timer { Interval = 100 };   // answers boxes, also while t2 waits in a dialog
                 t.Tick += (s, e) =>
                 {
-                    if (busy) return;
-                    busy = true;
-                    try
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x != F).ToList())
                     {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToList())
+                        if (f.GetType().Name == "MessageBoxForm")
                         {
-                            if (f.GetType().Name == "MessageBoxForm")
-                            {
-                                zpravy.Add((string)f.GetType().GetField("msgbox_text", All).GetValue(f));
-                                f.DialogResult = DialogResult.OK;
-                            }
-                            else if (f is SerialNumberSelectDialog sn)
-                            {
-                                sn.CmbSerialNumbers.SelectedIndex = sn.CmbSerialNumbers.Items.Count - 1;
-                                sn.DialogResult = DialogResult.OK;
-                            }
-                            else if (dialog != null && f != F && dialog(f)) dialog = null;
+                            zpravy.Add((string)f.GetType().GetField("msgbox_text", All).GetValue(f));
+                            f.DialogResult = DialogResult.OK;
                         }
+                        else if (f is SerialNumberSelectDialog sn)
+                        {
+                            sn.CmbSerialNumbers.SelectedIndex = sn.CmbSerialNumbers.Items.Count - 1;
+                            sn.DialogResult = DialogResult.OK;
+                        }
+                        else if (!(f is ExpeditionCheck) && !(f is ExpeditionPicking)) { zpravy.Add(f.Name); f.DialogResult = DialogResult.Cancel; }
                     }
+                };
+                var t2 = new Timer { Interval = 150 };
+                t2.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && (x is ExpeditionCheck || x is ExpeditionPicking));
+                    if (busy || dialog == null || f == null) return;
+                    busy = true;
+                    try { if (dialog(f)) dialog = null; }
+                    catch (Exception ex) { zpravy.Add(ex.Message); f.DialogResult = DialogResult.Cancel; }
                     finally { busy = false; }
                 };
                 t.Start();
-                return t;
+                t2.Start();
+                return new[] { t, t2 };
             });
             try
             {
-                Task task = await fx.UiAsync(() => Task.FromResult(akce()));
+                Task task = naUi ? await fx.UiAsync(() => Task.FromResult(akce())) : Task.Run(akce);
                 if (await Task.WhenAny(task, Task.Delay(60000)) != task) throw new TimeoutException("the click did not finish");
                 await task;
+                for (int i = 0; i < 600 && zpravy.Count < zprav; i++) await Task.Delay(100);
             }
-            finally { fx.Ui(() => casovac.Dispose()); }
+            finally { fx.Ui(() => { foreach (var t in casovace) t.Dispose(); }); }
             return zpravy;
         }
 
@@ -175,7 +181,7 @@ namespace TalneZo.Tests
 
             int port2 = Port();
             fx.Ui(() => F.TxtExpeditionWebserverPort.Value = port2);
-            var zpravy = await Klik(async () => { Click("BtnExpeditionWebserverTest_Click"); await Task.Delay(3000); });
+            var zpravy = await Klik(async () => Click("BtnExpeditionWebserverTest_Click"), zprav: 1);
             Assert.Contains(zpravy, z => z.StartsWith("Webserver komunikuje správně na adrese http://"));
             Assert.False(BBWebServer.PortInUse(port2));   // the test server is disposed again
         }
@@ -187,33 +193,37 @@ namespace TalneZo.Tests
             Record r = Objednavka("WEB-" + Guid.NewGuid().ToString("N").Substring(0, 5));
             fx.Ui(() => AddRow(r));
             string q = "?dokladnr=" + r.PohodaNumber;
+            var zpravy = await Klik(async () =>
+            {
 
-            Assert.Equal(401, (await Http(port, "GET", "/api/pair" + q, auth: null)).status);
-            Assert.Equal(401, (await Http(port, "GET", "/api/pair" + q, auth: User + ":spatne")).status);
-            Assert.Equal((400, "\"Mobilní aplikace nemá nastavené ID.\""), ((await Http(port, "GET", "/api/pair" + q, mobile: null)).status, (await Http(port, "GET", "/api/pair" + q, mobile: null)).body));
+                Assert.Equal(401, (await Http(port, "GET", "/api/pair" + q, auth: null)).status);
+                Assert.Equal(401, (await Http(port, "GET", "/api/pair" + q, auth: User + ":spatne")).status);
+                Assert.Equal((400, "\"Mobilní aplikace nemá nastavené ID.\""), ((await Http(port, "GET", "/api/pair" + q, mobile: null)).status, (await Http(port, "GET", "/api/pair" + q, mobile: null)).body));
 
-            Assert.Equal((200, "True"), ((await Http(port, "GET", "/api/pair" + q)).status, (await Http(port, "GET", "/api/pair" + q)).body));
-            Assert.Equal("mob-1", r.MobileId);
-            Assert.Equal(400, (await Http(port, "GET", "/api/picking" + q, mobile: "mob-2")).status);   // paired with another phone
+                Assert.Equal((200, "True"), ((await Http(port, "GET", "/api/pair" + q)).status, (await Http(port, "GET", "/api/pair" + q)).body));
+                Assert.Equal("mob-1", r.MobileId);
+                Assert.Equal(400, (await Http(port, "GET", "/api/picking" + q, mobile: "mob-2")).status);   // paired with another phone
 
-            var picking = await Http(port, "GET", "/api/picking" + q);
-            Assert.Equal(200, picking.status);
-            var polozky = JsonConvert.DeserializeObject<List<ExpeditionPickingPolozka>>(picking.body);
-            Assert.Equal(new[] { "KOD-A", "KOD-B" }, polozky.Select(p => p.Code).OrderBy(c => c));
-            foreach (var info in polozky.SelectMany(p => p.ListOfDoklady.Values)) info.Checked = info.Amount;
+                var picking = await Http(port, "GET", "/api/picking" + q);
+                Assert.Equal(200, picking.status);
+                var polozky = JsonConvert.DeserializeObject<List<ExpeditionPickingPolozka>>(picking.body);
+                Assert.Equal(new[] { "KOD-A", "KOD-B" }, polozky.Select(p => p.Code).OrderBy(c => c));
+                foreach (var info in polozky.SelectMany(p => p.ListOfDoklady.Values)) info.Checked = info.Amount;
 
-            Assert.Equal(400, (await Http(port, "GET", "/api/images" + q)).status);   // no images in the order
-            var post = await Http(port, "POST", "/api/picking", body: JsonConvert.SerializeObject(polozky));
-            Assert.Equal(200, post.status);
-            Assert.Equal(new[] { r.PohodaNumber }, JsonConvert.DeserializeObject<List<string>>(post.body));
-            Assert.True(r.IsExpeditionOk(out _));
+                Assert.Equal(400, (await Http(port, "GET", "/api/images" + q)).status);   // no images in the order
+                var post = await Http(port, "POST", "/api/picking", body: JsonConvert.SerializeObject(polozky));
+                Assert.Equal(200, post.status);
+                Assert.Equal(new[] { r.PohodaNumber }, JsonConvert.DeserializeObject<List<string>>(post.body));
+                Assert.True(r.IsExpeditionOk(out _));
 
-            var finish = await Http(port, "POST", "/api/picking_finish", body: JsonConvert.SerializeObject(polozky));
-            Assert.Equal((200, new[] { r.PohodaNumber }), (finish.status, JsonConvert.DeserializeObject<List<string>>(finish.body).ToArray()));
-            Assert.Equal("", r.MobileId);   // unpaired by the finish
-            Assert.Equal((200, "True"), ((await Http(port, "GET", "/api/unpair" + q)).status, "True"));
-            for (int i = 0; i < 100 && !fx.Ui(() => r.HasPackages()); i++) await Task.Delay(100);
-            Assert.True(fx.Ui(() => r.HasPackages()));   // the finished order got its label at the carrier
+                var finish = await Http(port, "POST", "/api/picking_finish", body: JsonConvert.SerializeObject(polozky));
+                Assert.Equal(200, finish.status);
+                Assert.Equal(new[] { r.PohodaNumber }, JsonConvert.DeserializeObject<List<string>>(finish.body));
+                Assert.Equal("", r.MobileId);   // unpaired by the finish
+                Assert.Equal((200, "True"), ((await Http(port, "GET", "/api/unpair" + q)).status, "True"));
+                for (int i = 0; i < 100 && !fx.Ui(() => r.HasPackages()); i++) await Task.Delay(100);
+            }, naUi: false);
+            Assert.True(fx.Ui(() => r.HasPackages()), string.Join("|", zpravy));   // the finished order got its label at the carrier
         }
 
         [Fact]
@@ -222,26 +232,28 @@ namespace TalneZo.Tests
             Record r = Objednavka("EXP-" + Guid.NewGuid().ToString("N").Substring(0, 5));
             int row = fx.Ui(() => { F.ChkExpeditionFlexibeeUseVyrobniCisla.Checked = true; return AddRow(r); });
             int col = fx.Ui(() => F.dataGridTable.Columns["expedition"].Index);
+            string info = null, zprava = null; int zbyva = -1; bool ok = false;
             try
             {
                 var zpravy = await Klik(() => Handler("dgtCellContentClickHandlerAsync", F.dataGridTable, new DataGridViewCellEventArgs(col, row), false, ""), f =>
                 {
                     if (!(f is ExpeditionCheck ec)) return false;
-                    Assert.Contains(r.PohodaNumber, ec.LblExpeditionDokladInfo.Text);
+                    info = ec.LblExpeditionDokladInfo.Text;
                     foreach (string kod in new[] { "8590000000011", "KOD-A", "KOD-B", "NEZNAMY" })
                     {
                         ec.TxtExpeditionSearchInput.Text = kod;
                         ec.ExpeditionSearchInputKeyDownWrapper(Keys.Enter).Wait();
                     }
-                    Assert.Contains("NEZNAMY", ec.LblExpeditionMessage.Text);
-                    Assert.Equal(0, ec.ExpeditionFromGrid.Rows.Count);
-                    Assert.True(ec.LblExpeditionOK.Visible);
+                    (zprava, zbyva, ok) = (ec.LblExpeditionMessage.Text, ec.ExpeditionFromGrid.Rows.Count, ec.LblExpeditionOK.Visible);
                     ec.BtnExpeditionOk.PerformClick();
                     return true;
                 });
                 Assert.Empty(zpravy);
             }
             finally { fx.Ui(() => F.ChkExpeditionFlexibeeUseVyrobniCisla.Checked = false); }
+            Assert.Contains(r.PohodaNumber, info);
+            Assert.Contains("NEZNAMY", zprava);
+            Assert.Equal((0, true), (zbyva, ok));
 
             Assert.True(r.IsExpeditionOk(out _));
             Assert.Equal(new[] { 2f, 1f }, r.ListOfCheckedItems.OrderBy(i => i.Id).Select(i => i.Checked));
@@ -262,24 +274,25 @@ namespace TalneZo.Tests
                 foreach (var r in new[] { a, b }) F.dataGridTable["order_check", AddRow(r)].Value = true;
             });
 
-            var zpravy = await Klik(async () => Click("BtnExpeditionList_Click"), f =>
+            float hrnku = 0; int radku = 0; bool ok = false;
+            var zpravy = await Klik(async () => { Click("BtnExpeditionList_Click"); for (int i = 0; i < 100 && !Application.OpenForms.Cast<Form>().Any(x => x is ExpeditionPicking && x.Visible); i++) await Task.Delay(100); while (Application.OpenForms.Cast<Form>().Any(x => x is ExpeditionPicking && x.Visible)) await Task.Delay(100); }, f =>
             {
                 if (!(f is ExpeditionPicking ep)) return false;
-                var hrnek = ExpeditionPickingCommon.ListOfPolozekGlobal.Single(p => p.Code == "KOD-A");
-                Assert.Equal(5f, hrnek.GetCelkoveMnozstviVeVsechDokladech());   // one line for both orders
+                hrnku = ExpeditionPickingCommon.ListOfPolozekGlobal.Single(p => p.Code == "KOD-A").GetCelkoveMnozstviVeVsechDokladech();
                 ep.RadioPickingSortByName.Checked = true;
                 ep.SortPickingGrid();
-                Assert.Equal(3, ep.PickingGrid.Rows.Count);
+                radku = ep.PickingGrid.Rows.Count;
                 foreach (string kod in new[] { "KOD-A", "KOD-A", "KOD-A", "KOD-A", "KOD-A", "KOD-B" })
                 {
                     ep.TxtExpeditionSearchInput.Text = kod;
                     ep.ExpeditionSearchInputKeyDownWrapper(Keys.Enter).Wait();
                 }
-                Assert.True(ep.PickingCheckedOK());
+                ok = ep.PickingCheckedOK();
                 ep.BtnPickingOk.PerformClick();
                 return true;
             });
-            Assert.Empty(zpravy);
+            Assert.True(zpravy.Count == 0, string.Join("|", zpravy));
+            Assert.Equal((5f, 3, true), (hrnku, radku, ok));   // one line for KOD-A over both orders, a row per order
             Assert.True(a.IsExpeditionOk(out _) && b.IsExpeditionOk(out _));
             Assert.Equal(3f, b.ListOfCheckedItems.Single().Checked);
         }
@@ -311,12 +324,12 @@ namespace TalneZo.Tests
                 Functions.SetValueInCombobox(F.CmbAutomatCheckStatusesAgenda, Db.DbType.Orders.ToString());
                 Functions.SetValueInCombobox(F.CmbAutomatSendDataAgenda, Db.DbType.Orders.ToString());
             });
-            var stavy = string.Join("|", await Klik(async () => Click("BtnAutomatCheckNonDeliveredPackages_Click")));
+            var stavy = string.Join("|", await Klik(async () => Click("BtnAutomatCheckNonDeliveredPackages_Click"), zprav: 1));
             Assert.Contains("Počet zkontrolovaných zásilek je", stavy);
-            var odeslani = string.Join("|", await Klik(async () => Click("BtnAutomatSendData_Click")));
+            var odeslani = string.Join("|", await Klik(async () => Click("BtnAutomatSendData_Click"), zprav: 1));
             Assert.Contains("Počet odeslaných zásilek je", odeslani);
 
-            var uloha = string.Join("|", await Klik(async () => Click("BtnAutomatSendDataCreateWindowsTask_Click")));
+            var uloha = string.Join("|", await Klik(async () => Click("BtnAutomatSendDataCreateWindowsTask_Click"), zprav: 1));
             Assert.StartsWith("Plánovaná úloha nebyla vytvořena, chyba: ", uloha);
         }
 
