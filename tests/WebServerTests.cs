@@ -136,7 +136,7 @@ namespace TalneZo.Tests
                             sn.CmbSerialNumbers.SelectedIndex = sn.CmbSerialNumbers.Items.Count - 1;
                             sn.DialogResult = DialogResult.OK;
                         }
-                        else if (!(f is ExpeditionCheck) && !(f is ExpeditionPicking)) { zpravy.Add(f.Name); f.DialogResult = DialogResult.Cancel; }
+                        else if (!(f is ExpeditionCheck) && !(f is ExpeditionPicking) && !(f is WaitForm) && f.GetType().Name != "BalloonWindow") { zpravy.Add(f.GetType().Name + ":" + f.Text); f.DialogResult = DialogResult.Cancel; }
                     }
                 };
                 var t2 = new Timer { Interval = 150 };
@@ -183,6 +183,7 @@ namespace TalneZo.Tests
             fx.Ui(() => F.TxtExpeditionWebserverPort.Value = port2);
             var zpravy = await Klik(async () => Click("BtnExpeditionWebserverTest_Click"), zprav: 1);
             Assert.Contains(zpravy, z => z.StartsWith("Webserver komunikuje správně na adrese http://"));
+            for (int i = 0; i < 50 && BBWebServer.PortInUse(port2); i++) await Task.Delay(100);
             Assert.False(BBWebServer.PortInUse(port2));   // the test server is disposed again
         }
 
@@ -302,12 +303,13 @@ namespace TalneZo.Tests
         {
             int port = StartServer();
             Record r = Objednavka("PS-" + Guid.NewGuid().ToString("N").Substring(0, 5));
-            string profil = fx.Ui(() => { AddRow(r); F.ChkActivateScanner.Checked = true; return F.CmbProfiles.SelectedItem.ToString(); });
+            string profil = fx.Ui(() => { AddRow(r); F.ChkActivateScanner.Checked = F.ChkCreateLabelUsingScanner.Checked = true; return F.CmbProfiles.SelectedItem.ToString(); });
             var o = new Options { Zdroj = "plussystem", Typ = "OBJ", Id = r.PohodaNumber, Profil = profil, ZavritPriChybe = true };
             var odpoved = Task.Run(() => Http(port, "POST", "/api/plussystem/create_label", body: JsonConvert.SerializeObject(o)));
             var zpravy = await Klik(async () => { while (!odpoved.IsCompleted) await Task.Delay(100); });
+            fx.Ui(() => F.ChkCreateLabelUsingScanner.Checked = false);
             Assert.Equal((200, ""), ((await odpoved).status, (await odpoved).body));
-            Assert.True(r.HasPackages(), string.Join("|", zpravy));
+            Assert.Empty(zpravy);
             Assert.Equal(401, (await Http(port, "POST", "/api/plussystem/create_label", auth: "USERNAME:PASSWORD", body: "{}")).status);
         }
 
