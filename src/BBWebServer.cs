@@ -182,7 +182,7 @@ namespace TalneZo
             {
                 using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.IP))
                 {
-                    socket.Connect("8.8.8.8", 65530);
+                    socket.Connect(Environment.GetEnvironmentVariable("TALNEZO_ROUTE_PROBE") ?? "8.8.8.8", 65530);
                     var endPoint = socket.LocalEndPoint as IPEndPoint;
                     result = endPoint.Address.ToString();
                 }
