@@ -262,7 +262,7 @@ namespace TalneZo
                 this.CmbIndividiShipper.ValueMember = "Key";
                 // Binding the DataSource selects the first item, which fires the selection
                 // handlers.
-                this.CmbIndividiShipper.DataSource = new BindingSource(dopravci.OrderBy(i => i.Value), null);
+                this.CmbIndividiShipper.DataSource = new BindingSource(dopravci.OrderBy(i => i.Value).ToList(), null); // Mono: BindingSource resets the enumerator, a LINQ one cannot
             }
         }
 

@@ -188,6 +188,22 @@ namespace TalneZo.Tests
             Assert.StartsWith(zprava, err);
         }
 
+        /// <summary>A socat pty pair (socat missing: the test fails): the program opens the port, the test plays the device on the other end.</summary>
+        static async Task<(System.Diagnostics.Process, string, FileStream)> Pty()
+        {
+            string zarizeni = Path.Combine(Path.GetTempPath(), "talnezo-pty-" + Guid.NewGuid().ToString("N")), port = zarizeni + "-port";
+            var socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat", $"pty,raw,echo=0,link={port} pty,raw,echo=0,link={zarizeni}") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !(File.Exists(port) && File.Exists(zarizeni)); i++) await Task.Delay(100);
+            return (socat, port, new FileStream(zarizeni, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1));
+        }
+
+        static void NabidniPort(System.Windows.Forms.ComboBox cmb, string port) // the port list as Load makes it from GetPortNames
+        {
+            cmb.DataSource = new System.Windows.Forms.BindingSource(new Dictionary<string, string> { [port] = port }, null);
+            cmb.DisplayMember = "Value";
+            cmb.ValueMember = "Key";
+        }
+
         static bool dbZalozena;
 
         int PridejRadek(Record r) => fx.Ui(() =>
@@ -196,12 +212,74 @@ namespace TalneZo.Tests
             if (f.dataGridTable.Columns.Count == 0) // the columns a data load makes first (ProcessReadingData)
                 typeof(BalikobotForm).GetMethod("CreateColumns", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, null);
             if (!dbZalozena) { f.DbObj.CreateOrdersDb("12345678", "2026", fx.SettingsDir); dbZalozena = true; } // the orders agenda a load opens
-            // as ReadRecordsFromXMLAsync shows a loaded record
+            // as ReadRecordsFromXMLAsync saves and shows a loaded record (the saved record's id becomes its StringId)
+            r.Hash = r.StringId; // the hash of its source data, unique in the agenda
+            f.DbObj.SaveRecord(r, true);
             f.ListOfRecords[r.StringId] = r;
             int row = f.dataGridTable.Rows.Add();
             Functions.FillOneDatagridRowWithData(r, row, r.Text, f.DbObj.ActualDatabase);
+            f.UpdateButtons(r, row);
             return row;
         });
+
+        /// <summary>An order without a parcel yet, the carrier stand-in as the profile's carrier API (ZPL labels when asked) and the label printer chosen.</summary>
+        Task<Record> KOdeslani(string cislo, StandIn api) => fx.UiAsync(async () =>
+        {
+            var r = Zasilka(cislo);
+            r.ListOfPackages = null;
+            r.ShipperService = "DR";
+            r.AddressStreet = "Dlouha " + Guid.NewGuid().ToString("N").Substring(0, 8); r.AddressZip = "60200"; r.AddressCountry = "CZ"; // the street tells its label in the print log
+            r.Options.Weight = 2;
+            Environment.SetEnvironmentVariable(Balikobot.API_URL_PROMENNA, api.Url);
+            var f = Program.frm1;
+            f.TxtBbApiName.Text = "talnezo"; f.TxtBbApiKey.Text = "bb-klic-2026"; f.TxtBbEshopId.Text = "1";
+            f.NastavBBotObjPodleVerzeApi(false);
+            f.IsRunFromCommandLine = true; // the carrier list download (Settings), without its closing message
+            try { Assert.True(await f.BbSaveBBotDataHandler()); } finally { f.IsRunFromCommandLine = false; }
+            f.ReadListOfPrinters(f.CmbListOfPrintersForLabels);
+            f.ChkPrintLabelsAutomatically.Checked = f.ChkPrintLabelsDisablePositionDialog.Checked = true;
+            return r;
+        });
+
+        /// <summary>The print job of the label with this street, among those logged after the first 'pred' (other runs may print meanwhile).</summary>
+        static string TiskStitku(int pred, Record r)
+        {
+            string tisk = null;
+            for (int i = 0; i < 100 && tisk == null; i++, Thread.Sleep(100))
+                if (File.Exists(PdfiumViewer.PrintJobLog.LogFile))
+                    tisk = File.ReadLines(PdfiumViewer.PrintJobLog.LogFile).Skip(pred).FirstOrDefault(t => File.ReadAllText(Soubor(t)).Contains(r.AddressStreet));
+            return tisk;
+        }
+
+        static int Tisku() => File.Exists(PdfiumViewer.PrintJobLog.LogFile) ? File.ReadAllLines(PdfiumViewer.PrintJobLog.LogFile).Length : 0;
+
+        static string Soubor(string tisk) => tisk.Split(new[] { "\tfile=" }, StringSplitOptions.None)[1];
+
+        [Fact]
+        public async Task ZplLabel_FromTheGridButton_GoesRawToTheLabelPrinter()
+        {
+            Environment.SetEnvironmentVariable("CARRIER_LABELS", "zpl"); // the carrier account is set to ZPL labels
+            using (var api = new StandIn("carrier.py"))
+            {
+                Environment.SetEnvironmentVariable("CARRIER_LABELS", null);
+                var r = await KOdeslani("DR000000005CZ", api);
+                int row = PridejRadek(r);
+                Assert.Equal("", await fx.UiAsync(() => r.AddLabel(row, false, false, false)));
+                int pred = Tisku();
+                await fx.UiAsync(() =>
+                {
+                    var f = Program.frm1;
+                    f.UpdateButtons(r, row);
+                    var klik = typeof(BalikobotForm).GetMethod("dgtCellContentClickHandlerAsync", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    return (Task)klik.Invoke(f, new object[] { f.dataGridTable, new System.Windows.Forms.DataGridViewCellEventArgs(f.dataGridTable.Columns["print_label"].Index, row), false, "" });
+                });
+                string tisk = TiskStitku(pred, r);
+                string zpl = File.ReadAllText(Soubor(tisk));
+                Assert.Contains("\tprinter=TalneZo-tisk\tdocument=RAW\tpages=0\tcopies=1\tbytes=" + Encoding.UTF8.GetByteCount(zpl) + "\t", tisk);
+                Assert.StartsWith("^XA^CI28", zpl);
+                Assert.Contains("^FD" + r.ListOfPackages[0].carrier_id + "^FS^XZ", zpl);
+            }
+        }
 
         [Fact]
         public async Task ScaleWeight_FillsTheCurrentRow()
@@ -222,22 +300,16 @@ namespace TalneZo.Tests
                 Functions.SetValueInCombobox(f.CmbScaleType, "CAS_ER_PLUS_02", true);
                 f.dataGridTable.CurrentCell = f.dataGridTable.Rows[row].Cells.Cast<System.Windows.Forms.DataGridViewCell>().First(c => c.Visible);
             });
-            // the scale is one end of a socat pty pair (socat missing: the test fails), the test plays the scale on the other end
-            string vaha = Path.Combine(Path.GetTempPath(), "talnezo-vaha-" + Guid.NewGuid().ToString("N")), port = vaha + "-port";
-            var socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat", $"pty,raw,echo=0,link={port} pty,raw,echo=0,link={vaha}") { UseShellExecute = false });
+            var (socat, port, zarizeni) = await Pty();
             try
             {
-                for (int i = 0; i < 50 && !(File.Exists(port) && File.Exists(vaha)); i++) await Task.Delay(100);
-                using (var zarizeni = new FileStream(vaha, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+                using (zarizeni)
                 {
                     fx.Ui(() =>
                     {
                         var f = Program.frm1;
                         f.ChkUseScale.Checked = false;
-                        var porty = new Dictionary<string, string> { [port] = port }; // the port list as Load makes it from GetPortNames
-                        f.CmbScalePort.DataSource = new System.Windows.Forms.BindingSource(porty, null);
-                        f.CmbScalePort.DisplayMember = "Value";
-                        f.CmbScalePort.ValueMember = "Key";
+                        NabidniPort(f.CmbScalePort, port);
                         f.ChkUseScale.Checked = true; // opens the port the scale settings name
                     });
                     var pozadavek = new byte[1]; // CAS ER Plus 02 is polled: its request "W" reaches the device
@@ -260,22 +332,44 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task ScannedOrderNumber_FindsItsRow()
+        public async Task ScannedOrderNumber_FindsItsRow_AndCreatesAndPrintsItsLabel()
         {
-            var r = Zasilka("DR000000004CZ");
-            int row = PridejRadek(r);
-            fx.Ui(() =>
+            using (var api = new StandIn("carrier.py"))
             {
-                var f = Program.frm1;
-                f.ChkUseSerialScanner.Checked = false;
-                f.ChkActivateScanner.Checked = true;
-                f.dataGridTable.CurrentCell = null;
-            });
-            // as the scanner port's handler passes a read line on, from the port's thread
-            await Task.Run(() => Program.frm1.SetTextFromScanner(Program.frm1.TxtSearchGrid, r.NumberOrder + "\r\n"));
-            int? nalezeny = null;
-            for (int i = 0; i < 50 && nalezeny != row; i++) { await Task.Delay(100); nalezeny = fx.Ui(() => Program.frm1.dataGridTable.CurrentCell?.RowIndex); }
-            Assert.Equal(row, nalezeny);
+                var r = await KOdeslani("DR000000004CZ", api);
+                int row = PridejRadek(r), pred = Tisku();
+                var (socat, port, ctecka) = await Pty();
+                try
+                {
+                    using (ctecka)
+                    {
+                        fx.Ui(() =>
+                        {
+                            var f = Program.frm1;
+                            f.dataGridTable.CurrentCell = null;
+                            NabidniPort(f.CmbSerialScannerPort, port);
+                            f.ChkCreateLabelUsingScanner.Checked = true; // the action after a scan: create the label and print it
+                            f.ChkUseSerialScanner.Checked = true;
+                            f.ChkActivateScanner.Checked = false;
+                            f.ChkActivateScanner.Checked = true; // opens the scanner port
+                        });
+                        byte[] kod = Encoding.ASCII.GetBytes(r.NumberOrder + "\r\n");
+                        ctecka.Write(kod, 0, kod.Length);
+                        ctecka.Flush();
+                        string tisk = TiskStitku(pred, r);
+                        int? nalezeny = null;
+                        for (int i = 0; i < 50 && nalezeny != row; i++) { await Task.Delay(100); nalezeny = fx.Ui(() => Program.frm1.dataGridTable.CurrentCell?.RowIndex); }
+                        Assert.Equal(row, nalezeny);
+                        Assert.Contains("\tprinter=TalneZo-tisk\tdocument=Tisk štítků\tpages=1\t", tisk);
+                        Assert.Contains("(" + r.ListOfPackages.Single().carrier_id + ") Tj", File.ReadAllText(Soubor(tisk))); // the label the carrier made for it
+                    }
+                }
+                finally
+                {
+                    fx.Ui(() => Program.frm1.ChkActivateScanner.Checked = Program.frm1.ChkCreateLabelUsingScanner.Checked = false);
+                    socat.Kill();
+                }
+            }
         }
     }
 }

@@ -158,6 +158,7 @@ namespace PdfiumViewer
                     + "\tdocument=" + documentName
                     + "\tpages=" + pages
                     + "\tcopies=" + copies
+                    + "\tbytes=" + (data?.Length ?? 0)
                     + "\tfile=" + file
                     + Environment.NewLine;
                 File.AppendAllText(LogFile, line);

@@ -6,9 +6,11 @@ Point the program at it:  TALNEZO_BB_API_URL=http://127.0.0.1:PORT  TALNEZO_BB_A
 v1 and v2 share one account and one state; paths under /apiv2 answer in the v2 shapes (HTTP error codes, arrays,
 string package ids). The carrier catalogue (carriers, services, branches, units, ADR units) comes from the data file;
 parcels, pickups (svoz) and tracking are kept in memory. Labels, pickup documents and tracking pages are served at
-the loopback URLs the replies name: PDF drawn from the parcel data, ZPL when the URL has zpl=1.
+the loopback URLs the replies name: PDF drawn from the parcel data, ZPL when the URL has zpl=1 (env CARRIER_LABELS=zpl: an
+account set to ZPL labels, whose new parcels get labels_url with ?zpl=1).
 Tracking: a parcel is "data received" after add, "taken over by the carrier" once a pickup is ordered and delivered
 (or ready at the pickup point) CARRIER_DELIVERY_SECONDS (env, default 60) after that.
+The status history as objects (v1 track v3, v2 track) lists the newest state first, each an "event" with status_id_v2.
 """
 import base64
 import json
@@ -488,7 +490,7 @@ class Handler(BaseHTTPRequestHandler):
                 return self.send(200, {"status": 200, "packages": out})
             return self.send(200, {"status": 200, **{str(i): x for i, x in enumerate(out)}})
         pkgs = [new_package(s, p, v2, b2a) for p in lst]
-        labels_url = "%s/labels/%s.pdf" % (BASE, "-".join(str(p["package_id"]) for p in pkgs))
+        labels_url = "%s/labels/%s.pdf%s" % (BASE, "-".join(str(p["package_id"]) for p in pkgs), "?zpl=1" if os.environ.get("CARRIER_LABELS") == "zpl" else "")
         replies = [package_reply(p, v2) for p in pkgs]
         if v2:
             return self.send(200, {"status": 200, "labels_url": labels_url, "packages": replies})
@@ -544,15 +546,16 @@ class Handler(BaseHTTPRequestHandler):
                     res.append({"carrier_id": cid, "status": 404, "states": []})
                 else:
                     res.append({"carrier_id": cid, "status": 200, "states": [
-                        {"date": d.strftime("%Y-%m-%dT%H:%M:%S"), "status_id": i, "name": t} for d, i, t in states(p)]})
+                        {"date": d.strftime("%Y-%m-%dT%H:%M:%S"), "status_id": i, "status_id_v2": "%d.1" % i, "type": "event", "name": t}
+                        for d, i, t in reversed(states(p))]})
             return self.send(200, {"status": 200, "packages": res})
         reply = {}
         for k, p in enumerate(pkgs):
             if p is None:
                 reply[str(k)] = {"status": 404}
             elif ver == 3:
-                reply[str(k)] = {str(j): {"date": d.strftime("%Y-%m-%d %H:%M:%S"), "status_id": i, "name": t}
-                                 for j, (d, i, t) in enumerate(states(p))}
+                reply[str(k)] = {str(j): {"date": d.strftime("%Y-%m-%d %H:%M:%S"), "status_id": i, "status_id_v2": "%d.1" % i,
+                                          "type": "event", "name": t} for j, (d, i, t) in enumerate(reversed(states(p)))}
             else:
                 reply[str(k)] = {str(j): "%s - %s" % (d.strftime("%d.%m.%Y %H:%M:%S"), t) for j, (d, i, t) in enumerate(states(p))}
         return self.send(200, reply)
