@@ -55,8 +55,9 @@ namespace TalneZo.Tests
             return texts;
         });
 
-        /// <summary>Runs UI work as a click does; returns the texts of the message boxes it showed (at least <paramref name="expect"/>).</summary>
-        async Task<string> Ui(Func<Task> work, int expect = 1)
+        /// <summary>Runs UI work as a click does; returns the texts of the message boxes it showed (at least <paramref name="expect"/>).
+        /// <paramref name="dialog"/> gets the other modal windows it opens (it closes them).</summary>
+        async Task<string> Ui(Func<Task> work, int expect = 1, Action<Form> dialog = null)
         {
             var done = new TaskCompletionSource<bool>();
             F.BeginInvoke(new Action(async () =>
@@ -69,6 +70,8 @@ namespace TalneZo.Tests
             {
                 await Task.Delay(100);
                 texts.AddRange(CloseMessageBoxes());
+                if (dialog != null)
+                    fx.Ui(() => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !f.GetType().Name.Contains("MessageBox")).ToList()) dialog(f); });
             }
             await done.Task;
             return string.Join(" | ", texts);
@@ -168,6 +171,107 @@ namespace TalneZo.Tests
                 Assert.Equal("Sklad-Zebra", (string)state["printed"][0]["printer"]);
                 Assert.Equal("FV260001", (string)state["printed"][1]["number"]);
             }
+        }
+
+        /// <summary>Points the Pohoda settings at the stand-in with a default filter of each agenda.</summary>
+        void PohodaOn(StandIn ph) => fx.Ui(() =>
+        {
+            F.PohodaObj.DisposePohodaRestClient();
+            F.txtPohodaMserverUrl.Text = ph.Url; F.txtPohodaName.Text = "@"; F.txtPohodaPass.Text = "pohoda1"; F.txtPohodaAccountUnit.Text = "12345678";
+            if (!F.lstFilterListOrders.Items.Contains("Dnešní objednávky")) { F.txtOrderFilterNameToAdd.Text = "Dnešní objednávky"; Call("BtnFilterOrdersAdd_Click"); }
+            if (!F.lstFilterListVydejky.Items.Contains("Převodky k expedici")) { F.txtVydejkyFilterNameToAdd.Text = "Převodky k expedici"; Call("BtnFilterVydejkyAdd_Click"); }
+            F.CmbOrdersFilters.SelectedItem = "Dnešní objednávky";
+            F.CmbVydejkyFilters.SelectedItem = "Převodky k expedici";
+        });
+
+        static int RowOf(Record r) => F.dataGridTable.Rows.Cast<DataGridViewRow>().Single(x => (string)x.Cells["order_id"].Value == r.StringId).Index;
+
+        [Fact]
+        public async Task Job1b_Pohoda_StockSuppliersImagesAndAddressBook()
+        {
+            var checks = new[] { F.ChkUseExpedition, F.ChkExpeditionPohodaUseSerialNumbers, F.ChkExpeditionPohodaReadSerialNumbersFromPohoda, F.ChkExpeditionUseDodavatelCodes, F.ChkExpeditionUseImages };
+            string api0 = fx.Ui(() => F.TxtBbApiName.Text);
+            using (var ph = new StandIn("pohoda.py"))
+                try
+                {
+                    PohodaOn(ph);
+                    fx.Ui(() => { foreach (var c in checks) c.Checked = true; });
+                    var orders = await Load("pohoda", Db.DbType.Orders);
+                    Assert.Equal(2.0f, orders.Single(r => r.PohodaNumber == "OBP260002").Options.Weight, 3);   // 5 mugs of 0.4 kg from the stock cards
+                    var order = orders.Single(r => r.PohodaNumber == "OBP260001");
+
+                    var cells = new Dictionary<string, (object serial, object supplier, object image)>();
+                    string messages = await Ui(() => (Task)Call("dgtCellContentClickHandlerAsync", F.dataGridTable,
+                        new DataGridViewCellEventArgs(F.dataGridTable.Columns["expedition"].Index, RowOf(order)), false, ""), 0, f =>
+                    {
+                        if (!(f is ExpeditionCheck ec)) return;
+                        foreach (DataGridViewRow r in ec.ExpeditionFromGrid.Rows)
+                            cells[(string)r.Cells["expedition_from_code"].Value] = (r.Cells["expedition_from_serial_numbers"].Value, r.Cells["expedition_from_dodavatel_ean"].Value, r.Cells["expedition_from_image"].Value);
+                        ec.DialogResult = DialogResult.Cancel;
+                    });
+                    Assert.True(messages == "", messages);
+                    Assert.Equal("HR-2026-001,HR-2026-002", cells["HRNEK"].serial);     // serial numbers of the stock card
+                    Assert.Equal("8594000000427", cells["HRNEK"].supplier);              // the supplier's EAN
+                    Assert.NotNull(cells["HRNEK"].image);                                 // the default picture (hrnek.png) from the mServer
+                    Assert.Equal(1f, F.ListOfDodavatelKodyPohoda[42].Single().KoefCarKodu); // a coefficient of 0 counts as 1
+                    Assert.Equal(new[] { 1f, 10f }, F.ListOfDodavatelKodyPohoda[41].Select(k => k.KoefCarKodu).OrderBy(k => k));
+
+                    fx.Ui(() => F.TxtBbApiName.Text = "solsaniacz");                     // this account reads transfer notes instead of issue slips
+                    var transfer = (await Load("pohoda", Db.DbType.Vydejky)).Single();
+                    Assert.Equal(("PR260001", "Ostrava", "Pobočka Ostrava"), (transfer.PohodaNumber, transfer.AddressCity, transfer.AddressName));
+                    Assert.Equal(("+420596123456", "sklad@gama.example.cz"), (transfer.AddressPhone, transfer.AddressEmail));   // the default delivery address, contacts of the address book
+                }
+                finally { fx.Ui(() => { foreach (var c in checks) c.Checked = false; F.TxtBbApiName.Text = api0; }); }
+        }
+
+        [Fact]
+        public async Task Job1c_Pohoda_InvoiceFromOrderAfterPickup_WriteBackNeedsMdbOrSql()
+        {
+            string api0 = fx.Ui(() => F.TxtBbApiName.Text);
+            using (var ph = new StandIn("pohoda.py"))
+            using (var carrier = new StandIn("carrier.py"))
+                try
+                {
+                    PohodaOn(ph);
+                    var rec = (await Load("pohoda", Db.DbType.Orders)).Single(r => r.PohodaNumber == "OBP260001");
+                    Environment.SetEnvironmentVariable(Balikobot.API_URL_PROMENNA, carrier.Url);
+                    var dialog = await fx.UiAsync(async () =>
+                    {
+                        F.TxtBbApiName.Text = "talnezo"; F.TxtBbApiKey.Text = "bb-klic-2026"; F.TxtBbEshopId.Text = "1";
+                        F.NastavBBotObjPodleVerzeApi(false);
+                        (rec.ShipperCode, rec.ShipperService, rec.VarSymb) = ("cp", "DR", "10001");   // the carrier's VS must be a number
+                        Assert.Equal("", await rec.AddLabel(RowOf(rec), false, false, true));
+                        F.ChkPohodaFaZObj.Checked = F.ChkPohodaFaZObjMakeVSFromNumberOrder.Checked = true;
+                        F.ChkSaveDataToPohodaMDB.Checked = F.ChkSaveDataToPohodaSQLE1.Checked = true;
+                        F.TxtPohodaMDBDatabasePath.Text = F.TxtPohodaSQLServerAddress.Text = "";
+                        var d = new OrderTransportDialog();                              // as printing a label orders the pickup (BalikobotForm.12.cs)
+                        d.dataGridOrder.Rows.Add(new object[] { rec.ShipperCode, Balikobot.JmenoDopravce(rec.ShipperCode), rec.PackagesCount, DateTime.Now });
+                        ((DataGridViewButtonCell)d.dataGridOrder["order", 0]).Tag = new List<Record> { rec };
+                        return d;
+                    });
+                    string messages = await Ui(() => dialog.OrderTransportForOneShipper(dialog.dataGridOrder, 0, true, false), 0);
+                    Assert.True(messages == "", messages);
+                    Assert.Equal("Data odeslána", fx.Ui(() => dialog.dataGridOrder["result", 0].Value));
+                    Assert.Equal("FV260002", rec.InvoiceNumberFromOrder);
+                    var made = JObject.Parse(Get(ph, "/talnezo/state", "@", "pohoda1"))["invoices"].Single();
+                    Assert.Equal(("OBP260001", "E-10001", 2), ((string)made["from"], (string)made["symVar"], (int)made["items"]));
+                    string errors = fx.Ui(() => F.dataGridTable["errors", RowOf(rec)].ToolTipText);     // "Chyba!" in the row, the text in its tooltip
+                    Assert.Contains("Chyba při ukládání dat do Pohody k dokladu č. OBP260001: Není zadaná cesta k datovému souboru Pohody", errors);
+                    Assert.Contains("Chyba při ukládání dat do Pohody SQL/E1 k dokladu č. OBP260001: Není zadána adresa SQL serveru.", errors);
+
+                    var again = await F.PohodaObj.MakeInvoiceFromOrder(rec, "12345678", false);  // the order is executed now
+                    Assert.Equal(("", -1), (again.Item1, again.Item2));
+                    Assert.Equal(string.Join(Environment.NewLine, "Zdrojový doklad číslo OBP260001 je již vyřízený, položky nelze přenést.; ", "prvek: typ:number", "požadovaná hodnota: OBP260001", ""), again.Item3);
+                }
+                finally
+                {
+                    fx.Ui(() =>
+                    {
+                        F.ChkPohodaFaZObj.Checked = F.ChkPohodaFaZObjMakeVSFromNumberOrder.Checked = F.ChkSaveDataToPohodaMDB.Checked = F.ChkSaveDataToPohodaSQLE1.Checked = false;
+                        F.TxtBbApiName.Text = api0;
+                    });
+                    Environment.SetEnvironmentVariable(Balikobot.API_URL_PROMENNA, null);
+                }
         }
 
         [Fact]

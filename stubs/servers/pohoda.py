@@ -11,9 +11,17 @@ Binds 127.0.0.1. Every request needs "STW-Authorization: Basic base64(user:pass)
       prn:print (agenda, ftr:id, report id, printer | pdf fileName | pdf binaryData) -> a printed job is kept; a PDF goes to
           the file named (when its folder exists here) or back as rdc:attachment/rdc:data code="base64"
       prm:parameter (idsAgenda, formParameter/parameterDef)  -> user parameters (E1) are kept per agenda
+      inv:invoice with inv:links (receivedOrder | issueSlip by number) -> a new issued invoice made from the document
+          (its partner, items and summary; header fields of the request), the source is set executed; the answer
+          carries rdc:producedDetails (id, number); an unknown or executed source gets rdc:importDetails with errno
+      lStk:listStockRequest (ftr:id | ftr:EAN)      -> stock cards of the data file (mass, volume, storage, parameters,
+          serial numbers, pictures, set items)
+      lst:listSupplierRequest (ftr:id = stock item)  -> the supplier records of the stock item (supplier EANs)
+      lAdb:listAddressBookRequest (ftr:id)          -> the address book record (delivery addresses, phone, e-mail)
       A dataPack whose ico is not the unit's gets state="error", as the mServer does.
   GET  /status?companyDetail   -> <mServer><companyDetail><databaseName>...
-  GET  /talnezo/state          -> what was written (printed jobs, parameters); for checking a run by hand, not used by the program.
+  GET  /documents/obrázky/NAME -> the picture of a stock card (a small PNG made here), as the mServer serves company documents
+  GET  /talnezo/state          -> what was written (printed jobs, parameters, invoices made); for checking a run, not used by the program.
 """
 import base64
 import copy
@@ -21,8 +29,11 @@ import datetime
 import json
 import os
 import re
+import struct
 import sys
 import threading
+import urllib.parse
+import zlib
 import xml.etree.ElementTree as ET
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
@@ -44,6 +55,11 @@ NS = {
     "prm": "http://www.stormware.cz/schema/version_2/parameter.xsd",
     "acu": "http://www.stormware.cz/schema/version_2/accountingunit.xsd",
     "lAcu": "http://www.stormware.cz/schema/version_2/list_accountingunit.xsd",
+    "stk": "http://www.stormware.cz/schema/version_2/stock.xsd",
+    "lStk": "http://www.stormware.cz/schema/version_2/list_stock.xsd",
+    "sup": "http://www.stormware.cz/schema/version_2/supplier.xsd",
+    "adb": "http://www.stormware.cz/schema/version_2/addressbook.xsd",
+    "lAdb": "http://www.stormware.cz/schema/version_2/list_addBook.xsd",
 }
 for _p, _u in NS.items():
     ET.register_namespace(_p, _u)
@@ -66,7 +82,15 @@ PRINT_AGENDAS = {"prijate_objednavky": "order", "vydane_faktury": "invoice", "vy
 PARAM_AGENDAS = ("objednavky", "faktury", "vydejky", "prevod")
 PARAM_TYPES = ("text", "memo", "datetime", "number", "integer", "boolean", "currency", "list")
 
-STATE = {"printed": [], "params": {}}
+STATE = {"printed": [], "params": {}, "invoices": []}
+# stock, supplier and address book lists: request -> (list of the data file, answer element, key path of a record, EAN path)
+CATALOGUES = {
+    "listStockRequest": ("stock", "lStk:listStock", "stk:stockHeader/stk:id", "stk:stockHeader/stk:EAN"),
+    "listSupplierRequest": ("suppliers", "lst:listSupplier", "sup:stockItem/typ:stockItem/typ:id", None),
+    "listAddressBookRequest": ("addressbook", "lAdb:listAddressBook", "adb:addressbookHeader/adb:id", None),
+}
+# invoice links: source agenda -> agenda of the data file
+LINK_AGENDAS = {"receivedOrder": "order", "issueSlip": "vydejka"}
 
 
 def load(path):
@@ -83,6 +107,8 @@ def load(path):
     STATE["printers"] = [p.get("name") for p in root.findall("printers/printer")]
     STATE["defaultPrinter"] = root.find("printers").get("default", "")
     STATE["docs"] = {d.get("agenda"): list(d) for d in root.findall("documents")}
+    for name in ("stock", "suppliers", "addressbook"):
+        STATE[name] = list(root.find(name)) if root.find(name) is not None else []
 
 
 def header(doc, agenda):
@@ -269,6 +295,148 @@ def parameter_request(req, item, index):
     known.update(new)
 
 
+# ---------------------------------------------------------------- stock, suppliers, address book
+
+def catalogue_request(req, kind, item):
+    source, answer, key_path, ean_path = CATALOGUES[kind]
+    records = STATE[source]
+    ftr = req.find("*/ftr:filter", NS)
+    if ftr is not None:
+        ident = ftr.findtext("ftr:id", None, NS)
+        if ident is not None:
+            records = [r for r in records if (r.findtext(key_path, "", NS) or "").strip() == ident.strip()]
+        ean = ftr.findtext("ftr:EAN", None, NS)
+        if ean is not None and ean_path:
+            records = [r for r in records if (r.findtext(ean_path, "", NS) or "").strip() == ean.strip()]
+    now = datetime.datetime.now().strftime("%Y-%m-%dT%H:%M:%S")
+    out = ET.SubElement(item, q(answer), {"version": "2.0", "dateTimeStamp": now, "dateValidFrom": now[:10], "state": "ok"})
+    for r in records:
+        out.append(copy.deepcopy(r))
+
+
+def picture_names():
+    return {(p.findtext("stk:filepath", "", NS) or "").strip() for s in STATE["stock"] for p in s.iter(q("stk:picture"))}
+
+
+def make_png(name):
+    r, g, b = zlib.crc32(name.encode("utf-8")).to_bytes(4, "big")[:3]
+    raw = b"".join(b"\x00" + bytes((r, g, b)) * 16 for _ in range(16))
+
+    def chunk(tag, data):
+        return struct.pack(">I", len(data)) + tag + data + struct.pack(">I", zlib.crc32(tag + data))
+    return b"\x89PNG\r\n\x1a\n" + chunk(b"IHDR", struct.pack(">IIBBBBB", 16, 16, 8, 2, 0, 0, 0)) + chunk(b"IDAT", zlib.compress(raw)) + chunk(b"IEND", b"")
+
+
+# ---------------------------------------------------------------- issued invoice made from an order / issue slip
+
+def renamed(el, src, dst, names):
+    """A copy of el whose elements of namespace src move to namespace dst (local names mapped by names)."""
+    out = copy.deepcopy(el)
+    for e in out.iter():
+        ns, _, local = e.tag[1:].partition("}")
+        if ns == NS[src]:
+            e.tag = "{%s}%s" % (NS[dst], names.get(local, local))
+    return out
+
+
+def invoice_request(req, item, index):
+    base = "/dat:dataPack/dat:dataPackItem[%d]/inv:invoice/" % index
+    resp = ET.SubElement(item, q("inv:invoiceResponse"), {"version": "2.0", "state": "ok"})
+    link = req.find("inv:links/typ:link", NS)
+    head = req.find(q("inv:invoiceHeader"))
+
+    def fail(errno, note, xpath, value=""):
+        item.set("state", "error")
+        item.set("note", note)
+        resp.set("state", "error")
+        det = detail("error", errno, note, base + xpath)
+        if value:
+            ET.SubElement(det, q("rdc:valueRequested")).text = value
+        ET.SubElement(resp, q("rdc:importDetails")).append(det)
+
+    if link is None or head is None:
+        fail(601, "Faktura bez vazby na zdrojový doklad tento mServer nevytvoří.", "inv:links")
+        return
+    src_agenda = (link.findtext("typ:sourceAgenda", "", NS) or "").strip()
+    number = (link.findtext("typ:sourceDocument/typ:number", "", NS) or "").strip()
+    agenda = LINK_AGENDAS.get(src_agenda)
+    if agenda is None:
+        fail(602, "Neznámá zdrojová agenda '%s'." % src_agenda, "inv:links/typ:link/typ:sourceAgenda", src_agenda)
+        return
+    p = HEADER_NS[agenda]
+    doc = next((d for d in STATE["docs"].get(agenda, []) if text_of(d, agenda, "%s:number/typ:numberRequested" % p) == number), None)
+    if doc is None:
+        fail(603, "Zdrojový doklad číslo %s neexistuje." % number, "inv:links/typ:link/typ:sourceDocument/typ:number", number)
+        return
+    src_head = header(doc, agenda)
+    executed = src_head.find(q("%s:isExecuted" % p))
+    if executed is not None and executed.text == "true":
+        fail(604, "Zdrojový doklad číslo %s je již vyřízený, položky nelze přenést." % number, "inv:links/typ:link/typ:sourceDocument/typ:number", number)
+        return
+
+    invoices = STATE["docs"].setdefault("invoice", [])
+    all_ids = [int(text_of(d, a, "inv:id") or 0) for a in ("invoice", "correctiveInvoice") for d in STATE["docs"].get(a, [])]
+    new_id = max(all_ids + [0]) + 1
+    year = datetime.date.today().strftime("%y")
+    seq = 1 + max([int(n[4:]) for n in (text_of(d, "invoice", "inv:number/typ:numberRequested") for d in invoices) if n.startswith("FV" + year) and n[4:].isdigit()] + [0])
+    inv_number = "FV%s%04d" % (year, seq)
+
+    names = {agenda + "Item": "invoiceItem", agenda + "Detail": "invoiceDetail", agenda + "Summary": "invoiceSummary"}
+    doc_el = ET.Element(q("lst:invoice"), {"version": "2.0"})
+    h = ET.SubElement(doc_el, q("inv:invoiceHeader"))
+    ET.SubElement(h, q("inv:id")).text = str(new_id)
+    ET.SubElement(h, q("inv:invoiceType")).text = head.findtext("inv:invoiceType", "issuedInvoice", NS)
+    num = ET.SubElement(h, q("inv:number"))
+    ET.SubElement(num, q("typ:ids")).text = "FV"
+    ET.SubElement(num, q("typ:numberRequested")).text = inv_number
+    ET.SubElement(h, q("inv:symVar")).text = head.findtext("inv:symVar", None, NS) or inv_number[2:]
+    for tag in ("date", "dateTax"):
+        if head.find(q("inv:" + tag)) is not None:
+            ET.SubElement(h, q("inv:" + tag)).text = head.findtext("inv:" + tag, "", NS)
+    ET.SubElement(h, q("inv:numberOrder")).text = text_of(doc, agenda, "%s:numberOrder" % p)
+    ET.SubElement(h, q("inv:text")).text = head.findtext("inv:text", "", NS)
+    for tag in ("partnerIdentity", "paymentType", "carrier"):
+        el = src_head.find(q("%s:%s" % (p, tag)))
+        if el is not None:
+            h.append(renamed(el, p, "inv", {}))
+    for tag in ("accounting", "account", "classificationVAT", "parameters"):
+        el = head.find(q("inv:" + tag))
+        if el is not None:
+            h.append(copy.deepcopy(el))
+    ET.SubElement(h, q("inv:intNote")).text = head.findtext("inv:intNote", "", NS)
+
+    det = ET.SubElement(doc_el, q("inv:invoiceDetail"))
+    src_detail = doc.find(q("%s:%sDetail" % (p, agenda)))
+    item_id = new_id * 10
+    for it in (src_detail if src_detail is not None else []):
+        item_id += 1
+        new = renamed(it, p, "inv", names)
+        new.find(q("inv:id")).text = str(item_id)
+        for e in new.findall(q("inv:delivered")):
+            new.remove(e)
+        det.append(new)
+        delivered = it.find(q("%s:delivered" % p))
+        if delivered is not None:
+            delivered.text = it.findtext("%s:quantity" % p, "", NS)
+    for adv in req.findall("inv:invoiceDetail/inv:invoiceAdvancePaymentItem", NS):
+        det.append(copy.deepcopy(adv))
+    summary = doc.find(q("%s:%sSummary" % (p, agenda)))
+    if summary is not None:
+        doc_el.append(renamed(summary, p, "inv", names))
+    invoices.append(doc_el)
+    if executed is not None:
+        executed.text = "true"
+
+    produced = ET.SubElement(resp, q("rdc:producedDetails"))
+    ET.SubElement(produced, q("rdc:id")).text = str(new_id)
+    ET.SubElement(produced, q("rdc:number")).text = inv_number
+    ET.SubElement(produced, q("rdc:actionType")).text = "add"
+    job = {"id": new_id, "number": inv_number, "from": number, "text": head.findtext("inv:text", "", NS),
+           "symVar": h.findtext("inv:symVar", "", NS), "items": len(det)}
+    STATE["invoices"].append(job)
+    sys.stderr.write("pohoda: invoice %s\n" % json.dumps(job, ensure_ascii=False))
+
+
 # ---------------------------------------------------------------- HTTP
 
 def respond(pack):
@@ -296,6 +464,10 @@ def respond(pack):
             print_request(req, item, index)
         elif name == "parameter":
             parameter_request(req, item, index)
+        elif name in CATALOGUES:
+            catalogue_request(req, name, item)
+        elif name == "invoice":
+            invoice_request(req, item, index)
         else:
             item_error(item, "Požadavek '%s' tento mServer nezná." % name, 100, "/dat:dataPack/dat:dataPackItem[%d]" % index)
     if any(i.get("state") != "ok" for i in out):
@@ -328,7 +500,7 @@ class Handler(BaseHTTPRequestHandler):
         if not self.authorized():
             self.send(401)
             return
-        path = self.path.split("?")[0].strip("/")
+        path = urllib.parse.unquote(self.path.split("?")[0].strip("/"))
         with LOCK:
             if path == "status":
                 root = ET.Element("mServer")
@@ -337,8 +509,11 @@ class Handler(BaseHTTPRequestHandler):
                 for tag, key in (("ico", "ico"), ("name", "name"), ("databaseName", "database"), ("year", "year")):
                     ET.SubElement(cd, tag).text = STATE["unit"].get(key, "")
                 self.send(200, ET.tostring(root, encoding="windows-1250"))
+            elif path.startswith("documents/obrázky/") and path[len("documents/obrázky/"):] in picture_names():
+                self.send(200, make_png(path[len("documents/obrázky/"):]), "image/png")
             elif path == "talnezo/state":
-                self.send(200, json.dumps({"printed": STATE["printed"], "params": STATE["params"]}, ensure_ascii=False).encode("utf-8"), "application/json; charset=utf-8")
+                state = {k: STATE[k] for k in ("printed", "params", "invoices")}
+                self.send(200, json.dumps(state, ensure_ascii=False).encode("utf-8"), "application/json; charset=utf-8")
             else:
                 self.send(404)
 
