@@ -934,7 +934,7 @@ namespace TalneZo
                                 }
                                 else
                                 {
-                                    ResultRet = response.Content;
+                                    ResultRet = string.IsNullOrEmpty(response.Content) ? (response.ErrorMessage ?? response.StatusCode.ToString()) : response.Content; // no body (server not reached) is an error too
                                     Console.WriteLine("Chyba pri vytvareni stitku: " + ResultRet);
                                 }
                             }

@@ -107,6 +107,7 @@ namespace TalneZo.Tests
             if (F.dataGridTable.Columns.Count == 0)
                 F.GetType().GetMethod("CreateColumns", All).Invoke(F, null);
             F.DbObj.CreateOrdersDb("27074358", DateTime.Now.Year.ToString(), Consts.SETTINGS_DIR);
+            F.DbObj.SaveRecord(r, false);   // stored first, so its id is the database's (saving a label keeps it)
             F.ListOfRecords[r.StringId] = r;
             int i = F.dataGridTable.Rows.Add();
             Functions.FillOneDatagridRowWithData(r, i, r.PohodaNumber, F.DbObj.ActualDatabase);
@@ -298,19 +299,72 @@ namespace TalneZo.Tests
             Assert.Equal(3f, b.ListOfCheckedItems.Single().Checked);
         }
 
-        [Fact]
-        public async Task Job5_PlusSystemCreateLabel_ThroughTheProgramServerToTheCarrier()
+        /// <summary>Posts a create_label request as PlusSystem / Dativery do, answering the dialogs the run opens.</summary>
+        async Task<((int status, string body, WebHeaderCollection) odpoved, List<string> zpravy)> CreateLabel(int port, string route, Options o, string auth)
         {
-            int port = StartServer();
-            Record r = Objednavka("PS-" + Guid.NewGuid().ToString("N").Substring(0, 5));
-            string profil = fx.Ui(() => { AddRow(r); F.ChkActivateScanner.Checked = F.ChkCreateLabelUsingScanner.Checked = true; return F.CmbProfiles.SelectedItem.ToString(); });
-            var o = new Options { Zdroj = "plussystem", Typ = "OBJ", Id = r.PohodaNumber, Profil = profil, ZavritPriChybe = true };
-            var odpoved = Task.Run(() => Http(port, "POST", "/api/plussystem/create_label", body: JsonConvert.SerializeObject(o)));
+            var odpoved = Task.Run(() => Http(port, "POST", route, auth: auth, body: JsonConvert.SerializeObject(o)));
             var zpravy = await Klik(async () => { while (!odpoved.IsCompleted) await Task.Delay(100); });
-            fx.Ui(() => F.ChkCreateLabelUsingScanner.Checked = false);
-            Assert.Equal((200, ""), ((await odpoved).status, (await odpoved).body));
-            Assert.Empty(zpravy);
-            Assert.Equal(401, (await Http(port, "POST", "/api/plussystem/create_label", auth: "USERNAME:PASSWORD", body: "{}")).status);
+            return (await odpoved, zpravy);
+        }
+
+        [Fact]
+        public async Task Job5_PlusSystemLoadsTheDocumentByPohodaIdLabelsAndPrintsIt_DativeryLabelsAGridDocumentByNumber()
+        {
+            using var ph = new StandIn("pohoda.py");
+            int port = StartServer();
+            string zdroj0 = fx.Ui(() => F.SetObj.OtherSettings.ActualDataSource), log = PdfiumViewer.PrintJobLog.LogFile;
+            try
+            {
+                // the profile as a user sets it: carrier list downloaded, Pohoda source with its order filter, the scanner loading
+                // documents from Pohoda and making labels, the Pohoda carrier "PPL" mapped to a service, labels printed unasked
+                Assert.True(await fx.UiAsync(async () => { F.IsRunFromCommandLine = true; try { return await F.BbSaveBBotDataHandler(); } finally { F.IsRunFromCommandLine = false; } }));
+                string profil = fx.Ui(() =>
+                {
+                    Functions.SetValueInCombobox(F.CmbDataSource, "pohoda");
+                    F.SetObj.OtherSettings.ActualDataSource = "pohoda";
+                    F.SetObj.OrdersDbDir = Consts.SETTINGS_DIR;
+                    F.txtPohodaMserverUrl.Text = ph.Url; F.txtPohodaName.Text = "@"; F.txtPohodaPass.Text = "pohoda1"; F.txtPohodaAccountUnit.Text = "12345678";
+                    F.txtOrderFilterNameToAdd.Text = "Nevyřízené objednávky";
+                    Click("BtnFilterOrdersAdd_Click");
+                    F.lstFilterListOrders.SelectedItem = "Nevyřízené objednávky";
+                    Click("BtnFilterOrdersSetDefault_Click");
+                    F.ChkActivateScanner.Checked = F.ChkMiscLoadRecordFromPohodaAfterScannerSearch.Checked = F.ChkCreateLabelUsingScanner.Checked = F.ChkAllowServiceMapping.Checked = true;
+                    F.SetObj.ServicesMapping.ServicesMappingList.Add(new ServiceMapping { ShipperId = "ppl", ServiceId = "2", ServicePlacement = "gShipperName", ListCustomShippingNames = new List<string> { "PPL" }, IsActive = true });
+                    F.ChkPrintLabelsDisablePositionDialog.Checked = F.ChkPrintLabelsAutomatically.Checked = true;
+                    F.ReadListOfPrinters(F.CmbListOfPrintersForLabels);
+                    return F.CmbProfiles.SelectedItem.ToString();
+                });
+                int tisku = System.IO.File.Exists(log) ? System.IO.File.ReadAllLines(log).Length : 0;
+
+                // -i is the Pohoda ID of OBP250099 (pohoda.py), not in the grid: loaded from Pohoda under agenda OBJ
+                var (ps, zpravy) = await CreateLabel(port, "/api/plussystem/create_label", new Options { Zdroj = "plussystem", Typ = "OBJ", Id = "13", Profil = profil, ZavritPriChybe = true }, User + ":" + Key);
+                Assert.True(zpravy.Count == 0, string.Join("|", zpravy));
+                Assert.Equal((200, ""), (ps.status, ps.body));
+                Record r = fx.Ui(() => F.ListOfRecords.Values.Single(x => x.PohodaId == 13));
+                Assert.Equal(("OBP250099", "ppl", 1), (r.PohodaNumber, r.ShipperCode, r.ListOfPackages.Count));
+                Assert.Contains("OBP250099", new WebClient().DownloadString(r.LabelsUrl));   // the label at the carrier
+                Assert.Contains(System.IO.File.ReadAllLines(log).Skip(tisku), l => l.Contains("document=Tisk štítků"));   // the printed job
+                Assert.Equal(401, (await Http(port, "POST", "/api/plussystem/create_label", auth: "USERNAME:PASSWORD", body: "{}")).status);
+
+                // Dativery (no login) finds the document by its number in the grid; its package count wins
+                Record d = Objednavka("DAT-" + Guid.NewGuid().ToString("N").Substring(0, 5));
+                fx.Ui(() => AddRow(d));
+                var (dat, zpravy2) = await CreateLabel(port, "/api/dativery/create_label", new Options { Typ = "OBJ", Profil = profil, Number = d.PohodaNumber, ZavritPriChybe = true, PocetBaliku = 2 }, null);
+                Assert.True(zpravy2.Count == 0, string.Join("|", zpravy2));
+                Assert.Equal((200, ""), (dat.status, dat.body));
+                Assert.Equal(2, d.ListOfPackages.Count);
+                string stitky = new WebClient().DownloadString(d.LabelsUrl);
+                Assert.All(d.ListOfPackages, p => Assert.Contains(p.carrier_id, stitky));   // both parcels' labels at the carrier
+            }
+            finally
+            {
+                fx.Ui(() =>
+                {
+                    F.ChkActivateScanner.Checked = F.ChkMiscLoadRecordFromPohodaAfterScannerSearch.Checked = F.ChkCreateLabelUsingScanner.Checked = F.ChkAllowServiceMapping.Checked = false;
+                    Functions.SetValueInCombobox(F.CmbDataSource, zdroj0);
+                    F.SetObj.OtherSettings.ActualDataSource = zdroj0;
+                });
+            }
         }
 
         [Fact]
