@@ -14,7 +14,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>The exe's unattended modes odeslatdata and kontrolastavu (issue 10 job 5) with their report mails (issue 9 job 1),
+    /// <summary>The exe's unattended modes odeslatdata, kontrolastavu and plussystem (issue 10 job 5) with their report mails (issue 9 job 1),
     /// run as a user runs them, on a profile and an orders database the started program saved.</summary>
     [Collection("Program")]
     public class CommandLineTests : IDisposable
@@ -123,6 +123,7 @@ namespace TalneZo.Tests
                 bool konec = p.WaitForExit(90000);
                 if (!konec) p.Kill();
                 Assert.True(konec, "TalneZo.exe " + args[0] + " did not end");
+                Assert.Equal(0, p.ExitCode);
                 return o.Result;
             }
         }
@@ -162,6 +163,39 @@ namespace TalneZo.Tests
             string den = DateTime.Now.ToString("yyyy-MM-dd");
             Assert.Contains("Česká pošta;2;", Csv(m, "talralio_svoz_" + den + ".csv"));
             Assert.Contains(r[1].PohodaNumber + ";1;", Csv(m, "talralio_svoz_" + den + "_doklady.csv"));
+        }
+
+        [Fact]
+        public async Task PlusSystem_PostsToTheRunningProgramsServer_LabelMadeAndPrinted_JsonLogOk()
+        {
+            using var ph = new StandIn("pohoda.py");
+            string zdroj0 = fx.Ui(() => F.SetObj.OtherSettings.ActualDataSource), log = Path.Combine(config, "ps-log.json"), tisky = PdfiumViewer.PrintJobLog.LogFile;
+            int port = WebServerTests.Port();
+            try
+            {
+                // the profile as WebServerTests Job5 sets it, Expedice on with its port, saved for the exe; the program's server running
+                string profil = fx.Ui(() => { F.ChkUseExpedition.Checked = true; F.TxtExpeditionWebserverPort.Value = port; return WebServerTests.PlusSystemProfil(ph.Url); });
+                await fx.UiAsync(() => F.BtnSaveSettingsWrapper(false));
+                Assert.True(fx.Ui(() => F.RunWebServer(port.ToString(), true, F.ExpeditionPicking.BBPickingNotifyIcon, F.ExpeditionPicking.BBPickingNotifyIconContextMenuStrip)));
+                int tisku = File.Exists(tisky) ? File.ReadAllLines(tisky).Length : 0;
+
+                string o = Exe("plussystem", "-z", "plussystem", "-t", "OBJ", "-i", "13", "-p", $"\"{profil}\"", "-x", "-l", log);
+
+                Assert.Contains("OK pri vytvareni stitku", o);
+                Assert.Equal("{\"id\":\"13\",\"status\":\"ok\"}", Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(log)).ToString(Newtonsoft.Json.Formatting.None));
+                Record r = fx.Ui(() => F.ListOfRecords.Values.Single(x => x.PohodaId == 13));
+                Assert.Contains("OBP250099", new WebClient().DownloadString(r.LabelsUrl));   // the label at the carrier
+                Assert.Contains(File.ReadAllLines(tisky).Skip(tisku), l => l.Contains("document=Tisk štítků") && File.ReadAllText(l.Substring(l.IndexOf("file=") + 5)).Contains("OBP250099"));   // its print job
+            }
+            finally
+            {
+                fx.Ui(() =>
+                {
+                    F.CloseWebServer(F.ExpeditionPicking.BBPickingNotifyIcon, F.ExpeditionPicking.BBPickingNotifyIconContextMenuStrip);
+                    F.ChkUseExpedition.Checked = false;
+                    WebServerTests.PlusSystemProfilZpet(zdroj0);
+                });
+            }
         }
 
         [Fact]

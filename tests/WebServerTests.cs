@@ -43,7 +43,7 @@ namespace TalneZo.Tests
         }
 
         /// <summary>A free port under 10000 (the settings box allows no more).</summary>
-        static int Port()
+        internal static int Port()
         {
             for (int p = 9000 + new Random().Next(900); ; p++)
                 if (!BBWebServer.PortInUse(p)) return p;
@@ -318,22 +318,7 @@ namespace TalneZo.Tests
                 // the profile as a user sets it: carrier list downloaded, Pohoda source with its order filter, the scanner loading
                 // documents from Pohoda and making labels, the Pohoda carrier "PPL" mapped to a service, labels printed unasked
                 Assert.True(await fx.UiAsync(async () => { F.IsRunFromCommandLine = true; try { return await F.BbSaveBBotDataHandler(); } finally { F.IsRunFromCommandLine = false; } }));
-                string profil = fx.Ui(() =>
-                {
-                    Functions.SetValueInCombobox(F.CmbDataSource, "pohoda");
-                    F.SetObj.OtherSettings.ActualDataSource = "pohoda";
-                    F.SetObj.OrdersDbDir = Consts.SETTINGS_DIR;
-                    F.txtPohodaMserverUrl.Text = ph.Url; F.txtPohodaName.Text = "@"; F.txtPohodaPass.Text = "pohoda1"; F.txtPohodaAccountUnit.Text = "12345678";
-                    F.txtOrderFilterNameToAdd.Text = "Nevyřízené objednávky";
-                    Click("BtnFilterOrdersAdd_Click");
-                    F.lstFilterListOrders.SelectedItem = "Nevyřízené objednávky";
-                    Click("BtnFilterOrdersSetDefault_Click");
-                    F.ChkActivateScanner.Checked = F.ChkMiscLoadRecordFromPohodaAfterScannerSearch.Checked = F.ChkCreateLabelUsingScanner.Checked = F.ChkAllowServiceMapping.Checked = true;
-                    F.SetObj.ServicesMapping.ServicesMappingList.Add(new ServiceMapping { ShipperId = "ppl", ServiceId = "2", ServicePlacement = "gShipperName", ListCustomShippingNames = new List<string> { "PPL" }, IsActive = true });
-                    F.ChkPrintLabelsDisablePositionDialog.Checked = F.ChkPrintLabelsAutomatically.Checked = true;
-                    F.ReadListOfPrinters(F.CmbListOfPrintersForLabels);
-                    return F.CmbProfiles.SelectedItem.ToString();
-                });
+                string profil = fx.Ui(() => PlusSystemProfil(ph.Url));
                 int tisku = System.IO.File.Exists(log) ? System.IO.File.ReadAllLines(log).Length : 0;
 
                 // -i is the Pohoda ID of OBP250099 (pohoda.py), not in the grid: loaded from Pohoda under agenda OBJ
@@ -356,15 +341,33 @@ namespace TalneZo.Tests
                 string stitky = new WebClient().DownloadString(d.LabelsUrl);
                 Assert.All(d.ListOfPackages, p => Assert.Contains(p.carrier_id, stitky));   // both parcels' labels at the carrier
             }
-            finally
-            {
-                fx.Ui(() =>
-                {
-                    F.ChkActivateScanner.Checked = F.ChkMiscLoadRecordFromPohodaAfterScannerSearch.Checked = F.ChkCreateLabelUsingScanner.Checked = F.ChkAllowServiceMapping.Checked = false;
-                    Functions.SetValueInCombobox(F.CmbDataSource, zdroj0);
-                    F.SetObj.OtherSettings.ActualDataSource = zdroj0;
-                });
-            }
+            finally { fx.Ui(() => PlusSystemProfilZpet(zdroj0)); }
+        }
+
+        /// <summary>The profile plussystem needs (on the UI thread; the carrier list downloaded before): Pohoda source with its order
+        /// filter, the scanner loading documents from Pohoda and making labels, the Pohoda carrier "PPL" mapped, labels printed unasked.</summary>
+        internal static string PlusSystemProfil(string pohoda)
+        {
+            Functions.SetValueInCombobox(F.CmbDataSource, "pohoda");
+            F.SetObj.OtherSettings.ActualDataSource = "pohoda";
+            F.SetObj.OrdersDbDir = Consts.SETTINGS_DIR;
+            F.txtPohodaMserverUrl.Text = pohoda; F.txtPohodaName.Text = "@"; F.txtPohodaPass.Text = "pohoda1"; F.txtPohodaAccountUnit.Text = "12345678";
+            F.txtOrderFilterNameToAdd.Text = "Nevyřízené objednávky";
+            Click("BtnFilterOrdersAdd_Click");
+            F.lstFilterListOrders.SelectedItem = "Nevyřízené objednávky";
+            Click("BtnFilterOrdersSetDefault_Click");
+            F.ChkActivateScanner.Checked = F.ChkMiscLoadRecordFromPohodaAfterScannerSearch.Checked = F.ChkCreateLabelUsingScanner.Checked = F.ChkAllowServiceMapping.Checked = true;
+            F.SetObj.ServicesMapping.ServicesMappingList.Add(new ServiceMapping { ShipperId = "ppl", ServiceId = "2", ServicePlacement = "gShipperName", ListCustomShippingNames = new List<string> { "PPL" }, IsActive = true });
+            F.ChkPrintLabelsDisablePositionDialog.Checked = F.ChkPrintLabelsAutomatically.Checked = true;
+            F.ReadListOfPrinters(F.CmbListOfPrintersForLabels);
+            return F.CmbProfiles.SelectedItem.ToString();
+        }
+
+        internal static void PlusSystemProfilZpet(string zdroj0)
+        {
+            F.ChkActivateScanner.Checked = F.ChkMiscLoadRecordFromPohodaAfterScannerSearch.Checked = F.ChkCreateLabelUsingScanner.Checked = F.ChkAllowServiceMapping.Checked = false;
+            Functions.SetValueInCombobox(F.CmbDataSource, zdroj0);
+            F.SetObj.OtherSettings.ActualDataSource = zdroj0;
         }
 
         [Fact]
