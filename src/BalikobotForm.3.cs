@@ -893,6 +893,7 @@ namespace TalneZo
                                     if (!ActualRecord.IsSvezeno() && ActualRecord.Options.Weight != weight)
                                     {
                                         ActualRecord.Options.Weight = weight;
+                                        Functions.UpdateWeightInDatagridRow(dataGridTable, ActualRecord); // the row shows the new weight
 
                                         // With network security on only the weight field is
                                         // updated; otherwise the whole record is saved.

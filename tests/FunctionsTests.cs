@@ -282,15 +282,17 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task ScaleWeight_FillsTheCurrentRow()
+        public async Task ScaleWeight_FillsTheCurrentRow_AndCreatesAndPrintsItsLabel_WhichWithoutAWeightIsRefused()
         {
-            var r = Zasilka("DR000000003CZ");
-            int row = PridejRadek(r);
-            fx.Ui(() =>
+            using var api = new StandIn("carrier.py");
+            var r = await KOdeslani("DR000000003CZ", api);
+            r.Options.Weight = 0;
+            int row = PridejRadek(r), pred = Tisku();
+            string odmitnuto = await fx.UiAsync(() =>
             {
                 var f = Program.frm1;
                 f.ChkScaleReadTestData.Checked = false;
-                f.ChkScaleCreateLabelAfterScaling.Checked = false;
+                f.ChkScaleRequireWeightBeforePrintLabel.Checked = f.ChkScaleCreateLabelAfterScaling.Checked = true;
                 if (f.CmbScaleType.DataSource == null) // as BalikobotForm_Load fills it
                 {
                     f.CmbScaleType.DataSource = new System.Windows.Forms.BindingSource(Consts.ScaleTypesDictionary, null);
@@ -299,7 +301,10 @@ namespace TalneZo.Tests
                 }
                 Functions.SetValueInCombobox(f.CmbScaleType, "CAS_ER_PLUS_02", true);
                 f.dataGridTable.CurrentCell = f.dataGridTable.Rows[row].Cells.Cast<System.Windows.Forms.DataGridViewCell>().First(c => c.Visible);
+                return r.AddLabel(row, true, false, true); // the create button before weighing
             });
+            Assert.Equal("Máte nastaveno povinné zadání váhy před tiskem štítku, ale váha není zadaná. Zvažte zásilku.", odmitnuto);
+            Assert.Null(r.ListOfPackages);
             var (socat, port, zarizeni) = await Pty();
             try
             {
@@ -319,14 +324,17 @@ namespace TalneZo.Tests
                     byte[] ramec = { 2, 0x30, 0x30, 0x33, 0x34, 0x35, 0x30, 13 }; // STX 003450 CR: 3.45 kg
                     zarizeni.Write(ramec, 0, ramec.Length);
                     zarizeni.Flush();
-                    float w = 0; // read on the UI thread, so the handler has also saved the row when it shows
-                    for (int i = 0; i < 50 && w != 3.45f; i++) { await Task.Delay(100); w = fx.Ui(() => r.Options.Weight); }
-                    Assert.Equal(3.45f, w);
+                    string tisk = TiskStitku(pred, r); // the label is created and printed once weighed
+                    Assert.Equal((3.45f, "3.450"), fx.Ui(() => (r.Options.Weight, (string)Program.frm1.dataGridTable["weight", row].Value)));
+                    Assert.Contains("\tprinter=TalneZo-tisk\tdocument=Tisk štítků\tpages=1\t", tisk);
+                    string stitek = File.ReadAllText(Soubor(tisk)); // the label the carrier made, with the weight
+                    Assert.Contains("(Hmotnost: 3.45 kg ", stitek);
+                    Assert.Contains("(" + r.ListOfPackages.Single().carrier_id + ") Tj", stitek);
                 }
             }
             finally
             {
-                fx.Ui(() => Program.frm1.ChkUseScale.Checked = false);
+                fx.Ui(() => Program.frm1.ChkUseScale.Checked = Program.frm1.ChkScaleRequireWeightBeforePrintLabel.Checked = Program.frm1.ChkScaleCreateLabelAfterScaling.Checked = false);
                 socat.Kill();
             }
         }
