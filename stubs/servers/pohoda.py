@@ -14,7 +14,7 @@ Binds 127.0.0.1. Every request needs "STW-Authorization: Basic base64(user:pass)
       inv:invoice with inv:links (receivedOrder | issueSlip by number) -> a new issued invoice made from the document
           (its partner, items and summary; header fields of the request), the source is set executed; the answer
           carries rdc:producedDetails (id, number); an unknown or executed source gets rdc:importDetails with errno
-      lStk:listStockRequest (ftr:id | ftr:EAN)      -> stock cards of the data file (mass, volume, storage, parameters,
+      lStk:listStockRequest (ftr:id)                -> stock cards of the data file (mass, volume, storage, parameters,
           serial numbers, pictures, set items)
       lst:listSupplierRequest (ftr:id = stock item)  -> the supplier records of the stock item (supplier EANs)
       lAdb:listAddressBookRequest (ftr:id)          -> the address book record (delivery addresses, phone, e-mail)
@@ -83,11 +83,11 @@ PARAM_AGENDAS = ("objednavky", "faktury", "vydejky", "prevod")
 PARAM_TYPES = ("text", "memo", "datetime", "number", "integer", "boolean", "currency", "list")
 
 STATE = {"printed": [], "params": {}, "invoices": []}
-# stock, supplier and address book lists: request -> (list of the data file, answer element, key path of a record, EAN path)
+# stock, supplier and address book lists: request -> (list of the data file, answer element, key path of a record)
 CATALOGUES = {
-    "listStockRequest": ("stock", "lStk:listStock", "stk:stockHeader/stk:id", "stk:stockHeader/stk:EAN"),
-    "listSupplierRequest": ("suppliers", "lst:listSupplier", "sup:stockItem/typ:stockItem/typ:id", None),
-    "listAddressBookRequest": ("addressbook", "lAdb:listAddressBook", "adb:addressbookHeader/adb:id", None),
+    "listStockRequest": ("stock", "lStk:listStock", "stk:stockHeader/stk:id"),
+    "listSupplierRequest": ("suppliers", "lst:listSupplier", "sup:stockItem/typ:stockItem/typ:id"),
+    "listAddressBookRequest": ("addressbook", "lAdb:listAddressBook", "adb:addressbookHeader/adb:id"),
 }
 # invoice links: source agenda -> agenda of the data file
 LINK_AGENDAS = {"receivedOrder": "order", "issueSlip": "vydejka"}
@@ -298,16 +298,13 @@ def parameter_request(req, item, index):
 # ---------------------------------------------------------------- stock, suppliers, address book
 
 def catalogue_request(req, kind, item):
-    source, answer, key_path, ean_path = CATALOGUES[kind]
+    source, answer, key_path = CATALOGUES[kind]
     records = STATE[source]
     ftr = req.find("*/ftr:filter", NS)
     if ftr is not None:
         ident = ftr.findtext("ftr:id", None, NS)
         if ident is not None:
             records = [r for r in records if (r.findtext(key_path, "", NS) or "").strip() == ident.strip()]
-        ean = ftr.findtext("ftr:EAN", None, NS)
-        if ean is not None and ean_path:
-            records = [r for r in records if (r.findtext(ean_path, "", NS) or "").strip() == ean.strip()]
     now = datetime.datetime.now().strftime("%Y-%m-%dT%H:%M:%S")
     out = ET.SubElement(item, q(answer), {"version": "2.0", "dateTimeStamp": now, "dateValidFrom": now[:10], "state": "ok"})
     for r in records:
