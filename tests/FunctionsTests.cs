@@ -42,8 +42,10 @@ namespace TalneZo.Tests
             var mail = fx.Ui(() =>
             {
                 var f = Program.frm1;
-                f.radioPass.Checked = f.radioGoogle.Checked = f.radioMS365.Checked = false; // plain SMTP, no login
+                f.radioGoogle.Checked = f.radioMS365.Checked = false;
+                f.radioPass.Checked = true; // plain SMTP with smtp.py's account
                 f.TxtSmtpServer.Text = "127.0.0.1";
+                f.TxtSmtpUsername.Text = "expedice@obchod.example"; f.TxtSmtpPass.Text = "smtp-heslo";
                 f.TxtEmailFrom.Text = "expedice@obchod.example";
                 f.TxtEmailSubject.Text = predmet;
                 f.TxtEmailBodyHtml.BodyHtml = telo;
@@ -73,7 +75,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task TestMail_GoesOverSmtp_AndWithoutAReceiverReportsAnError()
+        public async Task TestMail_GoesOverSmtp_AndAWrongPasswordOrNoServerReportsAnError()
         {
             string maildir = Path.Combine(Path.GetTempPath(), "talnezo-mail-" + Guid.NewGuid().ToString("N"));
             using (var smtp = new StandIn("smtp.py", maildir))
@@ -82,6 +84,10 @@ namespace TalneZo.Tests
                 var m = Prijata(maildir);
                 Assert.Equal("jana@zakaznik.example", m.To.Mailboxes.Single().Address);
                 Assert.Contains("Testovací e-mail", m.HtmlBody);
+                var spatne = Smtp(smtp.Port, "Test", "<p>x</p>");
+                spatne.SmtpPassword = "spatne-heslo";
+                Assert.StartsWith("Chyba při odeslání e-mailu: ", await Posli(spatne, "jana@zakaznik.example", null)); // refused, not sent
+                Assert.Single(Directory.GetFiles(Path.Combine(maildir, "new")));
             }
             string chyba = await Posli(Smtp(StandIn.FreePort(), "Test", "<p>x</p>"), "jana@zakaznik.example", null);
             Assert.StartsWith("Nepodařilo se připojit k mailserveru", chyba);

@@ -1,11 +1,10 @@
-"""Stands in for the mail server (SMTP, no TLS, no login) the program sends through in
+"""Stands in for the mail server (SMTP, no TLS, login required) the program sends through in
 Functions.SendMail: Debian's aiosmtpd (package python3-aiosmtpd) with its Mailbox handler, so
 every message it receives is kept as a file in a Maildir (new/).
 Usage: python3 smtp.py PORT [MAILDIR]   (MAILDIR defaults to /tmp/talnezo-mail-PORT).
-Same as: python3 -m aiosmtpd -n -l 127.0.0.1:PORT -c aiosmtpd.handlers.Mailbox MAILDIR.
-The program reaches it through the SMTP settings: server 127.0.0.1, port PORT, no login; or login (AUTH PLAIN/LOGIN without
-TLS, as a saved profile always does for plain SMTP) with the user and password given as SMTP_USER/SMTP_PASSWORD (env,
-default expedice@obchod.example / smtp-heslo)."""
+The program reaches it through the SMTP settings: server 127.0.0.1, port PORT, login (AUTH PLAIN/LOGIN without TLS, as a
+saved profile always does for plain SMTP) with the user and password given as SMTP_USER/SMTP_PASSWORD (env, default
+expedice@obchod.example / smtp-heslo). Like a mail server it refuses mail before a good login (530)."""
 import os
 import sys
 
@@ -35,7 +34,8 @@ def authenticator(server, session, envelope, mechanism, auth_data):
     return AuthResult(success=ok, handled=False)
 
 
-controller = Controller(Mailbox(maildir), hostname="127.0.0.1", port=port, authenticator=authenticator, auth_require_tls=False)
+controller = Controller(Mailbox(maildir), hostname="127.0.0.1", port=port, authenticator=authenticator, auth_require_tls=False,
+                        auth_required=True)
 controller.start()
 print("smtp: 127.0.0.1:%d -> %s" % (port, maildir), flush=True)
 try:
