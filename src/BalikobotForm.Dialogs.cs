@@ -87,7 +87,7 @@ namespace TalneZo
                     {
                         List<Record> zaznamy = dopravce.Value.Select(r => ListOfRecords[GetIdOfClickedRow(r)]).ToList();
                         // spojené zásilky sdílejí balíky, každý balík se pošle jen jednou
-                        List<Package> baliky = zaznamy.SelectMany(r => r.ListOfPackages).GroupBy(p => p.package_id).Select(g => g.First()).ToList();
+                        List<Package> baliky = zaznamy.SelectMany(r => r.ListOfPackages).GroupBy(p => p.PackageIdAny).Select(g => g.First()).ToList();
                         string odkaz = "";
                         try
                         {

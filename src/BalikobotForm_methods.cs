@@ -424,10 +424,13 @@ namespace TalneZo
                 ExpeditionPickingCommon.ListOfDokladyBezPolozekGlobal = ExpeditionPickingCommon.MakeListOfDokladyBezPolozek(ExpeditionPickingCommon.ListOfPolozekGlobal);
 
 
+                // With PickingUseNewPicking the new picking window (this local, shadowing the field) is filled and opened.
+                ExpeditionPicking ExpeditionPicking = SetObj.OtherSettings.PickingUseNewPicking ? ExpeditionPickingNew : this.ExpeditionPicking;
+
                 // If no sort radio button is checked yet, checking the name option is left to sort
                 // the grid; otherwise the grid is sorted with the option already chosen, so it is
                 // never shown unsorted.
-                if (Program.frm1.ExpeditionPicking.GrpPickingSort.Controls.OfType<RadioButton>().FirstOrDefault(r => r.Checked) == null)
+                if (ExpeditionPicking.GrpPickingSort.Controls.OfType<RadioButton>().FirstOrDefault(r => r.Checked) == null)
                     ExpeditionPicking.RadioPickingSortByName.Checked = true;
                 else
                     ExpeditionPicking.SortPickingGrid();

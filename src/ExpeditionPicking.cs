@@ -77,7 +77,7 @@ namespace TalneZo
             LblPickingOK = new Label() { Text = "OK", Location = new Point(950, 8), Size = new Size(120, 70), Font = new Font(Font.FontFamily, 28, FontStyle.Bold), ForeColor = Color.White, BackColor = Color.Green, TextAlign = ContentAlignment.MiddleCenter, Visible = false };
             horni.Controls.AddRange(new Control[] { GrpPickingSort, lblHledat, TxtExpeditionSearchInput, LblPickingCheckType, LblPickingInfo, LblPickingOK });
 
-            Panel dolni = new Panel() { Dock = DockStyle.Bottom, Height = 44 };
+            Panel dolni = new Panel() { Dock = DockStyle.Bottom, Height = 44, Width = ClientSize.Width };
             BtnPickingAddByHand = new Button() { Text = "Napickovat ručně", Location = new Point(8, 8), Size = new Size(150, 28) };
             BtnPickingRemove = new Button() { Text = "Vrátit 1 ks", Location = new Point(166, 8), Size = new Size(110, 28) };
             BtnPickingOk = new Button() { Name = "BtnPickingOk", Text = "Uložit a zavřít", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(850, 8), Size = new Size(120, 28) };

@@ -753,7 +753,6 @@ namespace TalneZo
         private void FillOtherSettingsScale(OtherSettings o)
         {
             BalikobotForm f = Program.frm1;
-            f.ChkUseScale.Checked = o.UseScale;
             Functions.SetValueInCombobox(f.CmbScaleType, o.ScaleType, true);
             Functions.SetValueInCombobox(f.CmbScalePort, o.ScaleComPort, true);
             Functions.SetValueInCombobox(f.CmbScaleParity, o.ScaleParity.ToString(), true);
@@ -765,6 +764,7 @@ namespace TalneZo
             f.ChkScaleCreateLabelAfterScaling.Checked = o.ScaleCreateLabelAfterScaling;
             f.ChkComputeWeightFromItems.Checked = o.ComputeWeightFromItems;
             f.ChkComputeVolumeFromItems.Checked = o.ComputeVolumeFromItems;
+            f.ChkUseScale.Checked = o.UseScale;
         }
 
         /// <summary>

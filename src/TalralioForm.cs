@@ -264,7 +264,7 @@ namespace TalneZo
 			GridShippersDefaultServices.Columns[0].Name = "shipper_name";
 			GridShippersDefaultServices.Columns[0].ReadOnly = true;
 			GridShippersDefaultServices.Columns[1].HeaderText = "Zkratka";
-			GridShippersDefaultServices.Columns[1].Width = 0;
+			GridShippersDefaultServices.Columns[1].Width = GridShippersDefaultServices.Columns[1].MinimumWidth;
 			GridShippersDefaultServices.Columns[1].Name = "shipper_id";
 			GridShippersDefaultServices.Columns[1].ReadOnly = true;
 			GridShippersDefaultServices.Columns[1].Visible = false;
@@ -276,7 +276,7 @@ namespace TalneZo
 			GridShippersDefaultMus.Columns[0].Name = "shipper_name";
 			GridShippersDefaultMus.Columns[0].ReadOnly = true;
 			GridShippersDefaultMus.Columns[1].HeaderText = "Zkratka";
-			GridShippersDefaultMus.Columns[1].Width = 0;
+			GridShippersDefaultMus.Columns[1].Width = GridShippersDefaultMus.Columns[1].MinimumWidth;
 			GridShippersDefaultMus.Columns[1].ReadOnly = true;
 			GridShippersDefaultMus.Columns[1].Name = "shipper_id";
 			GridShippersDefaultMus.Columns[1].Visible = false;

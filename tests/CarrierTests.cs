@@ -103,6 +103,15 @@ namespace TalneZo.Tests
             });
             Assert.Contains("cp/NB", rows);
             Assert.Contains("fedex/INTERNATIONAL_PRIORITY", rows);
+
+            var vychozi = fx.Ui(() => // Settings › Dopravci › "Načíst služby dopravců": default services and pallet units
+            {
+                Call("BtnReadShippersServices_Click", null, EventArgs.Empty);
+                var g = F.GridShippersDefaultServices;
+                int cp = g.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single(r => (string)r.Cells["shipper_id"].Value == "cp").Index;
+                return (g.Rows.Count, F.GridShippersDefaultMus.Rows.Count, ((System.Windows.Forms.DataGridViewComboBoxCell)g["service_id", cp]).Items.Count);
+            });
+            Assert.Equal((d.Count(s => s.Value.services?.Count > 0), 5, 4), vychozi); // a row per active carrier, per pallet carrier; cp's services offered
         }
 
         [Fact]

@@ -76,20 +76,23 @@ namespace TalneZo.Tests
         static void Handler(object target, string name, params object[] args) =>
             target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args.Length > 0 ? args : new object[] { null, EventArgs.Empty });
 
-        /// <summary>Points the program at the carrier stand-in (as the settings do) and makes ticked records with labels.</summary>
-        async Task<List<Record>> LabelledRecords(StandIn carrier, string shipper, int count)
+        /// <summary>Points the program at the carrier stand-in (as the settings do) and makes ticked records with labels,
+        /// the first with <paramref name="parcelsOfFirst"/> parcels.</summary>
+        async Task<List<Record>> LabelledRecords(StandIn carrier, string shipper, int count, bool v2 = false, int parcelsOfFirst = 1)
         {
             Environment.SetEnvironmentVariable(Balikobot.API_URL_PROMENNA, carrier.Url);
+            Environment.SetEnvironmentVariable(Balikobot.API_URL_V2_PROMENNA, carrier.Url + "/apiv2");
             var records = new List<Record>();
             await fx.UiAsync(async () =>
             {
                 F.TxtBbApiName.Text = "talnezo"; F.TxtBbApiKey.Text = "bb-klic-2026"; F.TxtBbEshopId.Text = "1";
-                F.NastavBBotObjPodleVerzeApi(false);
+                F.NastavBBotObjPodleVerzeApi(v2);
                 for (int i = 0; i < F.dataGridTable.Rows.Count; i++) F.dataGridTable["order_check", i].Value = false;
                 for (int i = 0; i < count; i++)
                 {
                     Record r = NewRecord(shipper);
                     r.ShipperService = "DR";
+                    r.PackagesCount = i == 0 ? parcelsOfFirst : 1;
                     int row = AddRow(r);
                     Assert.Equal("", await r.AddLabel(row, false, false, true));
                     F.UpdateButtons(r, row);
@@ -230,12 +233,14 @@ namespace TalneZo.Tests
             });
         }
 
-        [Fact]
-        public async Task LabelsPrint_OneRowPerCarrierFromTickedRows_PrintsThroughPositionDialog()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)] // API v2: its parcels have no numeric package_id
+        public async Task LabelsPrint_OneRowPerCarrierFromTickedRows_PrintsThroughPositionDialog(bool v2)
         {
             using (var carrier = new StandIn("carrier.py"))
             {
-                List<Record> recs = await LabelledRecords(carrier, "cp", 2);
+                await LabelledRecords(carrier, "cp", 2, v2, parcelsOfFirst: 2);
                 string log = PdfiumViewer.PrintJobLog.LogFile;
                 int before = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
                 Task t = null;
@@ -250,7 +255,7 @@ namespace TalneZo.Tests
                         Assert.Equal(1, g.Rows.Count);
                         Assert.Equal("cp", g["shipper_id", 0].Value);
                         Assert.Equal("2", g["count", 0].Value);
-                        Assert.Contains(string.Join("-", recs.Select(r => r.ListOfPackages[0].package_id)), g["label", 0].Value.ToString());
+                        Assert.Matches(@"/labels/\d+-\d+-\d+\.pdf$", g["label", 0].Value.ToString()); // the three parcels of the two orders
                         Task pos = WhenOpen("PrintPositionDialog", p =>
                         {
                             Assert.Contains("Česká pošta", p.Controls.Find("LblShipper", true)[0].Text);
@@ -263,7 +268,7 @@ namespace TalneZo.Tests
                 });
                 await Done(t);
                 for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length == before); i++) await Task.Delay(100);
-                Assert.Contains("\tpages=2\t", File.ReadAllLines(log).Skip(before).Single()); // both labels in one job
+                Assert.Contains("\tpages=3\t", File.ReadAllLines(log).Skip(before).Single()); // all labels in one job
                 await Task.Delay(300);
             }
         }

@@ -330,6 +330,15 @@ namespace TalneZo.Tests
                     string stitek = File.ReadAllText(Soubor(tisk)); // the label the carrier made, with the weight
                     Assert.Contains("(Hmotnost: 3.45 kg ", stitek);
                     Assert.Contains("(" + r.ListOfPackages.Single().carrier_id + ") Tj", stitek);
+                    // after a restart the saved scale type comes back, not the one the combo box starts with
+                    Assert.Equal("CAS_ER_PLUS_02", fx.Ui(() =>
+                    {
+                        var f = Program.frm1;
+                        f.ChkUseScale.Checked = false;
+                        f.CmbScaleType.SelectedIndex = 1;
+                        typeof(Settings).GetMethod("FillOtherSettingsScale", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f.SetObj, new object[] { f.SetObj.OtherSettings });
+                        return f.CmbScaleType.SelectedValue + (f.ChkUseScale.Checked ? "" : " not ticked");
+                    }));
                 }
             }
             finally

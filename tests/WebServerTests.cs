@@ -276,14 +276,15 @@ namespace TalneZo.Tests
                 foreach (var r in new[] { a, b }) F.dataGridTable["order_check", AddRow(r)].Value = true;
             });
 
-            float hrnku = 0; int radku = 0; bool ok = false;
+            float hrnku = 0; int radku = 0; bool ok = false; string okno = null;
+            fx.Ui(() => F.SetObj.OtherSettings.PickingUseNewPicking = true); // the new picking window is opened instead
             var zpravy = await Klik(async () => { Click("BtnExpeditionList_Click"); for (int i = 0; i < 100 && !Application.OpenForms.Cast<Form>().Any(x => x is ExpeditionPicking && x.Visible); i++) await Task.Delay(100); while (Application.OpenForms.Cast<Form>().Any(x => x is ExpeditionPicking && x.Visible)) await Task.Delay(100); }, f =>
             {
                 if (!(f is ExpeditionPicking ep)) return false;
                 hrnku = ExpeditionPickingCommon.ListOfPolozekGlobal.Single(p => p.Code == "KOD-A").GetCelkoveMnozstviVeVsechDokladech();
+                (okno, radku) = (f.Name, ep.PickingGrid.Rows.Count); // as the program filled it
                 ep.RadioPickingSortByName.Checked = true;
                 ep.SortPickingGrid();
-                radku = ep.PickingGrid.Rows.Count;
                 foreach (string kod in new[] { "KOD-A", "KOD-A", "KOD-A", "KOD-A", "KOD-A", "KOD-B" })
                 {
                     ep.TxtExpeditionSearchInput.Text = kod;
@@ -293,8 +294,9 @@ namespace TalneZo.Tests
                 ep.BtnPickingOk.PerformClick();
                 return true;
             });
+            fx.Ui(() => F.SetObj.OtherSettings.PickingUseNewPicking = false);
             Assert.True(zpravy.Count == 0, string.Join("|", zpravy));
-            Assert.Equal((5f, 3, true), (hrnku, radku, ok));   // one line for KOD-A over both orders, a row per order
+            Assert.Equal((5f, 3, true, "ExpeditionPickingNew"), (hrnku, radku, ok, okno));   // one line for KOD-A over both orders, a row per order
             Assert.True(a.IsExpeditionOk(out _) && b.IsExpeditionOk(out _));
             Assert.Equal(3f, b.ListOfCheckedItems.Single().Checked);
         }
