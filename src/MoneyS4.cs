@@ -613,11 +613,6 @@ namespace TalneZo
                 return "";
             }
 
-            if (!License.IsAllowedWriteDataToOtherSystems())
-            {
-                return "Pro tuto funkci nemáte zakoupenou licenci. Prosím kontaktujte mě na info@vendor.example pro další informace.";
-            }
-
             string err = "";
             try
             {

@@ -658,10 +658,6 @@ namespace TalneZo
             {
                 return null;
             }
-            if (!License.IsAllowedWriteDataToOtherSystems())
-            {
-                return "Pro tuto funkci nemáte zakoupenou licenci. Prosím kontaktujte mě na info@vendor.example pro další informace.";
-            }
             return "";
         }
 
@@ -675,11 +671,6 @@ namespace TalneZo
             string allowed = CanWriteData();
             if (allowed == null || Orders == null || Orders.Count() == 0)
             {
-                return errors;
-            }
-            if (allowed != "")
-            {
-                Orders.ForEach(o => errors[o.PohodaNumber] = allowed);
                 return errors;
             }
 
@@ -705,11 +696,6 @@ namespace TalneZo
             string allowed = CanWriteData();
             if (allowed == null || Orders == null || Orders.Count() == 0)
             {
-                return errors;
-            }
-            if (allowed != "")
-            {
-                Orders.ForEach(o => errors[o.PohodaNumber] = allowed);
                 return errors;
             }
 

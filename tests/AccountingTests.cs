@@ -334,7 +334,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job3_MoneyS3_CompaniesLoadAndWriteBackBehindLicence()
+        public async Task Job3_MoneyS3_CompaniesLoadAndWriteBack()
         {
             using (var m3 = new StandIn("moneys3.py"))
             {
@@ -362,14 +362,17 @@ namespace TalneZo.Tests
                 Assert.Equal("4321", contact.BranchId);                  // the pick-up point from the chosen user field
                 Assert.Equal(new[] { "FV26001" }, (await Load("moneys3", Db.DbType.Invoices)).Select(r => r.PohodaNumber));
 
-                Assert.Equal(NoLicence, await F.MoneyS3Obj.WriteShipmentInfoToMoneyS3(first, "Doručuje se", DateTime.Now, DateTime.MinValue, Db.DbType.Orders,
+                first.ListOfPackages = new List<Package> { new Package { carrier_id = "Z3", track_url = new Uri("https://track.example/Z3") } };
+                Assert.Equal("", await F.MoneyS3Obj.WriteShipmentInfoToMoneyS3(first, "Doručuje se", DateTime.Now, DateTime.MinValue, Db.DbType.Orders,
                     "VPrBaliky", "VPrOdkaz", "VPrStav", "VPrDatumStavu", "VPrDoruceno", true, false));
+                var fields = JObject.Parse(Get(m3, "/state"))["agendas"][0]["receivedOrders"].Single(o => (string)o["documentNumber"] == "OP26001")["userFields"];
+                Assert.Equal(("Z3", "https://track.example/Z3", "Doručuje se"), ((string)fields["value1"], (string)fields["value2"], (string)fields["value3"]));
                 Assert.Equal("", await F.MoneyS3Obj.WriteShipmentInfoToMoneyS3(first, "", DateTime.Now, DateTime.MinValue, Db.DbType.Orders, "VPrBaliky", "", "", "", "", false, false));
             }
         }
 
         [Fact]
-        public async Task Job4_MoneyS4_GroupsStatesLoadAndWriteBackBehindLicence()
+        public async Task Job4_MoneyS4_GroupsStatesLoadAndWriteBack()
         {
             using (var m4 = new StandIn("moneys4.py"))
             {
@@ -399,8 +402,11 @@ namespace TalneZo.Tests
                 Assert.Equal(new[] { "OP4-0001" }, (await Load("moneys4", Db.DbType.Orders)).Select(r => r.PohodaNumber));
                 Assert.Equal(new[] { "FV4-0001" }, (await Load("moneys4", Db.DbType.Invoices)).Select(r => r.PohodaNumber));   // only invoices marked for dispatch
 
-                Assert.Equal(NoLicence, await F.MoneyS4Obj.WriteShipmentInfoToMoneyS4(cod, "Doručuje se", DateTime.Now, DateTime.MinValue, Db.DbType.Orders,
+                cod.ListOfPackages = new List<Package> { new Package { carrier_id = "Z4", track_url = new Uri("https://track.example/Z4") } };
+                Assert.Equal("", await F.MoneyS4Obj.WriteShipmentInfoToMoneyS4(cod, "Doručuje se", DateTime.Now, DateTime.MinValue, Db.DbType.Orders,
                     "CislaBaliku", "OdkazSledovani", "StavZasilky", "DatumStavu", "DatumDoruceni", true, false));
+                var sloupce = JObject.Parse(Get(m4, "/state"))["ObjednavkaPrijata"].Single(o => (string)o["CisloDokladu"] == "OP4-0001")["UzivatelskeSloupce"];
+                Assert.Equal(("Z4", "https://track.example/Z4", "Doručuje se"), ((string)sloupce["CislaBaliku"], (string)sloupce["OdkazSledovani"], (string)sloupce["StavZasilky"]));
             }
         }
 

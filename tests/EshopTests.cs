@@ -206,7 +206,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job5_Upgates_PairingStatusesLanguagesLoadReloadAndWritesBehindLicence()
+        public async Task Job5_Upgates_PairingStatusesLanguagesLoadReloadAndWrites()
         {
             using (var up = new StandIn("upgates.py"))
             {
@@ -230,11 +230,10 @@ namespace TalneZo.Tests
                 Assert.Contains("staženo 2 nových nebo změněných objednávek", await Click("BtnUpgatesReloadOrders_Click"));
 
                 fx.Ui(() => F.ChkUpgatesWriteData.Checked = true);
-                var errors = await fx.UiAsync(() => F.UpgatesObj.WriteTrackingCodesToUpgatesMany(new List<(string, string, string)> { ("UP-2026-101", "Z1", "3") }));
-                Assert.Equal(NoLicence, errors["UP-2026-101"]);
-                errors = await fx.UiAsync(() => F.UpgatesObj.WriteDeliveredDatesToUpgatesMany(new List<(string, DateTime)> { ("UP-2026-101", DateTime.Today) }));
-                Assert.Equal(NoLicence, errors["UP-2026-101"]);
-                Assert.Empty(State(up)["writes"]);
+                Assert.Empty(await fx.UiAsync(() => F.UpgatesObj.WriteTrackingCodesToUpgatesMany(new List<(string, string, string)> { ("UP-2026-101", "Z1", "3") })));
+                Assert.Empty(await fx.UiAsync(() => F.UpgatesObj.WriteDeliveredDatesToUpgatesMany(new List<(string, DateTime)> { ("UP-2026-101", DateTime.Today) })));
+                var order = State(up)["orders"].Single(o => (string)o["order_number"] == "UP-2026-101");
+                Assert.Equal(("Z1", 3, DateTime.Today.ToString("yyyy-MM-dd")), ((string)order["tracking_code"], (int)order["status_id"], (string)order["delivered_date"]));
                 fx.Ui(() => F.ChkUpgatesWriteData.Checked = false);
             }
         }

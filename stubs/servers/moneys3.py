@@ -11,6 +11,7 @@ Binds 127.0.0.1.
              where: {field: {eq|neq|gt|gte|lt|lte|contains|in: ...}}, {and: [...]}, {or: [...]}
       mutation { updateReceivedOrder(receivedOrder: {id agendaShortCut userFields: [{value xmlName}]}) { id } }
       mutation { updateIssuedInvoice(issuedInvoice: {...}) { id } }
+  GET  /state                     the agendas with their documents as kept now
   Answers {data:{...}} or {errors:[{message}]}. User fields are written by their xmlName (the data file maps
   xmlName to the value1..5 / gValue1..5 slot) and kept in memory.
 """
@@ -265,6 +266,13 @@ class Handler(BaseHTTPRequestHandler):
         self.send_header("Content-Length", str(len(data)))
         self.end_headers()
         self.wfile.write(data)
+
+    def do_GET(self):
+        if self.path.strip("/") != "state":
+            self.reply(404, {"error": "Not found: " + self.path})
+            return
+        with LOCK:
+            self.reply(200, {"agendas": STATE["agendas"]})
 
     def do_POST(self):
         length = int(self.headers.get("Content-Length") or 0)

@@ -10,6 +10,7 @@ Binds 127.0.0.1.
   GET   /api/v1.0/ObjednavkaPrijata|FakturaVydana?Page&PageSize[&CisloDokladu=a,b][&Skupina_ID][&DatumPole&DatumOd&DatumDo][&StavWorkflow_ID]
                                        {"Data": [...], "Page", "PageSize", "PageCount", "TotalCount"}
   PATCH /api/v1.0/ObjednavkaPrijata|FakturaVydana/{ID}   {"UzivatelskeSloupce": {...}} -> the document (kept in memory)
+  GET   /state                         {"ObjednavkaPrijata": [...], "FakturaVydana": [...]} as kept now (no token)
 All /api calls need "Authorization: Bearer <token>" (401 {"Message"} otherwise). Errors: {"Message": ...}.
 """
 import datetime
@@ -108,6 +109,10 @@ class Handler(BaseHTTPRequestHandler):
             self.reply(200, {"access_token": tok, "expires_in": 3600, "token_type": "Bearer"})
 
     def do_GET(self):
+        if self.path.strip("/") == "state":
+            with LOCK:
+                self.reply(200, {a: STATE[a] for a in AGENDAS})
+            return
         r = self.api()
         if r is None:
             return
