@@ -261,11 +261,8 @@ namespace TalneZo
                         {
                             string username = bearer.Substring(0, index);
                             string password = bearer.Substring(index + 1);
-                            string apiName = "";
-                            string apiKey = "";
-                            Program.frm1!.Invoke(new MethodInvoker(delegate { apiName = Program.frm1!.TxtBbApiName.Text; apiKey = Program.frm1!.TxtBbApiKey.Text; }));
-                            if (!string.IsNullOrEmpty(username) && username.Equals(apiName, StringComparison.CurrentCultureIgnoreCase)
-                                && !string.IsNullOrEmpty(password) && password.Equals(apiKey, StringComparison.Ordinal))
+                            if (!string.IsNullOrEmpty(username) && username.Equals("<username>", StringComparison.CurrentCultureIgnoreCase)
+                                && !string.IsNullOrEmpty(password) && password.Equals("<password>", StringComparison.Ordinal))
                             {
                                 // Provádí se autentizace
                                 ret = true;

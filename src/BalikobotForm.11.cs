@@ -919,7 +919,7 @@ namespace TalneZo
 
                                 restrequest.AddBody(JsonConvert.SerializeObject(requestdata), "application/json");
 
-                                string ApiKey = Convert.ToBase64String(Encoding.GetEncoding("utf-8").GetBytes(TxtBbApiName.Text + ":" + TxtBbApiKey.Text));
+                                string ApiKey = Convert.ToBase64String(Encoding.GetEncoding("utf-8").GetBytes("<username>:<password>"));
                                 restrequest.AddParameter("Authorization", $"Basic {ApiKey}", ParameterType.HttpHeader, true);
 
 

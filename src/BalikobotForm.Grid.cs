@@ -75,7 +75,7 @@ namespace TalneZo
                 DisplayMember = "Value",
                 ValueMember = "Key",
             });
-            dataGridTable.Columns.Add(new DataGridViewComboBoxColumn
+            dataGridTable.Columns.Add(new FulltextComboBoxColumn
             {
                 HeaderText = "Pobočka",
                 Name = "branch_id",

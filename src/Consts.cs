@@ -14,8 +14,6 @@ using System.IO;
 using System.Windows.Forms;
 using static TalneZo.Db;
 
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("TalneZo.Tests")]
-
 namespace TalneZo
 {
     /// <summary>

@@ -2251,9 +2251,10 @@ namespace TalneZo
 
         public async Task SaveBulkOrders(List<Record> ListToSave)
         {
-            // The orders go into Orders only (the same list was also written into Invoices).
             var collection = GetCollectionUsing(Db.DbType.Orders);
             await collection.InsertManyAsync(ListToSave);
+            var collectionTrashInvoices = GetCollectionUsing(Db.DbType.Invoices);
+            await collectionTrashInvoices.InsertManyAsync(ListToSave);
         }
 
 

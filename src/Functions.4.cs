@@ -268,7 +268,7 @@ namespace TalneZo
         /// Only "1" and "true" (in any letter case) count as true. null, empty, "0", "yes" and
         /// anything else give false.
         /// </summary>
-        public static bool ConvertStringToBool(string strvar)
+        public static bool ConvertStringToBool(this string strvar)
         {
             bool retval = false;
             if (!string.IsNullOrEmpty(strvar))

@@ -351,7 +351,7 @@ namespace TalneZo
         /// Parses with US format, where '.' is the decimal separator, so "1.5" gives 1.5; on
         /// failure the result is 0.
         /// </summary>
-        public static float ConvertStringWithDotToFloat(string str)
+        public static float ConvertStringWithDotToFloat(this string str)
         {
             float res = 0;
             CultureInfo CurEN = new CultureInfo("en-US");

@@ -269,6 +269,17 @@ namespace TalneZo
         }
 
         #region CISELNIKY
+        private sealed partial class LocalBranchMatch
+        {
+            public string LocalBranchId;
+            internal bool MatchesBranchId(Dictionary<string, string> x)
+            {
+                // Ids are compared ignoring case. Entries without an "id" key never match. A null
+                // LocalBranchId throws on any entry that has an id.
+                return x.ContainsKey("id") && LocalBranchId.Equals(x["id"], StringComparison.OrdinalIgnoreCase);
+            }
+        }
+
         private sealed class LocalBranchLookup
         {
             public string LocalBranchId;

@@ -400,7 +400,7 @@ namespace TalneZo
                                                         string weightString = (string)parameter?.Element(typ + "numberValue");
                                                         if (!string.IsNullOrEmpty(weightString))
                                                         {
-                                                            rec.Options.Weight = Functions.ConvertStringWithDotToFloat(weightString);
+                                                            rec.Options.Weight = weightString.ConvertStringWithDotToFloat();
                                                         }
                                                     }
                                                     else if (name.Equals("VPrPocbaliku", StringComparison.OrdinalIgnoreCase))
@@ -441,7 +441,7 @@ namespace TalneZo
                                                 string weightString = (string)GrossWeightParameter?.Element(typ + "numberValue");
                                                 if (!string.IsNullOrEmpty(weightString))
                                                 {
-                                                    rec.Options.Weight = Functions.ConvertStringWithDotToFloat(weightString);
+                                                    rec.Options.Weight = weightString.ConvertStringWithDotToFloat();
                                                 }
                                             }
                                             if (PredpokladanyPocetKartonuParameter != null)
@@ -715,7 +715,7 @@ namespace TalneZo
                                         string note5 = Functions.ReadItemFromPohodaNote(order_intNote, 5);
                                         if (!string.IsNullOrEmpty(note5))
                                         {
-                                            rec.Options.PPLSatDelivery = Functions.ConvertStringToBool(note5);
+                                            rec.Options.PPLSatDelivery = note5.ConvertStringToBool();
                                         }
 
                                         if (Functions.IsLacnePostreky(Program.frm1.TxtBbApiName.Text))
@@ -768,22 +768,22 @@ namespace TalneZo
                                         string note7 = Functions.ReadItemFromPohodaNote(order_intNote, 7);
                                         if (!string.IsNullOrEmpty(note7))
                                         {
-                                            rec.Options.CPOdvozZbozi = Functions.ConvertStringToBool(note7);
+                                            rec.Options.CPOdvozZbozi = note7.ConvertStringToBool();
                                         }
                                         string note8 = Functions.ReadItemFromPohodaNote(order_intNote, 8);
                                         if (!string.IsNullOrEmpty(note8))
                                         {
-                                            rec.Options.CPKrehke = Functions.ConvertStringToBool(note8);
+                                            rec.Options.CPKrehke = note8.ConvertStringToBool();
                                         }
                                         string note9 = Functions.ReadItemFromPohodaNote(order_intNote, 9);
                                         if (!string.IsNullOrEmpty(note9))
                                         {
-                                            rec.Options.CPDodaniFirme = Functions.ConvertStringToBool(note9);
+                                            rec.Options.CPDodaniFirme = note9.ConvertStringToBool();
                                         }
                                         string notePocet = Functions.ReadItemFromPohodaNote(order_intNote, 13);
                                         if (!string.IsNullOrEmpty(notePocet))
                                         {
-                                            rec.Options.CPNeskladne = Functions.ConvertStringToBool(notePocet);
+                                            rec.Options.CPNeskladne = notePocet.ConvertStringToBool();
                                         }
                                         string note15 = Functions.ReadItemFromPohodaNote(order_intNote, 15);
                                         if (!string.IsNullOrEmpty(note15))
@@ -794,13 +794,13 @@ namespace TalneZo
                                         string note10 = Functions.ReadItemFromPohodaNote(order_intNote, 10);
                                         if (!string.IsNullOrEmpty(note10))
                                         {
-                                            rec.Options.Swap = Functions.ConvertStringToBool(note10);
+                                            rec.Options.Swap = note10.ConvertStringToBool();
                                         }
 
                                         string note11 = Functions.ReadItemFromPohodaNote(order_intNote, 11);
                                         if (!string.IsNullOrEmpty(note11))
                                         {
-                                            rec.Options.IntimeRequireFullAge = rec.Options.CPRequireFullAge = Functions.ConvertStringToBool(note11);
+                                            rec.Options.IntimeRequireFullAge = rec.Options.CPRequireFullAge = note11.ConvertStringToBool();
                                         }
 
                                         string note12 = Functions.ReadItemFromPohodaNote(order_intNote, 12);

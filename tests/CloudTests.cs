@@ -218,11 +218,11 @@ namespace TalneZo.Tests
                     if (F.CmbOrdersFilters.Items.Count == 0) F.CmbOrdersFilters.Items.Add("Vše");
                     F.CmbOrdersFilters.SelectedIndex = 0;
                 });
-                // the test-data button: 100 generated orders in batches of 10, into Orders only
+                // the test-data button: 100 generated orders in batches of 10, into Orders and Invoices
                 var zpravy = await SeZpravami("button1_Click", new object[] { null, EventArgs.Empty }, z => z == "Hotovo");
                 Assert.Equal(new[] { "Hotovo" }, zpravy);
                 Assert.Equal(100, fx.Ui(() => F.DbObj.DbMongo.DeleteRecordsFromDbByDate(30, Db.DbType.Orders, true)));
-                Assert.Equal(0, fx.Ui(() => F.DbObj.DbMongo.DeleteRecordsFromDbByDate(30, Db.DbType.Invoices, true)));
+                Assert.Equal(100, fx.Ui(() => F.DbObj.DbMongo.DeleteRecordsFromDbByDate(30, Db.DbType.Invoices, true)));
             }
             finally
             {

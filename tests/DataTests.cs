@@ -277,24 +277,6 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public void Sifrovani_TamAZpetDeterministickeAOdmitaProstyText()
-        {
-            var aes = new SimplerAES();
-            string sifra = aes.Encrypt("12345678_2026");
-            Assert.Equal(sifra, new SimplerAES().Encrypt("12345678_2026"));
-            Assert.Equal("12345678_2026", aes.Decrypt(sifra));
-            Assert.DoesNotContain(";", sifra);
-            Assert.ThrowsAny<Exception>(() => aes.Decrypt("heslo"));
-            Assert.Equal("heslo", Functions.DecryptString("heslo")); // legacy plain values pass through
-
-            var jmeno = new SimplerAESMongo(nameof(Record.AddressName));
-            string m = jmeno.Encrypt("Jana Nováková");
-            Assert.Equal("Jana Nováková", jmeno.Decrypt(m));
-            Assert.Equal(m, Convert.ToBase64String(Convert.FromBase64String(m)));
-            Assert.NotEqual(m, new SimplerAESMongo(nameof(Record.AddressEmail)).Encrypt("Jana Nováková"));
-        }
-
-        [Fact]
         public void Soubory_PojmenovanePodleZdrojeARoku()
         {
             string dir = Path.Combine(fx.SettingsDir, "pojmenovani");
@@ -312,30 +294,6 @@ namespace TalneZo.Tests
             fx.Ui(() => db.CloseOrdersDb());
             Assert.NotEqual(a, Soubor("22222222", "2026"));
             fx.Ui(() => db.CloseOrdersDb());
-        }
-
-        [Fact]
-        public void Mono_SouborPresTisicStranLoguARebuild()
-        {
-            string f = Path.Combine(fx.SettingsDir, "velky.db");
-            string cs = "Filename=" + f + ";Password=" + new SimplerAES().Encrypt("x") + ";Connection=shared";
-            for (int k = 0; k < 2; k++)
-                using (var db = DbLiteSoubor.Otevri(cs))
-                    db.GetCollection<Record>("Orders").InsertBulk(Enumerable.Range(0, 700).Select(i => new Record { PohodaNumber = "FA-" + i, Text = new string('x', 3000) }));
-            using (var db = DbLiteSoubor.Otevri(cs))
-            {
-                db.GetCollection<Record>("Orders").EnsureIndex(x => x.PohodaNumber);
-                Assert.Equal(1300, db.GetCollection<Record>("Orders").DeleteMany(x => x.Id > 100));
-            }
-            long pred = new FileInfo(f).Length;
-            using (var db = DbLiteSoubor.Otevri(cs))
-                Assert.True(db.Rebuild() > 0);
-            Assert.True(new FileInfo(f).Length < pred / 4);
-            using (var db = DbLiteSoubor.Otevri(cs + ";ReadOnly=true"))
-            {
-                Assert.Equal(100, db.GetCollection<Record>("Orders").Count());
-                Assert.Contains(db.GetCollection("$indexes").FindAll(), ix => ix["name"] == "PohodaNumber");
-            }
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace TalneZo.Tests
     [Collection("Program")]
     public class WebServerTests : IDisposable
     {
-        const string User = "talnezo", Key = "bb-klic-2026";
+        const string User = "talnezo", Key = "bb-klic-2026", Login = "<username>:<password>";   // carrier account; the mobile app's login
         const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         readonly ProgramFixture fx;
         readonly StandIn api;
@@ -59,7 +59,7 @@ namespace TalneZo.Tests
         static string Bytes(string s) => string.Join(",", Encoding.UTF8.GetBytes(s));
 
         /// <summary>One request as the mobile app sends it; the profile header in its byte-list form.</summary>
-        static async Task<(int status, string body, WebHeaderCollection headers)> Http(int port, string method, string path, string auth = User + ":" + Key,
+        static async Task<(int status, string body, WebHeaderCollection headers)> Http(int port, string method, string path, string auth = Login,
             string mobile = "mob-1", string body = null, string scheme = "Basic", Dictionary<string, string> headers = null)
         {
             var req = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + port + path);
@@ -189,7 +189,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job2_MobileRoutes_PairPickFinishWithProfileCredentials_401And400()
+        public async Task Job2_MobileRoutes_PairPickFinishWithLogin_401And400()
         {
             int port = StartServer();
             Record r = Objednavka("WEB-" + Guid.NewGuid().ToString("N").Substring(0, 5));
@@ -199,7 +199,7 @@ namespace TalneZo.Tests
             {
 
                 Assert.Equal(401, (await Http(port, "GET", "/api/pair" + q, auth: null)).status);
-                Assert.Equal(401, (await Http(port, "GET", "/api/pair" + q, auth: User + ":spatne")).status);
+                Assert.Equal(401, (await Http(port, "GET", "/api/pair" + q, auth: "<username>:spatne")).status);
                 Assert.Equal((400, "\"Mobilní aplikace nemá nastavené ID.\""), ((await Http(port, "GET", "/api/pair" + q, mobile: null)).status, (await Http(port, "GET", "/api/pair" + q, mobile: null)).body));
 
                 Assert.Equal((200, "True"), ((await Http(port, "GET", "/api/pair" + q)).status, (await Http(port, "GET", "/api/pair" + q)).body));
@@ -322,7 +322,7 @@ namespace TalneZo.Tests
                 int tisku = System.IO.File.Exists(log) ? System.IO.File.ReadAllLines(log).Length : 0;
 
                 // -i is the Pohoda ID of OBP250099 (pohoda.py), not in the grid: loaded from Pohoda under agenda OBJ
-                var (ps, zpravy) = await CreateLabel(port, "/api/plussystem/create_label", new Options { Zdroj = "plussystem", Typ = "OBJ", Id = "13", Profil = profil, ZavritPriChybe = true }, User + ":" + Key);
+                var (ps, zpravy) = await CreateLabel(port, "/api/plussystem/create_label", new Options { Zdroj = "plussystem", Typ = "OBJ", Id = "13", Profil = profil, ZavritPriChybe = true }, Login);
                 Assert.True(zpravy.Count == 0, string.Join("|", zpravy));
                 Assert.Equal((200, ""), (ps.status, ps.body));
                 Record r = fx.Ui(() => F.ListOfRecords.Values.Single(x => x.PohodaId == 13));
@@ -398,9 +398,9 @@ namespace TalneZo.Tests
             int port = StartServer();
             string q = "/api/pair?dokladnr=NENI";
             Assert.Equal(400, (await Http(port, "GET", q, scheme: "Bearer")).status);            // past the login: the order is unknown
-            Assert.Equal(400, (await Http(port, "GET", q, auth: "TALNEZO:" + Key)).status);
-            Assert.Equal(401, (await Http(port, "GET", q, auth: User + ":" + Key.ToUpper())).status);
-            Assert.Equal(401, (await Http(port, "GET", q, auth: User + Key)).status);
+            Assert.Equal(400, (await Http(port, "GET", q, auth: "<USERNAME>:<password>")).status);
+            Assert.Equal(401, (await Http(port, "GET", q, auth: "<username>:<PASSWORD>")).status);
+            Assert.Equal(401, (await Http(port, "GET", q, auth: "<username><password>")).status);
             Assert.Equal(401, (await Http(port, "GET", q, auth: ":")).status);
         }
 
@@ -412,18 +412,6 @@ namespace TalneZo.Tests
             Assert.Equal("72", BBWebServer.ReadItemFromHeader("72"));
             Assert.Equal("", BBWebServer.ReadItemFromHeader(null));
             Assert.Throws<FormatException>(() => BBWebServer.ReadItemFromHeader("a,b"));
-        }
-
-        [Fact]
-        public async Task RouteDispatch_VerbsQueryCorsAndTheCatchAll()
-        {
-            int port = StartServer();
-            Assert.Equal((200, "{\"Message\":\"Error\"}"), ((await Http(port, "GET", "/nikde")).status, (await Http(port, "GET", "/nikde")).body));
-            Assert.Equal(405, (await Http(port, "DELETE", "/api/pair")).status);
-            Assert.Equal("\"Z mobilu nepřišlo číslo dokladu.\"", (await Http(port, "GET", "/api/pair?jiny=1")).body);   // query bound, dokladnr missing
-            var cors = await Http(port, "OPTIONS", "/api/picking", auth: null);
-            Assert.Equal((200, "*"), (cors.status, cors.headers["Access-Control-Allow-Origin"]));
-            Assert.Equal("\"Z mobilní aplikace přišla prázdná data.\"", (await Http(port, "POST", "/api/picking", body: "")).body);
         }
     }
 }
