@@ -341,6 +341,7 @@ namespace TalneZo
                 {
                     UserId = 1,
                     ProfileName = "Výchozí nastavení",
+                    RetailysOrderFilters = new FilterRetailys() { FilterNames = new List<string>() { Consts.DEFAULT_FILTER_RETAILYS }, DefaultFilter = Consts.DEFAULT_FILTER_RETAILYS },
                     IsProfileDefault = true
                 };
                 SetObj.OtherSettings.UseTalralioApiV2 = true;

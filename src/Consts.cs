@@ -919,19 +919,17 @@ namespace TalneZo
         public static List<string> ListOfPohodaSysPasswords = new List<string> { "<POHODA_SYS_PASSWORD>" };
 
         /// <summary>
-        /// Display names keyed by DataSources constants. CSV has no label here, so the
-        /// indexer throws KeyNotFoundException for it.
+        /// Display names keyed by DataSources constants.
         /// </summary>
-        public static Dictionary<string, string> DataSourcesDict = new Dictionary<string, string>() { { DataSources.POHODA, "Pohoda" }, { DataSources.RETAILYS, "Retailys" }, { DataSources.FLEXIBEE, "FlexiBee" }, { DataSources.SHOPTET, "Shoptet" }, { DataSources.WEBY24, "Weby24" }, { DataSources.BASELINKER, "BaseLinker" }, { DataSources.MONEYS3, "Money S3" }, { DataSources.MONEYS4, "Money S4/S5" }, { DataSources.UPGATES, "Upgates" }, { DataSources.CYRILOR, "Cyrilor" } };
+        public static Dictionary<string, string> DataSourcesDict = new Dictionary<string, string>() { { DataSources.POHODA, "Pohoda" }, { DataSources.RETAILYS, "Retailys" }, { DataSources.FLEXIBEE, "FlexiBee" }, { DataSources.SHOPTET, "Shoptet" }, { DataSources.WEBY24, "Weby24" }, { DataSources.BASELINKER, "BaseLinker" }, { DataSources.MONEYS3, "Money S3" }, { DataSources.MONEYS4, "Money S4/S5" }, { DataSources.UPGATES, "Upgates" }, { DataSources.CYRILOR, "Cyrilor" }, { DataSources.CSV, "CSV" } };
 
 
         /// <summary>
         /// Lists the agendas offered for each data source, and every list ends with
         /// DbType.Individual. For example, SHOPTET allows Orders and Individual, while POHODA and
-        /// FLEXIBEE also allow Invoices and Vydejky. The indexer throws for a source with no entry,
-        /// such as CSV.
+        /// FLEXIBEE also allow Invoices and Vydejky.
         /// </summary>
-        public static Dictionary<string, List<DbType>> AvailableAgendasForDataSources = new Dictionary<string, List<DbType>>() { { DataSources.POHODA, new List<DbType>() { DbType.Orders, DbType.Invoices, DbType.Vydejky, DbType.Individual } }, { DataSources.FLEXIBEE, new List<DbType>() { DbType.Orders, DbType.Invoices, DbType.Vydejky, DbType.Individual } }, { DataSources.RETAILYS, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.SHOPTET, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.WEBY24, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.CYRILOR, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.BASELINKER, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.MONEYS3, new List<DbType>() { DbType.Orders, DbType.Invoices, DbType.Individual } }, { DataSources.MONEYS4, new List<DbType>() { DbType.Orders, DbType.Invoices, DbType.Individual } }, { DataSources.UPGATES, new List<DbType>() { DbType.Orders, DbType.Individual } } };
+        public static Dictionary<string, List<DbType>> AvailableAgendasForDataSources = new Dictionary<string, List<DbType>>() { { DataSources.POHODA, new List<DbType>() { DbType.Orders, DbType.Invoices, DbType.Vydejky, DbType.Individual } }, { DataSources.FLEXIBEE, new List<DbType>() { DbType.Orders, DbType.Invoices, DbType.Vydejky, DbType.Individual } }, { DataSources.RETAILYS, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.SHOPTET, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.WEBY24, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.CYRILOR, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.BASELINKER, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.MONEYS3, new List<DbType>() { DbType.Orders, DbType.Invoices, DbType.Individual } }, { DataSources.MONEYS4, new List<DbType>() { DbType.Orders, DbType.Invoices, DbType.Individual } }, { DataSources.UPGATES, new List<DbType>() { DbType.Orders, DbType.Individual } }, { DataSources.CSV, new List<DbType>() { DbType.Orders, DbType.Individual } } };
 
         /// <summary>
         /// Lower-case ids used as keys in the two tables above. Those tables can use these
@@ -951,9 +949,6 @@ namespace TalneZo
             public const string MONEYS3 = "moneys3";
             public const string MONEYS4 = "moneys4";
 
-            /// <summary>
-            /// CSV has an entry in neither DataSourcesDict nor AvailableAgendasForDataSources.
-            /// </summary>
             public const string CSV = "csv";
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Newtonsoft.Json;
@@ -420,6 +421,7 @@ namespace TalneZo
 					tbFlexiBeeAutomaty.Enabled = false;
 
 					this.SetRetailysDatesInterval();
+					Functions.FillComboboxWithFilters(CmbOrdersFilters, LstRetailysFilterListOrders.Items.Cast<string>().ToList(), TxtRetailysDefaultFilterOrders.Text);
 					break;
 				case "flexibee":
 					PanelVydejky.Enabled = PanelVydejky.Visible = false;

@@ -73,7 +73,7 @@ namespace TalneZo.Tests
             {
                 zdroj = zdroj ?? F.SetObj.OtherSettings.ActualDataSource;
                 slozka = slozka ?? F.SetObj.OrdersDbDir;
-                F.SetObj.OtherSettings.ActualDataSource = "csv"; // the CSV source is not in the source list; a profile holds it
+                F.SetObj.OtherSettings.ActualDataSource = "csv";
                 F.TxtCSVSourcePath.Text = csv;
                 F.TxtCSVDbName.Text = "eshop-testy";
                 F.SetObj.OrdersDbDir = F.TxtOrdersDbDir.Text = DataDir;

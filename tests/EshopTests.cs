@@ -18,6 +18,7 @@ namespace TalneZo.Tests
         const string NoLicence = "Pro tuto funkci nemáte zakoupenou licenci. Prosím kontaktujte mě na info@vendor.example pro další informace.";
         readonly ProgramFixture fx;
         static BalikobotForm F => Program.frm1;
+        DialogResult answer = DialogResult.OK;
 
         public EshopTests(ProgramFixture fx) { this.fx = fx; }
 
@@ -32,7 +33,7 @@ namespace TalneZo.Tests
             {
                 texts.Add(string.Join(" ", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                     .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f) as string).Where(s => !string.IsNullOrEmpty(s))));
-                f.DialogResult = DialogResult.OK;
+                f.DialogResult = answer;
                 f.Close();
             }
             return texts;
@@ -66,8 +67,6 @@ namespace TalneZo.Tests
             {
                 F.SetObj.OtherSettings.ActualDataSource = source;
                 F.SetObj.OrdersDbDir = Consts.SETTINGS_DIR;
-                if (F.CmbOrdersFilters.Items.Count == 0) F.CmbOrdersFilters.Items.Add("X = Moje označené");
-                F.CmbOrdersFilters.SelectedIndex = 0;
                 F.TxtPackagesCountCode.Text = "BALIK";      // a package-count code makes the items of each order be read too
                 try { await F.LoadOrders(false, numbers, false); }
                 finally { F.TxtPackagesCountCode.Text = ""; F.SetObj.OtherSettings.ActualDataSource = previous; }
@@ -142,16 +141,14 @@ namespace TalneZo.Tests
 
                 fx.Ui(() =>
                 {
-                    F.TxtRetailysOrderFilterNameToAdd.Text = " Expedice ";
-                    Call("BtnRetailysFilterOrdersAdd_Click");
-                    F.LstRetailysFilterListOrders.SelectedItem = "Expedice";
-                    Call("BtnRetailysFilterOrdersSetDefault_Click");
+                    F.CmbOrdersFilters.Items.Clear();                       // as a new profile starts: no Pohoda filters
+                    F.EnableFunctionsBasedOnDataSource("retailys");         // switched to Retailys, or started so after a restart
                     Functions.SetValueInCombobox(F.CmbRetailysCompaniesForIc, "31");
                     Functions.SetValueInCombobox(F.CmbRetailysDefaultStatusInFilter, "2");    // mirrored into the status filter
                     F.DateRetailysDateFrom.Value = new DateTime(2026, 12, 17);
                     F.DateRetailysDateTo.Value = new DateTime(2026, 12, 18);
                 });
-                Assert.Equal("Expedice", fx.Ui(() => F.TxtRetailysDefaultFilterOrders.Text));
+                Assert.Equal("Vše", fx.Ui(() => F.CmbOrdersFilters.SelectedItem?.ToString()));   // the new profile's Retailys default
                 Assert.Equal("2", fx.Ui(() => F.CmbRetailysStatuses.SelectedValue?.ToString()));
 
                 var records = await LoadOrders("retailys");
@@ -162,6 +159,15 @@ namespace TalneZo.Tests
                 Assert.Equal("CZ", cod.AddressCountry);           // "Česká republika"
                 Assert.Equal(5, cod.ShipperId);                   // shipping.shipper_id
                 Assert.Equal(0, records.Single(r => r.NumberOrder == "RT-2026-0002").CodPrice);
+
+                fx.Ui(() =>
+                {
+                    F.TxtRetailysOrderFilterNameToAdd.Text = " Expedice ";
+                    Call("BtnRetailysFilterOrdersAdd_Click");
+                    F.LstRetailysFilterListOrders.SelectedItem = "Expedice";
+                    Call("BtnRetailysFilterOrdersSetDefault_Click");
+                });
+                Assert.Equal("Expedice", fx.Ui(() => F.TxtRetailysDefaultFilterOrders.Text));
 
                 Assert.Equal("", await F.RetailysObj.WriteTrackingNumberToRetailys(" Z700100 ", 7001, 5, false));
                 Assert.Equal("", await F.RetailysObj.SetOrderAsSent(7001));
@@ -283,8 +289,14 @@ namespace TalneZo.Tests
         {
             string csv = Path.Combine(Consts.SETTINGS_DIR, "puma.csv");
             File.Copy(Path.Combine(StandIn.RepoRoot(), "stubs", "servers", "data", "puma.csv"), csv, true);
+            string previous = fx.Ui(() => F.SetObj.OtherSettings.ActualDataSource);
+            answer = DialogResult.Yes;
+            Assert.True(fx.Ui(() => Functions.SetValueInCombobox(F.CmbDataSource, "csv", false)));   // "CSV" in the source list
+            await Click("BtnChangeDataSource_Click");
+            Assert.True(fx.Ui(() => F.SetObj.OtherSettings.ActualDataSource == "csv" && F.TabControlSystems.TabPages["csv"].Enabled));
+            answer = DialogResult.OK;
             fx.Ui(() => { F.TxtCSVSourcePath.Text = csv + ".chybi"; F.TxtCSVDbName.Text = "csvtest"; F.TxtCSVRepeatInterval.Value = 1; });
-            Assert.Contains("neexistuje", await Click("BtnCSVReadTest_Click"));
+            Assert.Contains("Z CSV souboru se nepodařilo načíst data", await Click("BtnCSVReadTest_Click"));
             fx.Ui(() => F.TxtCSVSourcePath.Text = csv);
             Assert.Contains("bylo načteno 4 řádků", await Click("BtnCSVReadTest_Click"));
 
@@ -295,8 +307,7 @@ namespace TalneZo.Tests
             Assert.Equal(1250, two.CodPrice);                       // "1250,00" with a decimal comma
             Assert.Equal(0, records.Single(r => r.NumberOrder == "PU-502").CodPrice);
 
-            string previous = F.SetObj.OtherSettings.ActualDataSource;
-            F.BeginInvoke(new Action(() => { F.SetObj.OtherSettings.ActualDataSource = "csv"; Call("BtnCSVReadOrdersAutomat_Click"); }));
+            F.BeginInvoke(new Action(() => Call("BtnCSVReadOrdersAutomat_Click")));
             await Task.Delay(1500);
             File.AppendAllText(csv, "PU-504;18.12.2026;Jan Dlouhý;;Krátká 1;Kolín;28002;CZ;;;PPL;;CZK;100;;X-1;Hrnek;1;0,3\n");
             var until = DateTime.Now.AddSeconds(20);
@@ -308,7 +319,7 @@ namespace TalneZo.Tests
             }
             Assert.True(fx.Ui(() => F.ListOfRecords.Values.Any(r => r.NumberOrder == "PU-504")), string.Join(" | ", shown));
             Assert.Contains("Došlo k ručnímu přerušení automatického zpracování CSV souboru", await Click("BtnCSVReadOrdersAutomatStop_Click"));
-            F.SetObj.OtherSettings.ActualDataSource = previous;
+            fx.Ui(() => { F.SetObj.OtherSettings.ActualDataSource = previous; F.EnableFunctionsBasedOnDataSource(previous); });
         }
 
         [Fact]
