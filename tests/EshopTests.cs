@@ -195,14 +195,15 @@ namespace TalneZo.Tests
                 Assert.Contains("Spojení s Weby24 funguje", await Click("BtnWeby24CheckConnection_Click"));
 
                 var records = await LoadOrders("weby24");
-                Assert.Equal(new[] { "W24-1001", "X-2001" }, records.Select(r => r.NumberOrder).OrderBy(x => x));
-                var cod = records.Single(r => r.NumberOrder == "W24-1001");
+                Assert.Equal(new[] { "261001", "X-2001" }, records.Select(r => r.NumberOrder).OrderBy(x => x));
+                var cod = records.Single(r => r.NumberOrder == "261001");
                 Assert.Equal(640, cod.CodPrice);
+                Assert.Equal("261001", cod.VarSymb);              // the order number is the variable symbol of cash on delivery
                 Assert.Equal(2, cod.ListOfItems.Count);
                 Assert.Equal("EUR", records.Single(r => r.NumberOrder == "X-2001").Currency);
 
-                records = await LoadOrders("weby24", new List<string> { "W24-1002" });
-                var byNumber = records.Single(r => r.NumberOrder == "W24-1002");
+                records = await LoadOrders("weby24", new List<string> { "261002" });
+                var byNumber = records.Single(r => r.NumberOrder == "261002");
 
                 fx.Ui(() => F.ChkWeby24WriteData.Checked = true);
                 Assert.Equal(NoLicence, await fx.UiAsync(() => F.Weby24Obj.SendShipmentInfoToWeby24Webhook(byNumber, w.Url, Weby24.PrepareUrlRequest("order-status", "KEY24"), "Odesláno", -10, "")));
@@ -226,9 +227,10 @@ namespace TalneZo.Tests
 
                 fx.Ui(() => Functions.SetValueInCombobox(F.CmbUpgatesStatuses, "2"));
                 var records = await LoadOrders("upgates");
-                Assert.Equal(new[] { "UP-2026-101", "UP-2026-102" }, records.Select(r => r.NumberOrder).OrderBy(x => x));
-                Assert.Equal(899, records.Single(r => r.NumberOrder == "UP-2026-101").CodPrice);
-                var postal = records.Single(r => r.NumberOrder == "UP-2026-102");
+                Assert.Equal(new[] { "2026101", "2026102" }, records.Select(r => r.NumberOrder).OrderBy(x => x));
+                Assert.Equal(899, records.Single(r => r.NumberOrder == "2026101").CodPrice);
+                Assert.Equal("2026101", records.Single(r => r.NumberOrder == "2026101").VarSymb);
+                var postal = records.Single(r => r.NumberOrder == "2026102");
                 Assert.Equal("Krátka 2", postal.AddressStreet);      // the postal address is the delivery address
                 Assert.Equal(0, postal.CodPrice);
 
@@ -236,9 +238,9 @@ namespace TalneZo.Tests
                 Assert.Contains("staženo 2 nových nebo změněných objednávek", await Click("BtnUpgatesReloadOrders_Click"));
 
                 fx.Ui(() => F.ChkUpgatesWriteData.Checked = true);
-                Assert.Empty(await fx.UiAsync(() => F.UpgatesObj.WriteTrackingCodesToUpgatesMany(new List<(string, string, string)> { ("UP-2026-101", "Z1", "3") })));
-                Assert.Empty(await fx.UiAsync(() => F.UpgatesObj.WriteDeliveredDatesToUpgatesMany(new List<(string, DateTime)> { ("UP-2026-101", DateTime.Today) })));
-                var order = State(up)["orders"].Single(o => (string)o["order_number"] == "UP-2026-101");
+                Assert.Empty(await fx.UiAsync(() => F.UpgatesObj.WriteTrackingCodesToUpgatesMany(new List<(string, string, string)> { ("2026101", "Z1", "3") })));
+                Assert.Empty(await fx.UiAsync(() => F.UpgatesObj.WriteDeliveredDatesToUpgatesMany(new List<(string, DateTime)> { ("2026101", DateTime.Today) })));
+                var order = State(up)["orders"].Single(o => (string)o["order_number"] == "2026101");
                 Assert.Equal(("Z1", 3, DateTime.Today.ToString("yyyy-MM-dd")), ((string)order["tracking_code"], (int)order["status_id"], (string)order["delivered_date"]));
                 fx.Ui(() => F.ChkUpgatesWriteData.Checked = false);
             }
