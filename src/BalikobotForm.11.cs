@@ -341,6 +341,9 @@ namespace TalneZo
                 {
                     UserId = 1,
                     ProfileName = "Výchozí nastavení",
+                    PohodaOrderFilters = new Filter() { FilterNames = new List<string>() { Consts.DEFAULT_FILTER }, DefaultFilter = Consts.DEFAULT_FILTER },
+                    PohodaInvoiceFilters = new Filter() { FilterNames = new List<string>() { Consts.DEFAULT_FILTER }, DefaultFilter = Consts.DEFAULT_FILTER },
+                    PohodaVydejkyFilters = new Filter() { FilterNames = new List<string>() { Consts.DEFAULT_FILTER }, DefaultFilter = Consts.DEFAULT_FILTER },
                     RetailysOrderFilters = new FilterRetailys() { FilterNames = new List<string>() { Consts.DEFAULT_FILTER_RETAILYS }, DefaultFilter = Consts.DEFAULT_FILTER_RETAILYS },
                     IsProfileDefault = true
                 };

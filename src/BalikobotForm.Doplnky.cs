@@ -361,6 +361,7 @@ namespace TalneZo
                     jednotky = await PohodaObj.GetAccountUnits();
                     databaze = await PohodaObj.GetDatabaseName();
                 }
+                txtPohodaAccountUnit.Text = jednotky[0];
                 MessageBox.Show("Spojení s Pohodou (mServer) je v pořádku." + Environment.NewLine + "IČ účetní jednotky: " + jednotky[0] +
                     (string.IsNullOrEmpty(databaze) ? "" : Environment.NewLine + "Databáze: " + databaze), "OK", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

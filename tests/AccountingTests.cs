@@ -115,7 +115,7 @@ namespace TalneZo.Tests
                 fx.Ui(() =>
                 {
                     F.PohodaObj.DisposePohodaRestClient();
-                    F.txtPohodaMserverUrl.Text = ph.Url; F.txtPohodaName.Text = "@"; F.txtPohodaPass.Text = "spatne"; F.txtPohodaAccountUnit.Text = "12345678";
+                    F.txtPohodaMserverUrl.Text = ph.Url; F.txtPohodaName.Text = "@"; F.txtPohodaPass.Text = "spatne"; F.txtPohodaAccountUnit.Text = "";
                 });
                 Assert.Contains("Špatně zadané přihlašovací údaje do Pohody", await Click("btnPohodaTestConnection_Click"));
                 fx.Ui(() => F.txtPohodaMserverUrl.Text = "mserver:444");
@@ -125,6 +125,20 @@ namespace TalneZo.Tests
                 string ok = await Click("btnPohodaTestConnection_Click");
                 Assert.Contains("Spojení s Pohodou (mServer) je v pořádku", ok);
                 Assert.Contains("StwPh_12345678_2026", ok);
+                Assert.Equal("12345678", fx.Ui(() => F.txtPohodaAccountUnit.Text));      // the accounting unit the connection test read
+
+                fx.Ui(() => F.SetObj.FillOrderFilterSettings(F.SetObj.PohodaOrderFilters));   // the new profile's filters, as a start shows them
+                var records = await Load("pohoda", Db.DbType.Orders);                   // by its default "X = Moje označené": the marked orders
+                Assert.Equal(new[] { "OBP260001", "OBP260002" }, records.Select(r => r.PohodaNumber).OrderBy(x => x));
+                var cod = records.Single(r => r.PohodaNumber == "OBP260001");
+                Assert.Equal(11, cod.PohodaId);
+                Assert.Equal("E-10001", cod.NumberOrder);
+                Assert.Equal(1151, cod.CodPrice);
+                Assert.Equal("Praha", cod.AddressCity);
+                Assert.Equal(2, cod.ListOfItems.Count);
+                var foreign = records.Single(r => r.PohodaNumber == "OBP260002");
+                Assert.Equal("Trnava", foreign.AddressCity);         // the delivery address wins
+                Assert.Equal("EUR", foreign.Currency);
 
                 fx.Ui(() =>
                 {
@@ -138,18 +152,6 @@ namespace TalneZo.Tests
                 Assert.Contains("Uživatelský filtr 'Neexistuje' v agendě neexistuje.", await Click("BtnFilterOrdersTest_Click"));
                 await Click("BtnFilterOrdersRemove_Click");
                 Assert.DoesNotContain("Neexistuje", fx.Ui(() => F.lstFilterListOrders.Items.Cast<string>().ToList()));
-
-                var records = await Load("pohoda", Db.DbType.Orders);
-                Assert.Equal(new[] { "OBP260001", "OBP260002" }, records.Select(r => r.PohodaNumber).OrderBy(x => x));
-                var cod = records.Single(r => r.PohodaNumber == "OBP260001");
-                Assert.Equal(11, cod.PohodaId);
-                Assert.Equal("E-10001", cod.NumberOrder);
-                Assert.Equal(1151, cod.CodPrice);
-                Assert.Equal("Praha", cod.AddressCity);
-                Assert.Equal(2, cod.ListOfItems.Count);
-                var foreign = records.Single(r => r.PohodaNumber == "OBP260002");
-                Assert.Equal("Trnava", foreign.AddressCity);         // the delivery address wins
-                Assert.Equal("EUR", foreign.Currency);
 
                 fx.Ui(() => { F.txtInvoiceFilterNameToAdd.Text = "Faktury k expedici"; Call("BtnFilterInvoicesAdd_Click"); F.CmbInvoicesFilters.SelectedItem = "Faktury k expedici"; });
                 Assert.Equal(new[] { "FV260001" }, (await Load("pohoda", Db.DbType.Invoices)).Select(r => r.PohodaNumber));
