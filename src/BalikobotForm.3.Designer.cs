@@ -154,6 +154,7 @@ namespace TalneZo
             // 
             this.col_service_place.HeaderText = "Kde hledat dopravu";
             this.col_service_place.Name = "col_service_place";
+            this.col_service_place.CellTemplate = new DataGridViewKeyComboBoxCell();
             this.col_service_place.ToolTipText = "Vyberte, kde se má tato doprava vyhledat - v názvu dopravce, v položkách dokladu a" +
     "td.";
             this.col_service_place.Width = 140;

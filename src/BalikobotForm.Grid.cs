@@ -69,6 +69,7 @@ namespace TalneZo
             {
                 HeaderText = "Služba",
                 Name = "service_id",
+                CellTemplate = new DataGridViewKeyComboBoxCell(),
                 Width = 150,
                 FlatStyle = FlatStyle.Flat,
                 DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton,

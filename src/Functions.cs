@@ -576,7 +576,7 @@ namespace TalneZo
             return base.EditingControlWantsInputKey(Klavesa, MrizkaJiChce);
         }
     }
-    public class FulltextComboBoxCell : DataGridViewComboBoxCell
+    public class FulltextComboBoxCell : DataGridViewKeyComboBoxCell
     {
         public override Type EditType
         {

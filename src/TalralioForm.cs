@@ -330,6 +330,7 @@ namespace TalneZo
 				}
 
 				var comboBoxColumn = new DataGridViewComboBoxColumn();
+				comboBoxColumn.CellTemplate = new DataGridViewKeyComboBoxCell();
 				comboBoxColumn.HeaderText = "Výchozí služba";
 				comboBoxColumn.MaxDropDownItems = 20;
 				comboBoxColumn.Name = "service_id";
@@ -369,6 +370,7 @@ namespace TalneZo
 
 
 				var comboBoxColumn2 = new DataGridViewComboBoxColumn();
+				comboBoxColumn2.CellTemplate = new DataGridViewKeyComboBoxCell();
 				comboBoxColumn2.HeaderText = "Výchozí manip. jednotka";
 				comboBoxColumn2.MaxDropDownItems = 20;
 				comboBoxColumn2.Name = "mu_id";

@@ -118,12 +118,25 @@ namespace TalneZo.Tests
         public async Task Job2_CreatesParcelsForTickedOrdersV1AndV2AndChecksPrice()
         {
             var one = NewRecord("cp", "DR", cod: 1500);
-            var two = NewRecord("ppl", "1", parcels: 2);
+            var two = NewRecord("ppl", "2", parcels: 2);
+            string zobrazeno = null;
             await fx.UiAsync(async () =>
             {
+                F.IsRunFromCommandLine = true; // the grid offers the downloaded services
+                await F.BbSaveBBotDataHandler();
+                F.IsRunFromCommandLine = false;
                 for (int i = 0; i < F.dataGridTable.Rows.Count; i++) F.dataGridTable["order_check", i].Value = false;
                 foreach (var r in new[] { one, two })
-                    F.dataGridTable["order_check", AddRow(r)].Value = true;
+                    AddRow(r);
+                // the user picks another PPL service in the grid; the cell keeps its key, not the shown name
+                var g = F.dataGridTable;
+                g.CurrentCell = g["service_id", g.Rows.Count - 1];
+                g.BeginEdit(false);
+                var vyber = (System.Windows.Forms.ComboBox)g.EditingControl;
+                zobrazeno = vyber.Text;
+                vyber.SelectedIndex = 0;
+                g.EndEdit();
+                g["order_check", g.Rows.Count - 2].Value = g["order_check", g.Rows.Count - 1].Value = true;
                 await (Task)Call("LabelCreate", new List<string>());
                 for (int i = 0; i < F.dataGridTable.Rows.Count; i++) F.dataGridTable["order_check", i].Value = false;
             });
@@ -131,6 +144,8 @@ namespace TalneZo.Tests
             Assert.True(one.ListOfPackages[0].package_id > 0);
             Assert.StartsWith(api.Url + "/label/", one.ListOfPackages[0].label_url.ToString());
             Assert.Contains("DOBÍRKA: 1500 CZK", await LabelText(one.LabelsUrl));
+            Assert.Equal("PPL Parcel CZ Private", zobrazeno); // the editor opens on the cell's service
+            Assert.Equal("1", two.ShipperService);
             Assert.Equal(2, two.ListOfPackages.Count);
             Assert.DoesNotContain("DOBÍRKA", await LabelText(two.ListOfPackages[1].label_url));
 
