@@ -2237,6 +2237,7 @@ namespace TalneZo
                                 errorMessage += "Doklad " + temp1 + ": " + ex.Message + Environment.NewLine;
                             }
                         }
+                        this.dataGridTable.CancelEdit(); // Mono began editing row 0's tick box when the row was added and commits that stale value when the current cell moves
 
                         #region ...:: INSERT LAST LOADED ROWS ::...
 

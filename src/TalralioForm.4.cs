@@ -177,6 +177,8 @@ namespace TalneZo
             // cleared directly.
             dataGridTable.DataSource = null;
             dataGridTable.CancelEdit(); dataGridTable.CurrentCell = null; // Mono leaves a removed current cell behind otherwise; CancelEdit: else Mono commits the check box editor into row 0
+            dataGridTable.Controls.OfType<HScrollBar>().ToList().ForEach(b => b.Value = 0); // Mono keeps the sideways scroll across Columns.Clear (bar and first painted column)
+            typeof(DataGridView).GetField("first_col_index", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(dataGridTable, 0); // and then paints past the removed columns
             dataGridTable.Rows.Clear();
             dataGridTable.Columns.Clear();            
 

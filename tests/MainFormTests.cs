@@ -215,6 +215,10 @@ namespace TalneZo.Tests
         public async Task Job4_GridSearchPagingTickFiltersAndRowButtons()
         {
             await NactiDvanactObjednavek();
+            // moving to the last column scrolls sideways and leaves row 0 ticked; reloading then paints the emptied grid
+            fx.Ui(() => F.dataGridTable.CurrentCell = F.dataGridTable["mobile_id", 1]);
+            Assert.True(fx.Ui(() => (bool)F.dataGridTable["order_check", 0].Value));
+            await NactiDvanactObjednavek();
             fx.Ui(() => F.toolStripCmbPageSize.SelectedItem = "10");
             Assert.Equal(Enumerable.Range(1, 10).Select(i => $"MF-{i:00}"), fx.Ui(Viditelne));
             Assert.Equal(" z 2", fx.Ui(() => F.toolStripPagesCnt.Text));
