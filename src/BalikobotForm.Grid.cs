@@ -62,6 +62,7 @@ namespace TalneZo
                 HeaderText = "Dopravce",
                 Name = "shipper_name",
                 Width = 110,
+                CellTemplate = new DataGridViewKeyComboBoxCell(),
                 FlatStyle = FlatStyle.Flat,
                 DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton,
             });

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace TalneZo
 {
     /// <summary>
-    /// Buňka s výběrem z dvojic klíč–název (ValueMember "Key", DisplayMember "Value"). Drží klíč, ukazuje
+    /// Buňka s výběrem ze seznamu nebo z dvojic klíč–název (ValueMember "Key", DisplayMember "Value"). Drží klíč, ukazuje
     /// název a otevře se na své hodnotě i pod Mono, jehož DataGridViewComboBoxCell by z výběru uložila
     /// zobrazený název, klíč ukázala jako text a v otevřené buňce vybrala první položku (Windows ne).
     /// </summary>
