@@ -20,6 +20,8 @@ HOME_PAGE = """<!DOCTYPE html><html><head><title>Administrace - p≈ôehled objedn√
 
 
 class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"
+
     def session(self):
         m = re.search(r"fcsess=([0-9a-f]+)", self.headers.get("Cookie") or "")
         if m and m.group(1) in SESSIONS:

@@ -19,6 +19,8 @@ def when(s):
 
 
 class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"
+
     def reply(self, code, obj):
         body = json.dumps(obj, ensure_ascii=False).encode("utf-8")
         self.send_response(code)
@@ -76,6 +78,7 @@ class Handler(BaseHTTPRequestHandler):
         self.reply(404, {"message": "NotFound!"})
 
     def write(self, kind):
+        raw = self.rfile.read(int(self.headers.get("Content-Length") or 0))
         route, _ = self.route()
         if route is None or not self.authorized():
             return route is None and self.reply(404, {"message": "NotFound!"})
@@ -85,7 +88,7 @@ class Handler(BaseHTTPRequestHandler):
             if o is None or m.group(2) != kind:
                 return self.reply(404, {"message": "NotFound!"})
             if kind == "tracking":
-                data = json.loads(self.rfile.read(int(self.headers.get("Content-Length") or 0)) or "{}")
+                data = json.loads(raw or "{}")
                 if not data.get("tracking_number"):
                     return self.reply(400, {"message": "Bad request", "detail": "tracking_number je povinný."})
                 o.setdefault("tracking", []).append({"shipper_id": data.get("shipper_id"), "tracking_number": data["tracking_number"]})

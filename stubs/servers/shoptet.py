@@ -46,6 +46,8 @@ def detail_page(token, o, message=""):
 
 
 class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"
+
     def session(self):
         m = re.search(r"stsess=([0-9a-f]+)", self.headers.get("Cookie") or "")
         if m and m.group(1) in SESSIONS:

@@ -29,6 +29,8 @@ def authorised(app_id, token):
 
 
 class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"
+
     def answer(self, status, body):
         data = json.dumps(body, ensure_ascii=False).encode("utf-8")
         self.send_response(status)
@@ -50,6 +52,7 @@ class Handler(BaseHTTPRequestHandler):
                 if n.isdigit() and 0 < int(n) <= len(short_urls):
                     self.send_response(302)
                     self.send_header("Location", short_urls[int(n) - 1])
+                    self.send_header("Content-Length", "0")
                     self.end_headers()
                     return
         self.answer(404, {"error": "not found"})

@@ -25,6 +25,8 @@ def now():
 
 
 class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"
+
     def reply(self, code, obj):
         body = json.dumps(obj, ensure_ascii=False).encode("utf-8")
         self.send_response(code)
@@ -80,22 +82,24 @@ class Handler(BaseHTTPRequestHandler):
 
     def do_POST(self):
         path, _ = self.route()
+        data = self.body()
         if not path.endswith("/api/v2/talralio/pairing"):
             return self.reply(404, {"messages": [{"message": "Neznámý požadavek."}]})
-        if self.body().get("pairing_code") != DATA["pairing_code"]:
+        if data.get("pairing_code") != DATA["pairing_code"]:
             return self.reply(400, {"messages": [{"message": "Neplatný párovací kód."}]})
         self.reply(200, {"login": DATA["login"], "api_key": DATA["api_key"],
                          "api_url": "http://%s/api/v2/" % self.headers.get("Host")})
 
     def do_PUT(self):
         path, _ = self.route()
+        data = self.body()
         if not self.authorized():
             return
         if not path.endswith("/orders"):
             return self.reply(404, {"messages": [{"message": "Neznámý požadavek."}]})
         result = []
         with LOCK:
-            for w in self.body().get("orders", []):
+            for w in data.get("orders", []):
                 o = next((x for x in DATA["orders"] if x["order_number"] == w.get("order_number")), None)
                 if o is None:
                     result.append({"order_number": w.get("order_number"), "updated_yn": False,

@@ -26,6 +26,8 @@ def number(item):
 
 
 class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"
+
     def reply(self, code, body, ctype="application/xml"):
         body = body.encode("utf-8") if isinstance(body, str) else body
         self.send_response(code)
@@ -72,10 +74,11 @@ class Handler(BaseHTTPRequestHandler):
         self.reply(200, ET.tostring(pack, encoding="utf-8", xml_declaration=True))
 
     def do_POST(self):
+        raw = self.rfile.read(int(self.headers.get("Content-Length") or 0))
         if self.check("order-status") is None:
             return
         try:
-            data = json.loads(self.rfile.read(int(self.headers.get("Content-Length") or 0)) or "{}")
+            data = json.loads(raw or "{}")
             orders = data["orders"]
         except (ValueError, KeyError, TypeError):
             return self.reply(400, json.dumps({"error": "Chybí pole orders."}), "application/json")
