@@ -46,13 +46,17 @@ namespace TalneZo
                 var error = JsonToSend.error;
                 if (!string.IsNullOrEmpty(error))
                     throw HttpException.BadRequest($"Chyba při posílání položek pro picking: {error}");
-                HttpContext.Response.Headers.Add("X-Welbedor-User", Program.frm1.GetActualUserName());
-                HttpContext.Response.Headers.Add("X-BBAPI-User", Program.frm1.TxtBbApiName.Text);
                 string ProfileName = "";
+                string ActualUserName = "";
+                string BbApiName = "";
                 Program.frm1.CmbProfiles.Invoke(new MethodInvoker(() =>
                 {
                     ProfileName = Program.frm1.CmbProfiles.SelectedItem?.ToString();
+                    ActualUserName = Program.frm1.GetActualUserName();
+                    BbApiName = Program.frm1.TxtBbApiName.Text;
                 }));
+                HttpContext.Response.Headers.Add("X-Welbedor-User", ActualUserName);
+                HttpContext.Response.Headers.Add("X-BBAPI-User", BbApiName);
                 HttpContext.Response.Headers.Add("X-Profile-Name", ProfileName);
                 return json;
             }
