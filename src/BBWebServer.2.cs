@@ -28,8 +28,14 @@ namespace TalneZo
             if (context.HttpVerb == HttpVerbs.Any || context.HttpVerb == HttpVerbs.Options) return; //povolime metodu any a options
             //z headeru vytahneme autentizacni udaje jmeno a heslo a porovname proti nastavenemu jmenu a heslu v BB..
             var (username, password) = ParseCredentials(context);
-            var usernameValid = !string.IsNullOrEmpty(username) && username.Equals(Program.frm1.TxtBbApiName.Text);
-            var passwordValid = !string.IsNullOrEmpty(password) && password.Equals(Program.frm1.TxtBbApiPassword.Text);
+            string apiName = "", apiPassword = "";
+            Program.frm1.TxtBbApiName.Invoke(new MethodInvoker(() =>
+            {
+                apiName = Program.frm1.TxtBbApiName.Text;
+                apiPassword = Program.frm1.TxtBbApiPassword.Text;
+            }));
+            var usernameValid = !string.IsNullOrEmpty(username) && username.Equals(apiName);
+            var passwordValid = !string.IsNullOrEmpty(password) && password.Equals(apiPassword);
             if (!usernameValid || !passwordValid)
             {
                 context.Response.SetEmptyResponse((int)HttpStatusCode.Unauthorized);
