@@ -253,7 +253,12 @@ namespace TalneZo
                 string parameter = headerValue?.Parameter;
                 if (!string.IsNullOrEmpty(parameter))
                 {
-                    string bearer = Encoding.GetEncoding("utf-8").GetString(Convert.FromBase64String(parameter));
+                    string bearer = "";
+                    try
+                    {
+                        bearer = Encoding.GetEncoding("utf-8").GetString(Convert.FromBase64String(parameter));
+                    }
+                    catch (FormatException) { }
                     if (!string.IsNullOrEmpty(bearer))
                     {
                         int index = bearer.IndexOf(':');
@@ -319,7 +324,7 @@ namespace TalneZo
             if (!string.IsNullOrEmpty(itemValue))
             {
                 string[] itemBytes = itemValue.Split(',');
-                if (itemBytes != null && itemBytes.Count() > 1)
+                if (itemBytes != null && itemBytes.Count() > 1 && itemBytes.All(x => byte.TryParse(x, out _)))
                 {
                     byte[] headerBytes = (from x in itemBytes select byte.Parse(x)).ToArray();
                     if (headerBytes != null && headerBytes.Count() > 0)

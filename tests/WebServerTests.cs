@@ -407,13 +407,21 @@ namespace TalneZo.Tests
         }
 
         [Fact]
+        public async Task Auth_TokenThatIsNotBase64Is401()
+        {
+            int port = StartServer();
+            var odpoved = await Http(port, "GET", "/api/pair?dokladnr=NENI", auth: null, headers: new Dictionary<string, string> { ["Authorization"] = "Bearer x" });
+            Assert.Equal((401, "\"Chybné přihlašovací údaje na webserver Balíkobotu.\""), (odpoved.status, odpoved.body));
+        }
+
+        [Fact]
         public void HeaderDecoding_ByteListsAreUtf8_PlainTextAndSingleNumbersStay()
         {
             Assert.Equal("Výchozí nastavení", BBWebServer.ReadItemFromHeader(Bytes("Výchozí nastavení")));
             Assert.Equal("mob-1", BBWebServer.ReadItemFromHeader("mob-1"));
             Assert.Equal("72", BBWebServer.ReadItemFromHeader("72"));
             Assert.Equal("", BBWebServer.ReadItemFromHeader(null));
-            Assert.Throws<FormatException>(() => BBWebServer.ReadItemFromHeader("a,b"));
+            Assert.Equal("a,b", BBWebServer.ReadItemFromHeader("a,b"));
         }
     }
 }
