@@ -56,7 +56,7 @@ namespace TalneZo
                 // A per-package status on the first entry is checked separately, because a
                 // not-found answer for a single parcel arrives inside entry "0" rather than at the
                 // top level.
-                if (parsed["0"] != null && parsed["0"].ContainsKey("status"))
+                if (parsed.ContainsKey("0") && parsed["0"] != null && parsed["0"].ContainsKey("status"))
                 {
                     string packageStatus = ConvertStatus(parsed["0"]["status"]);
                     if (packageStatus == "404" || packageStatus == "503")
@@ -67,7 +67,7 @@ namespace TalneZo
                 }
                 // Entry "0" is required: even a valid response with only one parcel carries it, so
                 // its absence means the response shape is unexpected.
-                if (parsed["0"] == null)
+                if (!parsed.ContainsKey("0") || parsed["0"] == null)
                 {
                     ugconv = EXCEPTION_SERVER_ERROR;
                     throw Functions.CreateException("Neočekávaná odpověď BalíkoBotu.", Convert.ToString(ugconv));

@@ -60,9 +60,7 @@ namespace TalneZo
                     }
                 }
 
-                // Indexing the dictionary throws KeyNotFoundException when key "0" is absent,
-                // before this null check runs.
-                if (responseZavol["0"] == null)
+                if (!responseZavol.ContainsKey("0") || responseZavol["0"] == null)
                 {
                     throw Functions.CreateException("Neočekávaná odpověď BalíkoBotu.", EXCEPTION_SERVER_ERROR.ToString());
                 }

@@ -125,7 +125,7 @@ namespace TalneZo
 
 				// At least one tracked package was sent, so entry "0" must be present for the
 				// reply to be usable.
-				if (res["0"] == null)
+				if (!res.ContainsKey("0") || res["0"] == null)
 				{
 					throw Functions.CreateException("Neočekávaná odpověď BalíkoBotu.", EXCEPTION_SERVER_ERROR.ToString());
 				}
