@@ -39,6 +39,10 @@ namespace TalneZo
             int orderNumber, string PrefferedEid = null, bool CheckCosts = false, bool CreateNewEid = false,
             List<RecordOptionsMulti> ListOfOptionsMulti = null, bool ReturnFinalCarrierId = false)
         {
+            if (!CreateNewEid && !String.IsNullOrWhiteSpace(PrefferedEid) && !Settings.Eids.Contains(PrefferedEid))
+            {
+                throw new Exception("Zadané eid je neplatné: " + PrefferedEid);
+            }
             // Executes parameterless API action that does not take any body
             Dictionary<string, object> answer = await RunQuery($"/orders/create/{orderNumber}", new Dictionary<string, object>());
 
@@ -65,8 +69,8 @@ namespace TalneZo
             {
                 if (!String.IsNullOrWhiteSpace(PrefferedEid))
                 {
-                    // A preferred eid that is not in Settings.Eids stops the call before the order
-                    // request is sent, but after the receipt has already been created.
+                    // A preferred eid that is not in Settings.Eids stops the call before the receipt
+                    // is created and before the order request is sent.
                     if (Settings.Eids.Contains(PrefferedEid))
                     {
                         aaa.Add("eid", PrefferedEid);
