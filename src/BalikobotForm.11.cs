@@ -437,17 +437,17 @@ namespace TalneZo
                         // datovy soubor existuje, data se z nej nactou pozdeji
                         DictionaryPrirazentByDictionarName[Prirazeni] = DataFilePath;
                     }
-                    else if (GlobalExternalBalikobotData.ContainsKey(BalikobotDataPouzitecnik))
+                    else if (GlobalExternalBalikobotData.ContainsKey(Prirazeni))
                     {
                         // The profile's code list replaces the cached one only under three
                         // conditions: it is non-empty, this key already has a timestamp, and the
                         // profile's timestamp is later. An empty or older list never overwrites a
                         // list taken from an earlier profile.
-                        if (Profil.BalikobotData != null && Profil.BalikobotData.Count() > 0 && DictionaryPrirazentDT.ContainsKey(BalikobotDataPouzitecnik) && Profil.BalikobotDataDateTime > DictionaryPrirazentDT[BalikobotDataPouzitecnik])
+                        if (Profil.BalikobotData != null && Profil.BalikobotData.Count() > 0 && DictionaryPrirazentDT.ContainsKey(Prirazeni) && Profil.BalikobotDataDateTime > DictionaryPrirazentDT[Prirazeni])
                         {
                             // novejsi data z profilu nahradi drivejsi
-                            GlobalExternalBalikobotData[BalikobotDataPouzitecnik] = Profil.BalikobotData;
-                            DictionaryPrirazentDT[BalikobotDataPouzitecnik] = Profil.BalikobotDataDateTime;
+                            GlobalExternalBalikobotData[Prirazeni] = Profil.BalikobotData;
+                            DictionaryPrirazentDT[Prirazeni] = Profil.BalikobotDataDateTime;
                         }
                     }
                     else
@@ -455,8 +455,8 @@ namespace TalneZo
                         // The first profile seen for a key registers its data and timestamp
                         // unconditionally, even when its data is null or empty. Later profiles can
                         // then only replace it through the newer-timestamp rule above.
-                        GlobalExternalBalikobotData[BalikobotDataPouzitecnik] = Profil.BalikobotData;
-                        DictionaryPrirazentDT[BalikobotDataPouzitecnik] = Profil.BalikobotDataDateTime;
+                        GlobalExternalBalikobotData[Prirazeni] = Profil.BalikobotData;
+                        DictionaryPrirazentDT[Prirazeni] = Profil.BalikobotDataDateTime;
                     }
                 }
             }
