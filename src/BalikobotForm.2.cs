@@ -247,6 +247,11 @@ namespace TalneZo
         // uložení aktuálních nastavení z objektu
         private async void BtnSaveSettings_Click(object sender, EventArgs e)
         {
+            await UlozNastaveniSKontrolouOpravneni();
+        }
+
+        private async Task UlozNastaveniSKontrolouOpravneni()
+        {
             bool MuzuZmenitSettings = false;
             if (SettingsCloudPouzivamNastaveniZCloudu())
             {
@@ -367,7 +372,7 @@ namespace TalneZo
                 {
                     // automaticky nastavím jméno stejného, jako se mi načte nový a uložím na původní - takže se mi automaticky přepíšou názvy
                     txtSettingsName.Text = lblActualSettingsName.Text;
-                    await BtnSaveSettingsWrapper();
+                    await UlozNastaveniSKontrolouOpravneni();
                     // po přepsání problému přejmenuju profil na aktuální profil
                     txtSettingsName.Text = lstSettingList.SelectedItem.ToString();
                 }
@@ -437,10 +442,15 @@ namespace TalneZo
             CmbProfiles.SelectedIndex = SelectedIndex;
 
             // protože při změně v comboboxu, se nespustí automaticky událost vyvolaná změnou comboboxu - je to pojistka, protože na některých PC se to nespustilo
-            await CmbProfilesSelectedIndexChangedWrapper(ProfilName);
-            // Reattached only after the switch completes; if the wrapper throws, this line is
-            // skipped and the combobox stays without its handler.
-            CmbProfiles.SelectedIndexChanged += CmbProfiles_SelectedIndexChanged;
+            try
+            {
+                await CmbProfilesSelectedIndexChangedWrapper(ProfilName);
+            }
+            finally
+            {
+                // Reattached after the switch completes, also when the wrapper throws.
+                CmbProfiles.SelectedIndexChanged += CmbProfiles_SelectedIndexChanged;
+            }
         }
 
         public async Task CmbProfilesSelectedIndexChangedWrapper(string SelectedProfile)
