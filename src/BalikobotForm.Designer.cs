@@ -35,8 +35,11 @@ namespace TalneZo
 
         private void ChkPrintLabelsUseDefaultPrinterForLabels_CheckedChanged(object sender, EventArgs e)
         {
+            if (!((CheckBox)sender).Checked)
+            {
+                return;
+            }
             System.Drawing.Printing.PrinterSettings settings = new System.Drawing.Printing.PrinterSettings();
-            System.Windows.Forms.MessageBox.Show(settings.PrinterName);
             if (!string.IsNullOrEmpty(settings?.PrinterName))
             {
                 if (Program.frm1.CmbListOfPrintersForLabels.Items.Contains(settings.PrinterName))
@@ -309,7 +312,7 @@ namespace TalneZo
                         //protoze je Task.Run asynchronni, budeme se s tim vlaknem zde na zaver odlouchat bezpecne takhle
                         if (interval > 0)
                         {
-                            await System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(interval));
+                            await System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(interval), source.Token);
                         }                    
                     }                
                 }

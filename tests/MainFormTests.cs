@@ -171,6 +171,17 @@ namespace TalneZo.Tests
             Assert.True(fx.Ui(() => Ulozeny(Vychozi)).IsProfileDefault);
         }
 
+        [Fact]
+        public async Task CsvAutomatStopsDuringTheRepeatInterval()
+        {
+            await NactiDvanactObjednavek();
+            fx.Ui(() => F.TxtCSVRepeatInterval.Value = 600);
+            var start = DateTime.Now;
+            var z = await Klik("BtnCSVReadOrdersAutomat_Click", hotovo: () => DateTime.Now - start > TimeSpan.FromSeconds(3));
+            z.AddRange(await Klik("BtnCSVReadOrdersAutomatStop_Click", zprav: 1));
+            Assert.StartsWith("Došlo k ručnímu přerušení automatického zpracování CSV souboru", z.Single());
+        }
+
         /// <summary>Lets the form's closing run (as the close button or Application.Exit would) but keeps the shared
         /// program open, then renews what closing disposed.</summary>
         async Task<List<string>> Zavri(Action akce, string soubor = null, int zprav = 0)
