@@ -165,11 +165,11 @@ namespace TalneZo
                                                 jmeno += " (" + pobocka["id"] + ")";
                                         }
 
-                                        // Dictionary.Add throws on a duplicate key. Two branches
-                                        // with the same id, or two ulozenka branches whose zips
-                                        // were copied into "id", make the whole fill fail.
+                                        // A later branch with the same id, or an ulozenka branch
+                                        // whose zip was copied into "id", replaces the earlier
+                                        // entry.
                                         // Branches with an empty id never reach this point.
-                                        pobocky.Add(pobocka["id"], jmeno);
+                                        pobocky[pobocka["id"]] = jmeno;
                                     }
                                 }
 
@@ -376,6 +376,7 @@ namespace TalneZo
                         }
                         else
                         {
+                            FillIndividiTableWithListOfRecords(ListOfIndividiRecords);
                             if (!string.IsNullOrEmpty(this.TxtIndividiSearchText.Text))
                             {
                                 MessageBox.Show("Pro zadaný text '" + this.TxtIndividiSearchText.Text+"' nebylo nic nalezeno.", "Nenalezeno", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -489,8 +490,8 @@ namespace TalneZo
                                 try
                                 {
                                     // Labels are cancelled only when packages exist and no pickup
-                                    // has happened. Cancel errors are swallowed, so the record is
-                                    // deleted locally even if cancellation fails.
+                                    // has happened. If cancellation fails, the error is shown and
+                                    // the record is deleted only when the user confirms it.
                                     if (!this.ActualIndividiRecord.IsSvezeno() && this.ActualIndividiRecord.HasPackages())
                                     {
                                         if (Balikobot.SHIPPERS_SINGLE_DROP.Contains(this.ActualIndividiRecord.ShipperCode))
@@ -507,8 +508,12 @@ namespace TalneZo
                                         }
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
+                                    if (MessageBox.Show("Nepodařilo se stornovat štítky zásilky." + Environment.NewLine + "Chyba: " + ex.Message + Environment.NewLine + "Chcete zásilku přesto smazat?", "Chyba", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+                                    {
+                                        return;
+                                    }
                                 }
 
 

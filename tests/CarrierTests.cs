@@ -188,6 +188,49 @@ namespace TalneZo.Tests
         }
 
         [Fact]
+        public async Task IndividiDeleteAsksBeforeDroppingAShipmentTheCarrierDidNotCancel()
+        {
+            var r = NewRecord("gls", "1");
+            await Create(r);
+            await fx.UiAsync(() => F.BBotObj.DropAsync("gls", r.ListOfPackages)); // cancelled elsewhere, the carrier now answers 404
+            string dir = System.IO.Path.Combine(Consts.SETTINGS_DIR, "samostatne-" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            System.IO.Directory.CreateDirectory(dir);
+            var zpravy = new List<string>();
+            var casovac = fx.Ui(() =>
+            {
+                F.SetObj.IndividualDbDir = dir;
+                F.LblIndividualDbName.Text = "samostatne"; // no code fills the label
+                F.DbObj.CloseIndividualDb();
+                F.DbObj.CreateIndividualDb(F.LblIndividualDbName.Text, dir);
+                F.DbObj.SaveIndividiRecord(r, false);
+                F.ListOfIndividiRecords = new Dictionary<string, Record> { [r.StringId] = r };
+                Call("FillIndividiTableWithListOfRecords", F.ListOfIndividiRecords);
+                F.dgvIndividiTable.CurrentCell = F.dgvIndividiTable["order_nr", 0];
+                var t = new System.Windows.Forms.Timer { Interval = 100 };
+                t.Tick += (s, e) =>
+                {
+                    foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(x => x.Visible && x.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                        zpravy.Add(text);
+                        f.DialogResult = text.StartsWith("Opravdu") ? System.Windows.Forms.DialogResult.Yes : System.Windows.Forms.DialogResult.No;
+                    }
+                };
+                t.Start();
+                Call("dgvIndividiTable_CellClick", F.dgvIndividiTable, new System.Windows.Forms.DataGridViewCellEventArgs(F.dgvIndividiTable.Columns["delete_row"].Index, 0));
+                return t;
+            });
+            for (int i = 0; i < 100 && zpravy.Count < 2; i++) await Task.Delay(100);
+            await Task.Delay(500);
+            fx.Ui(() => casovac.Dispose());
+
+            Assert.Equal(2, zpravy.Count);
+            Assert.Contains("Balík neexistuje nebo již byl odeslán ke svozu.", zpravy[1]);
+            Assert.True(fx.Ui(() => F.ListOfIndividiRecords.ContainsKey(r.StringId)));
+            Assert.Equal(r.GetCarrierIds(), fx.Ui(() => F.DbObj.ReadIndividiRecordById(r)).GetCarrierIds()); // the label numbers stay
+        }
+
+        [Fact]
         public async Task Job5_TracksHistoryAndLatestStatusInGrid()
         {
             var r = NewRecord("dpd", "2");
