@@ -56,7 +56,7 @@ namespace TalneZo
             // A branch-list reply with no "status" property at all ends in the "unexpected reply"
             // error below, even if branches were read.
             using (var stream = await _BBRestSharpClient.DownloadStreamAsync(request))
-            using (var sReader = new StreamReader(stream, Encoding.UTF8))
+            using (var sReader = new StreamReader(stream ?? throw Functions.CreateException("Balíkobot nevrátil seznam poboček. Zkontrolujte přihlašovací údaje nebo opakujte požadavek za chvíli.", EXCEPTION_SERVER_ERROR.ToString()), Encoding.UTF8))
             using (var jsonTextReader = new JsonTextReader(sReader))
             {
                 while (jsonTextReader.Read())

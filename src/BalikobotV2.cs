@@ -211,6 +211,10 @@ namespace TalneZo
                 int PocetZasilek = RozbalKolekci(odpoved["packages"]).Count();
                 foreach (JToken zaznam in Zaznamy)
                 {
+                    if (!(zaznam is JObject))
+                    {
+                        continue;
+                    }
                     string eid = (string)zaznam["eid"];
                     foreach (JToken chyba in RozbalKolekci(zaznam["errors"]))
                     {
@@ -556,10 +560,10 @@ namespace TalneZo
             request.AddHeader("Authorization", "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(apiUser + ":" + apiKey)));
             PridejHlavickuZdroje(request);
             string status = null;
-            // The stream is read as it arrives, so the HTTP status is not checked here; errors
-            // show up only through the "status" field below.
+            // The stream is read as it arrives, so the HTTP status is not checked here; a failed
+            // request gives no stream, other errors show up through the "status" field below.
             using (Stream proud = await _BBRestSharpClientV2.DownloadStreamAsync(request))
-            using (StreamReader ctecka = new StreamReader(proud, Encoding.UTF8))
+            using (StreamReader ctecka = new StreamReader(proud ?? throw Functions.CreateException("Balíkobot nevrátil seznam poboček. Zkontrolujte přihlašovací údaje nebo opakujte požadavek za chvíli.", EXCEPTION_SERVER_ERROR.ToString()), Encoding.UTF8))
             using (JsonTextReader json = new JsonTextReader(ctecka))
             {
                 while (json.Read())

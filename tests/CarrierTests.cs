@@ -380,5 +380,17 @@ namespace TalneZo.Tests
             var dup = await Assert.ThrowsAnyAsync<Exception>(add);
             Assert.StartsWith("Pravděpodobně se pokoušíte vytvořit duplicitní štítek s již použitým EID EID-1.", dup.Message);
         }
+
+        [Fact]
+        public async Task RefusedBranchDownloadGivesTheCodedError()
+        {
+            foreach (bool v2 in new[] { false, true })
+            {
+                Login(v2, key: "spatny");
+                var e = await Assert.ThrowsAnyAsync<Exception>(() => fx.UiAsync(() => F.BBotObj.GetBranchesAsync("zasilkovna", "VMCZ")));
+                Assert.Equal((Balikobot.EXCEPTION_SERVER_ERROR.ToString(), "Balíkobot nevrátil seznam poboček. Zkontrolujte přihlašovací údaje nebo opakujte požadavek za chvíli."),
+                    (Functions.GetExceptionCode(e), Functions.GetExceptionText(e)));
+            }
+        }
     }
 }
