@@ -551,9 +551,9 @@ namespace TalneZo
 						// overwritten. Move still throws if the chosen name already exists.
 						System.IO.File.Move(SettingsFile, SettingsFile + ".error" + new Random().Next(100, 999).ToString());
 
-						// The nested call opens the new file with collections created and disposes
-						// it at once. Its only job is to create the file and its indexes.
-						using (LiteDatabase db1 = CreateSettingsDbUsing(true)) { }
+						// The nested call opens the new file with collections created and its
+						// connection is returned to the caller.
+						SetDb = CreateSettingsDbUsing(true);
 					}
 					catch (Exception)
 					{

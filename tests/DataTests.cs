@@ -96,6 +96,27 @@ namespace TalneZo.Tests
         }
 
         [Fact]
+        public async Task J1_PoskozeneNastaveniAnoZalozeNovySoubor()
+        {
+            // a settings file that does not open; the user answers Yes to start with empty settings
+            Directory.CreateDirectory(DataDir);
+            string soubor = Path.Combine(DataDir, "Settings.db");
+            File.WriteAllBytes(soubor, Enumerable.Repeat((byte)0x55, 16384).ToArray());
+            var db = new DbLite();
+            typeof(DbLite).GetField("SettingsFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(db, soubor);
+            int pocet = -1;
+            var zpravy = await SeZpravami(() =>
+            {
+                using (LiteDatabase nove = db.CreateSettingsDbUsing(false))
+                    pocet = nove.GetCollection<Settings>().Count();
+                return Task.CompletedTask;
+            });
+            Assert.StartsWith("Nepodařilo se nahrát soubor '" + soubor + "'", zpravy.Single());
+            Assert.Equal(0, pocet);
+            Assert.Single(Directory.GetFiles(DataDir, "Settings.db.error*"));
+        }
+
+        [Fact]
         public async Task J2_ProfilPrezijeRestartTajemstviZasifrovana()
         {
             Control[] pole = fx.Ui(() => new Control[] { F.TxtBbApiName, F.TxtBbApiKey, F.txtPohodaName, F.txtPohodaPass, F.TxtSmtpServer, F.TxtSmtpPass, F.TxtSmsAppToken });
