@@ -376,6 +376,10 @@ namespace TalneZo
             }
 
             var db = MongoClient.GetDatabase(NewDbNameComplete);
+            if (!string.IsNullOrEmpty(pass))
+            {
+                Program.frm1.TxtCloudUserPass.Text = pass;
+            }
             if (string.IsNullOrEmpty(Program.frm1.TxtCloudUserPass.Text))
             {
                 // Generates a 15-character password with at least one non-alphanumeric character,
@@ -1241,12 +1245,13 @@ namespace TalneZo
 
 
         /// <summary>
-        /// The user-profile delete matches on name only and removes at most one such document,
-        /// whichever user it belongs to.
+        /// The user-profile delete matches on name and the current user and removes at most one
+        /// such document.
         /// </summary>
         public bool DeleteProfile(Settings set)
         {
-            GetUserSettingsCollectionUsing().DeleteOne(x => x.ProfileName == set.ProfileName);
+            string userId = Program.frm1.GetCloudSettingsUserId();
+            GetUserSettingsCollectionUsing().DeleteOne(x => x.ProfileName == set.ProfileName && x.MongoUserId == userId);
             return GetGlobalSettingsCollectionUsing().DeleteOne(x => x.MongoId == set.MongoId).IsAcknowledged;
         }
 
@@ -1652,7 +1657,7 @@ namespace TalneZo
                     {
                         ListOfWrites.Add(new ReplaceOneModel<RecordAggregated>(Builders<RecordAggregated>.Filter.Eq(p => p.AggregatedId, aggr.AggregatedId), aggr));
                     }
-                    col.BulkWrite(ListOfWrites);
+                    rs = (int)col.BulkWrite(ListOfWrites).MatchedCount;
 
                 }
 
