@@ -132,15 +132,15 @@ namespace TalneZo
                 else
                 {
 
-                    // Selected items fall into neither group in this branch, so they are dropped
-                    // from the list.
-                    List<ExpeditionPickingPolozka> nezkontrolovanePolozky = this.ListOfPolozek.Where(x => x.IsSelected == false && x.IsPolozkaZkontrolovanaVJednomDokladu(this, false) == false).ToList();
+                    // Selected items are grouped with the rest by their check state in this
+                    // branch.
+                    List<ExpeditionPickingPolozka> nezkontrolovanePolozky = this.ListOfPolozek.Where(x => x.IsPolozkaZkontrolovanaVJednomDokladu(this, false) == false).ToList();
                     nezkontrolovanePolozky.Sort(delegate (ExpeditionPickingPolozka a, ExpeditionPickingPolozka b)
                     {
                         return string.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase);
                     });
 
-                    List<ExpeditionPickingPolozka> zkontrolovanePolozky = this.ListOfPolozek.Where(x => x.IsSelected == false && x.IsPolozkaZkontrolovanaVJednomDokladu(this, false) == true).ToList();
+                    List<ExpeditionPickingPolozka> zkontrolovanePolozky = this.ListOfPolozek.Where(x => x.IsPolozkaZkontrolovanaVJednomDokladu(this, false) == true).ToList();
                     zkontrolovanePolozky.Sort(delegate (ExpeditionPickingPolozka a, ExpeditionPickingPolozka b)
                     {
                         return string.Compare(a.Name, b.Name, StringComparison.CurrentCultureIgnoreCase);
