@@ -298,9 +298,9 @@ namespace TalneZo
                 }
                 else
                 {
-                    ScannedDokladyToCheck = ListOfDoklady.Where(x => x.Key.IsSelected == false && x.Value.LeftForCheck != 0)?.OrderBy(x => x.Key.PohodaNumber, StringComparer.CurrentCultureIgnoreCase)?.ToDictionary(p => p.Key, p => p.Value);
+                    ScannedDokladyToCheck = ListOfDoklady.Where(x => x.Value.LeftForCheck != 0)?.OrderBy(x => x.Key.PohodaNumber, StringComparer.CurrentCultureIgnoreCase)?.ToDictionary(p => p.Key, p => p.Value);
 
-                    CheckedDokladyToCheck = ListOfDoklady.Where(x => x.Key.IsSelected == false && x.Value.LeftForCheck == 0)?.OrderBy(x => x.Key.PohodaNumber, StringComparer.CurrentCultureIgnoreCase)?.ToDictionary(p => p.Key, p => p.Value);
+                    CheckedDokladyToCheck = ListOfDoklady.Where(x => x.Value.LeftForCheck == 0)?.OrderBy(x => x.Key.PohodaNumber, StringComparer.CurrentCultureIgnoreCase)?.ToDictionary(p => p.Key, p => p.Value);
 
                     this.ListOfDoklady = ScannedDokladyToCheck?.Concat(CheckedDokladyToCheck)?.ToDictionary(x => x.Key, x => x.Value);
                 }
