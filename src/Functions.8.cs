@@ -481,6 +481,7 @@ namespace TalneZo
                 return;
             }
 
+            record.BranchId = null;
             record.ShipperService = BranchId;
         }
 

@@ -288,6 +288,35 @@ namespace TalneZo.Tests
         }
 
         [Fact]
+        public async Task ZasilkovnaBranchOfAnotherService_ReplacesTheOldBranch_WhenTheRowIsShown()
+        {
+            using (var api = new StandIn("carrier.py"))
+            {
+                var r = await KOdeslani("Z000000001CZ", api);
+                Environment.SetEnvironmentVariable(Balikobot.API_URL_V2_PROMENNA, api.Url + "/apiv2");
+                Task Ciselnik(bool v2) => fx.UiAsync(async () =>
+                {
+                    var f = Program.frm1;
+                    f.NastavBBotObjPodleVerzeApi(v2);
+                    f.IsRunFromCommandLine = true;
+                    try { Assert.True(await f.BbSaveBBotDataHandler()); } finally { f.IsRunFromCommandLine = false; }
+                });
+                await Ciselnik(true); // API v2: Zásilkovna's services VMCZ and VMSK with their own branches (1001 under VMCZ, 2001 under VMSK)
+                try
+                {
+                    r.ShipperCode = "zasilkovna"; r.ShipperService = "VMCZ"; r.BranchId = "1001"; r.AddressCountry = "SK";
+                    fx.Ui(() => Functions.NastavNalezenouPobockuZasilkovny(r, "2001")); // a branch of the other service is found
+                    PridejRadek(r);
+                    Assert.Equal(("VMSK", "2001"), (r.ShipperService, r.BranchId));
+                }
+                finally
+                {
+                    await Ciselnik(false);
+                }
+            }
+        }
+
+        [Fact]
         public async Task ScaleWeight_FillsTheCurrentRow_AndCreatesAndPrintsItsLabel_WhichWithoutAWeightIsRefused()
         {
             using var api = new StandIn("carrier.py");
