@@ -253,12 +253,18 @@ namespace TalneZo
                         string datadirSubDir = DateTime.Now.ToString("yyyyMMdd-HHmmss");
                         string BackupDirReal = CreateDirectory(BackupDir, datadirSubDir, false, false, false);
 
+                        HashSet<string> PouziteNazvy = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                         foreach (string BackupOneDir in DirsToBackup)
                         {
                             // The trailing separator is trimmed so GetFileName returns the last
                             // folder name rather than an empty string. Two source folders with the
-                            // same last name end up in the same target folder.
+                            // same last name get distinct target folders through a numeric suffix.
                             string dirname = Path.GetFileName(BackupOneDir?.TrimEnd(Path.DirectorySeparatorChar));
+                            string zakladNazvu = dirname;
+                            for (int i = 2; !PouziteNazvy.Add(dirname); i++)
+                            {
+                                dirname = zakladNazvu + "_" + i;
+                            }
 
                             string BackupDirPath = CreateDirectory(BackupDirReal, dirname, false, false, false);
                             string ChybaZalohovani = BackupDirectory(BackupOneDir, BackupDirPath, ShowProgress, LblProgresInfo);

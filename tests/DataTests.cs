@@ -275,6 +275,23 @@ namespace TalneZo.Tests
         }
 
         [Fact]
+        public void J6_ZalohaDvouSlozekSeStejnymJmenem()
+        {
+            // two profiles keep their data in folders that differ only above their last name
+            string cil = Path.Combine(DataDir, "zalohy");
+            Directory.CreateDirectory(cil);
+            List<Settings> profily = new[] { "prvni", "druhy" }.Select(n =>
+            {
+                string d = Path.Combine(DataDir, n, "data");
+                Directory.CreateDirectory(d);
+                File.WriteAllText(Path.Combine(d, "objednavky.csv"), "data " + n);
+                return new Settings { ProfileName = n, OrdersDbDir = d };
+            }).ToList();
+            Assert.Equal("", fx.Ui(() => Functions.BackupAllDatadirs(null, profily, cil, false)));
+            Assert.Equal(new[] { "data druhy", "data prvni" }, Directory.GetFiles(cil, "objednavky.csv", SearchOption.AllDirectories).Select(File.ReadAllText).OrderBy(x => x));
+        }
+
+        [Fact]
         public async Task J7_LicenceOdmitnutaAFunkceToHlasi()
         {
             var zpravy = await SeZpravami(() =>
