@@ -660,7 +660,7 @@ namespace TalneZo
 
         public static void AddItemToListbox(TextBox itemToAdd, ListBox lstBox, ComboBox cmbFilters, TextBox txtDefaultFilter)
         {
-            if (!String.IsNullOrEmpty(itemToAdd.Text))
+            if (!String.IsNullOrWhiteSpace(itemToAdd.Text))
             {
                 itemToAdd.Text = itemToAdd.Text.Trim();
                 // Trimming comes before the duplicate check, so " A" and "A" count as the same
