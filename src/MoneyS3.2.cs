@@ -28,7 +28,7 @@ namespace TalneZo
                         {
                             // Matches when the address name contains both the contact's name and
                             // surname, in any order; the first match wins.
-                            if (addressName.Contains(((string)contact["surname"])) && addressName.Contains(((string)contact["name"])))
+                            if ((string)contact["surname"] != null && (string)contact["name"] != null && addressName.Contains(((string)contact["surname"])) && addressName.Contains(((string)contact["name"])))
                             {
                                 phone = this.GetPhone(contact);
                                 email = ((string)contact["email"]);

@@ -374,6 +374,29 @@ namespace TalneZo.Tests
         }
 
         [Fact]
+        public async Task Job3b_MoneyS3_ContactPersonWithoutSurnameIsPassedOver()
+        {
+            var data = JObject.Parse(File.ReadAllText(Path.Combine(StandIn.RepoRoot(), "stubs", "servers", "data", "moneys3.json")));
+            var delivery = data["agendas"][0]["receivedOrders"].Single(o => (string)o["documentNumber"] == "OP26002")["deliveryAddress"];
+            ((JArray)delivery["company"]["contactPersons"]).AddFirst(new JObject { ["name"] = "Recepce", ["surname"] = null, ["email"] = "recepce@beta.example.sk" });
+            string file = Path.Combine(Consts.SETTINGS_DIR, "moneys3-kontakty.json");
+            File.WriteAllText(file, data.ToString());
+            using (var m3 = new StandIn("moneys3.py", file))
+            {
+                fx.Ui(() =>
+                {
+                    F.TxtMoneyS3Server.Text = m3.Url + "/"; F.TxtMoneyS3ClientId.Text = "talnezo-client"; F.TxtMoneyS3ClientSecret.Text = "s3-secret";
+                    F.DateMoneyS3DateFrom.Value = F.DateMoneyS3DateTo.Value = DateTime.Today;
+                });
+                Assert.Contains("Spojení s MoneyS3 funguje, seznam firem se načetl.", await Click("BtnMoneyS3GetCompanies_Click"));
+                fx.Ui(() => Functions.SetValueInCombobox(F.CmbMoneyS3UcetniJednotky, "6f1c2a10-0000-4000-8000-000000000001"));
+
+                var contact = (await Load("moneys3", Db.DbType.Orders)).Single(r => r.PohodaNumber == "OP26002");
+                Assert.Equal(("Mária Kováčová", "+421905111222"), (contact.AddressName, contact.AddressPhone));   // the contact after the one without a surname
+            }
+        }
+
+        [Fact]
         public async Task Job4_MoneyS4_GroupsStatesLoadAndWriteBack()
         {
             using (var m4 = new StandIn("moneys4.py"))
