@@ -96,6 +96,9 @@ namespace TalneZo
         /// </summary>
         public void EnableParameters()
         {
+            //Záložky již nejsou pouze pro čtení
+            JenProCteni = false;
+
             //Povolí se možnost editace parametru dobírky
             TxtOptionsCodPrice.ReadOnly = TxtOptionsWeight.ReadOnly = TxtOptionsPrice.ReadOnly = TxtOptionsNote.ReadOnly = false;
             // Clearing ReadOnly alone is not enough when DisableParameters has disabled the box,
@@ -126,6 +129,9 @@ namespace TalneZo
 
             //Zviditelní se tlačíto pro uložení
             BtnOptionsSave.Enabled = BtnOptionsSave.Visible = true;
+
+            //Obnoví se stav tlačítek pro přesun celních dat
+            AktualizujTlacitkaPresunuCelnichDat();
         }
 
         /// <summary>
