@@ -901,8 +901,18 @@ namespace TalneZo
                             }
                         }
 
-                        (mailErr, MailKitClient, GService, MSgraphClient, _) = await Functions.SendMail(Program.frm1.SetObj.EmailSettings, MailKitClient, GService,
+                        (errorMessageTmp, MailKitClient, GService, MSgraphClient, _) = await Functions.SendMail(Program.frm1.SetObj.EmailSettings, MailKitClient, GService,
                             MSgraphClient, order.AddressEmail, order, MailPrilohy);
+
+                        if (!string.IsNullOrEmpty(errorMessageTmp))
+                        {
+                            if (!string.IsNullOrEmpty(mailErr))
+                            {
+                                mailErr += Environment.NewLine;
+                            }
+
+                            mailErr += errorMessageTmp;
+                        }
 
                         // Print errors from this mail step come after SendMail's own error text,
                         // on a new line.
