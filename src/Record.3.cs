@@ -67,10 +67,10 @@ namespace TalneZo
                         {
                             RecordItem CheckedItem = ListOfCheckedItems.Find(x => x.Id == ListOfItemsWithoutZeroAmount[i].Id);
                             // CheckedItem is null when an item with a positive amount has no
-                            // checked counterpart, so the Id comparison below would throw; the
+                            // checked counterpart, so it is treated as a mismatch; the
                             // earlier count match does not rule this out when ListOfCheckedItems
                             // holds duplicate Ids.
-                            if (ListOfItemsWithoutZeroAmount[i].Id == CheckedItem.Id && ListOfItemsWithoutZeroAmount[i].Amount == CheckedItem.Amount)
+                            if (CheckedItem != null && ListOfItemsWithoutZeroAmount[i].Id == CheckedItem.Id && ListOfItemsWithoutZeroAmount[i].Amount == CheckedItem.Amount)
                             {
                                 continue;
                             }
