@@ -533,9 +533,12 @@ namespace TalneZo
                 AddressStreet = Functions.EncryptStringMongo(AddressStreet, nameof(AddressStreet));
                 AddressPhone = Functions.EncryptStringMongo(AddressPhone, nameof(AddressPhone));
                 AddressEmail = Functions.EncryptStringMongo(AddressEmail, nameof(AddressEmail));
-                // Goes through the property, so for a grouped shipment this reads
-                // RecordAggregated.LabelsUrl while the setter writes only the local field.
-                LabelsUrl = ZasifrujUrl(LabelsUrl);
+                // For a grouped shipment the link lives in RecordAggregated, so it is encrypted
+                // there; the setter would write only the local field.
+                if (RecordAggregated != null)
+                    RecordAggregated.LabelsUrl = ZasifrujUrl(RecordAggregated.LabelsUrl);
+                else
+                    LabelsUrl = ZasifrujUrl(LabelsUrl);
                 // Svoz and ListOfPackages also come from RecordAggregated when it is set, so their
                 // links are encrypted in place inside the shared grouped object.
                 if (Svoz != null)
