@@ -42,6 +42,7 @@ namespace TalneZo
                             // this path.
                             if (ShipperCode.Equals("osobni_odber") || ShipperCode.Equals("rozvoz") || Functions.IsVydejniPobockaForDravoLix(ShipperCode, Program.frm1.TxtBbApiName.Text) || Functions.IsVydejniPobockaForRaldeRenCz(ShipperCode, Program.frm1.TxtBbApiName.Text))
                             {
+                                if (CheckCosts) return error;
                                 DateTime dateTimeRandom = DateTime.Now;
                                 // Seeding by the current millisecond means two records handled in
                                 // the same millisecond get the same ids. Random.Next's upper bound
