@@ -333,6 +333,10 @@ namespace TalneZo
                 } else if (!string.IsNullOrEmpty(response.Content))
                 {
                     retErr = GetErrorMessage(response.Content);
+                    if (string.IsNullOrEmpty(retErr))
+                    {
+                        retErr = "Chyba: " + response.StatusDescription;
+                    }
                 }
                 else
                 {
