@@ -119,6 +119,11 @@ namespace TalneZo
                         {
                             XElement headerOrder = x.Element(dokladHeader);
 
+                            if (headerOrder?.Element(prefixRecord + "id") == null)
+                            {
+                                continue;
+                            }
+
                             Record rec = new Record
                             {
                                 PohodaNumber = (string)x.Element(dokladHeader)?.Element(prefixRecord + "number")?.Element(typ + "numberRequested"),
@@ -700,10 +705,9 @@ namespace TalneZo
                                             var note2Orig = (string)headerOrder?.Element(prefixRecord + "note");
                                             if (!string.IsNullOrEmpty(note2Orig) && note2Orig.IndexOf("# Poznámka pro dopravce", StringComparison.CurrentCultureIgnoreCase) >= 0)
                                             {
-                                                // IndexOf here is ordinal, while the check above
-                                                // ignores case. A marker that differs only in case
-                                                // passes the check but is then not found.
-                                                string note42 = note2Orig.Substring(note2Orig.IndexOf("# Poznámka pro dopravce") + "# Poznámka pro dopravce".Length)?.Trim();
+                                                // IndexOf here ignores case, the same as the check
+                                                // above.
+                                                string note42 = note2Orig.Substring(note2Orig.IndexOf("# Poznámka pro dopravce", StringComparison.CurrentCultureIgnoreCase) + "# Poznámka pro dopravce".Length)?.Trim();
                                                 if (!string.IsNullOrEmpty(note42))
                                                 {
                                                     rec.Options.Note = note42;
