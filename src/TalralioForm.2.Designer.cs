@@ -597,21 +597,23 @@ namespace TalneZo
         /// </summary>
         private async void BtnCyrilorMultiInput_Click(object sender, EventArgs e)
         {
-            var frm = new MultiOrderNumbersInput();
-            frm.ActiveControl = frm.TxtNumbersInput;
-            frm.TxtNumbersInput.Focus();
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (var frm = new MultiOrderNumbersInput())
             {
-                if (!string.IsNullOrEmpty(frm.TxtNumbersInput.Text))
+                frm.ActiveControl = frm.TxtNumbersInput;
+                frm.TxtNumbersInput.Focus();
+                if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    var listOfNumbers = new System.Collections.Generic.List<string>();
-                    var lstTmp = ListOfRecords?.Select(x => x.Value.PohodaNumber)?.ToList();
-                    if (lstTmp != null && lstTmp.Count() > 0)
+                    if (!string.IsNullOrEmpty(frm.TxtNumbersInput.Text))
                     {
-                        listOfNumbers.AddRange(lstTmp);
+                        var listOfNumbers = new System.Collections.Generic.List<string>();
+                        var lstTmp = ListOfRecords?.Select(x => x.Value.PohodaNumber)?.ToList();
+                        if (lstTmp != null && lstTmp.Count() > 0)
+                        {
+                            listOfNumbers.AddRange(lstTmp);
+                        }
+                        listOfNumbers.AddRange(frm.TxtNumbersInput.Lines?.ToList());
+                        await this.btnOrdersReadData(listOfNumbers, false, false);
                     }
-                    listOfNumbers.AddRange(frm.TxtNumbersInput.Lines?.ToList());
-                    await this.btnOrdersReadData(listOfNumbers, false, false);
                 }
             }
         }
