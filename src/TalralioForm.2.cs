@@ -609,6 +609,13 @@ namespace TalneZo
                       Functions.SetReadOnlyComboboxCell(ref celkavydejnimista, true);
                     }
                   }
+                  else
+                  {
+                    celkavydejnimista.DataSource = null;
+                    celkavydejnimista.Items.Clear();
+                    celkavydejnimista.Value = null;
+                    Functions.SetReadOnlyComboboxCell(ref celkavydejnimista, true);
+                  }
               }
               else
               {
