@@ -429,9 +429,9 @@ namespace TalneZo
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show($"Nepodařilo se aktualizovat záznamy: {ex.Message}", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
     }
