@@ -163,9 +163,10 @@ namespace TalneZo
                     //This is just for GUI refresh
                     dataGridTable.RefreshEdit();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show("Nastala chyba při změně označení dokladů." + Environment.NewLine +
+                                        "Chyba: " + ex.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
@@ -215,9 +216,10 @@ namespace TalneZo
                     //This is just for GUI refresh
                     dgvIndividiTable.RefreshEdit();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show("Nastala chyba při změně označení zásilek." + Environment.NewLine +
+                                        "Chyba: " + ex.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
@@ -394,7 +396,7 @@ namespace TalneZo
 
                         // The batch is also sent when index reaches the package count. index
                         // counts only packages that have a carrier_id, so when some packages lack
-                        // one, this never matches and a final partial batch is never sent.
+                        // one, this never matches and the final partial batch is sent after the loop.
                         if (packagesForBBotMax4.Count() == 4 || index == record.ListOfPackages.Count())
                         {
                             Dictionary<string, Dictionary<string, string>> statusestemp = await BBotObj.TrackStatusV2Async(record.ShipperCode, packagesForBBotMax4);
@@ -405,6 +407,14 @@ namespace TalneZo
                             packagesForBBotMax4.Clear();
                         }
                     }
+                }
+
+                if (packagesForBBotMax4.Count() > 0)
+                {
+                    Dictionary<string, Dictionary<string, string>> statusestemp = await BBotObj.TrackStatusV2Async(record.ShipperCode, packagesForBBotMax4);
+                    statuses = statuses.Concat(statusestemp)
+                                       .ToDictionary(x => x.Key, x => x.Value);
+                    packagesForBBotMax4.Clear();
                 }
 
                 DataGridViewRichTextBoxCell statusCell = (DataGridViewRichTextBoxCell)dataGridTable["status", RowIndex];
@@ -561,9 +571,9 @@ namespace TalneZo
                         Xpath = (string)details.Element(ns + "XPath");
                         temp = (string)details.Element(ns + "note") + Environment.NewLine;
 
-                        // A note is added only when all four fields differ from the previous
-                        // detail. A detail that repeats any one of them is skipped.
-                        if (state2prev != state2 && errno2 != errno && Xpath2 != Xpath && notetemp2 != temp)
+                        // A note is added when any of the four fields differs from the previous
+                        // detail. A detail that repeats all of them is skipped.
+                        if (state2prev != state2 || errno2 != errno || Xpath2 != Xpath || notetemp2 != temp)
                             notes += temp + Environment.NewLine;
 
                         state2prev = state2;
