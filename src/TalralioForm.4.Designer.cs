@@ -107,6 +107,12 @@ namespace TalneZo
                     }
                 }
 
+                if (string.IsNullOrEmpty(ProjectId))
+                {
+                    MessageBox.Show("Nepodařilo se založit projekt BBProject v databázi.", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
                 // nastaveni pristupu adres do projektu "BBproject" 
                 try
                 {
