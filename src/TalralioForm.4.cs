@@ -489,8 +489,8 @@ namespace TalneZo
                 // The old database is closed before the new one is created so the store in the
                 // previous folder isn't left open.
                 DbObj.CloseOrdersDb();
-                // An error while opening the database in the new folder is swallowed. The folder
-                // path is already saved, and the enabling step below still runs.
+                // An error while opening the database in the new folder is shown. The folder
+                // path stays saved, and the enabling step below still runs.
                 try
                 {
                     // Each source gives its own identifier (IC, company database name, e-shop
@@ -541,8 +541,9 @@ namespace TalneZo
                         DbObj.CreateOrdersDb(BaseLinkerObj.GetIC(), BaseLinkerObj.EshopYear, SetObj.OrdersDbDir);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                     
                 }
             }
@@ -590,8 +591,9 @@ namespace TalneZo
                         DbObj.CreateInvoicesDb(MoneyS4Obj.GetMoneyS4Server(), MoneyS4Obj.CompanyYear, SetObj.InvoicesDbDir);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
 
                 }
             }
