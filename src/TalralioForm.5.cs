@@ -365,6 +365,7 @@ namespace TalneZo
 					PanelRetailys.Enabled = PanelRetailys.Visible = false;
 					PanelFlexiBee.Enabled = PanelFlexiBee.Visible = false;
 					PanelWeby24.Enabled = PanelWeby24.Visible = false;
+					PanelCyrilor.Enabled = PanelCyrilor.Visible = false;
 					PanelMoneyS3.Enabled = PanelMoneyS3.Visible = false;
 					PanelMoneyS4.Enabled = PanelMoneyS4.Visible = false;
 					PanelCSV.Enabled = PanelCSV.Visible = false;
