@@ -168,9 +168,16 @@ namespace TalneZo
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        foreach (string ProductCode in ListOfItemsToReadFromShoptetExport)
+                        {
+                            if (!ListOfShoptetProducts.ContainsKey(ProductCode))
+                            {
+                                ListOfItemsToReadFromShoptetOnline.Add(ProductCode);
+                            }
+                        }
+                        if (ShowErrorMessages) MessageBox.Show("Chyba při načítání exportu produktů ze Shoptetu: " + ex.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 // This runs even when the online list is empty. The merge then leaves the cache
