@@ -266,8 +266,9 @@ namespace TalneZo
                 {
                     DbObj.CreateIndividualDb(LblIndividualDbName.Text, SetObj.IndividualDbDir);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Functions.ShowExceptionMessage(ex);
                 }
             }
         }
@@ -393,11 +394,18 @@ namespace TalneZo
 
                             DbObj.ActualDatabase = Db.DbType.Individual;
 
-                            if (ChkNetworkSecurity.Checked == true && record.CheckIfRecordWasChangedInDatabase(out long dateLastChange, out string whoLastChange))
+                            try
+                            {
+                                if (ChkNetworkSecurity.Checked == true && record.CheckIfRecordWasChangedInDatabase(out long dateLastChange, out string whoLastChange))
+                                {
+                                    DbObj.ActualDatabase = originalActualDatabase;
+                                    System.Windows.Forms.MessageBox.Show(Functions.GetMessageIfRecordHasChanged(whoLastChange, dateLastChange), "Chyba", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                                    return;
+                                }
+                            }
+                            finally
                             {
                                 DbObj.ActualDatabase = originalActualDatabase;
-                                System.Windows.Forms.MessageBox.Show(Functions.GetMessageIfRecordHasChanged(whoLastChange, dateLastChange), "Chyba", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
-                                return;
                             }
 
                             DbObj.ActualDatabase = originalActualDatabase;
@@ -431,14 +439,14 @@ namespace TalneZo
 
                             float codprice = 0;
 
-                            if (float.TryParse(TxtIndividiCodPrice.Text, out codprice))
+                            if (float.TryParse(TxtIndividiCodPrice.Text, out codprice) || string.IsNullOrWhiteSpace(TxtIndividiCodPrice.Text))
                             {
                                 record.CodPrice = codprice;
                             }
 
                             float totalprice = 0;
 
-                            if (float.TryParse(TxtIndividiPrice.Text, out totalprice))
+                            if (float.TryParse(TxtIndividiPrice.Text, out totalprice) || string.IsNullOrWhiteSpace(TxtIndividiPrice.Text))
                             {
                                 record.Options.Price = totalprice;
                             }
