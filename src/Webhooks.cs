@@ -441,7 +441,7 @@ namespace TalneZo
                 {
                     // The order is reversed from the first two shops. The body is tried first and
                     // parsed for an "error" field. Non-JSON bodies are returned raw. A JSON body
-                    // without "error" leaves err empty, so such a failure reads as success.
+                    // without "error" is returned raw as well.
                     if (!string.IsNullOrEmpty(response.Content))
                     {
                         try
@@ -450,6 +450,10 @@ namespace TalneZo
                             if (responseContentObj != null && responseContentObj["error"] != null)
                             {
                                 err = responseContentObj["error"].ToString();
+                            }
+                            else
+                            {
+                                err = response.Content;
                             }
                         }
                         catch (Exception)
@@ -534,6 +538,10 @@ namespace TalneZo
                             if (responseContentObj != null && responseContentObj["error"] != null)
                             {
                                 err = responseContentObj["error"].ToString();
+                            }
+                            else
+                            {
+                                err = response.Content;
                             }
                         }
                         catch (Exception)
