@@ -18,13 +18,13 @@ namespace TalneZo
         {
             if (!string.IsNullOrEmpty(shipper))
             {
-                return ServicesMappingList.Where(map => map.IsActive && map.ShipperId.Equals(shipper, StringComparison.OrdinalIgnoreCase) 
-                && map.ListDocumentItemCodes?.Count() > 0 && map.ServicePlacement.Equals("gDocumentItems", StringComparison.OrdinalIgnoreCase)).ToList();
+                return ServicesMappingList.Where(map => map.IsActive && string.Equals(map.ShipperId, shipper, StringComparison.OrdinalIgnoreCase) 
+                && map.ListDocumentItemCodes?.Count() > 0 && string.Equals(map.ServicePlacement, "gDocumentItems", StringComparison.OrdinalIgnoreCase)).ToList();
             }
             else
             {
                 return ServicesMappingList.Where(map => map.IsActive && map.ListDocumentItemCodes?.Count() > 0 
-                && map.ServicePlacement.Equals("gDocumentItems", StringComparison.OrdinalIgnoreCase)).ToList();
+                && string.Equals(map.ServicePlacement, "gDocumentItems", StringComparison.OrdinalIgnoreCase)).ToList();
             }
         }
 
@@ -32,13 +32,13 @@ namespace TalneZo
         {
             if (!string.IsNullOrEmpty(shipper))
             {
-                return ServicesMappingList.Where(map => map.IsActive && map.ShipperId.Equals(shipper, StringComparison.OrdinalIgnoreCase)
-                && map.ListCustomShippingNames?.Count() > 0 && map.ServicePlacement.Equals("gShipperName", StringComparison.OrdinalIgnoreCase)).ToList();
+                return ServicesMappingList.Where(map => map.IsActive && string.Equals(map.ShipperId, shipper, StringComparison.OrdinalIgnoreCase)
+                && map.ListCustomShippingNames?.Count() > 0 && string.Equals(map.ServicePlacement, "gShipperName", StringComparison.OrdinalIgnoreCase)).ToList();
             }
             else
             {
                 return ServicesMappingList.Where(map => map.IsActive && map.ListCustomShippingNames?.Count() > 0
-                && map.ServicePlacement.Equals("gShipperName", StringComparison.OrdinalIgnoreCase)).ToList();
+                && string.Equals(map.ServicePlacement, "gShipperName", StringComparison.OrdinalIgnoreCase)).ToList();
             }
         }
 
@@ -61,7 +61,7 @@ namespace TalneZo
                         bool isMultipleValues = itemCodes.Contains(';');
                         if (isMultipleValues)
                         {
-                            service.ListDocumentItemCodes = itemCodes.Split(';')?.Select(x => x?.Trim())?.ToList();
+                            service.ListDocumentItemCodes = itemCodes.Split(';')?.Select(x => x?.Trim())?.Where(x => !string.IsNullOrEmpty(x))?.ToList();
                         }
                         else
                         {
@@ -75,7 +75,7 @@ namespace TalneZo
                         bool isMultipleValues = customShippingNames.Contains(';');
                         if (isMultipleValues)
                         {
-                            service.ListCustomShippingNames = customShippingNames.Split(';')?.Select(x => x?.Trim())?.ToList();
+                            service.ListCustomShippingNames = customShippingNames.Split(';')?.Select(x => x?.Trim())?.Where(x => !string.IsNullOrEmpty(x))?.ToList();
                         }
                         else
                         {
