@@ -53,6 +53,7 @@ namespace TalneZo
                             {
                                 //začátek pobocky nalezen
                                 startIndex += "Pobočka:".Length; //hledáme další mezeru nebo konec zprávy
+                                while (startIndex < data.Length && data[startIndex] == ' ') startIndex++;
                                 char[] delimiters = { ' ', '\r', '\n' }; //najdi zarážku
                                 int delimiterIndex = 0;
                                 int foundDelimiterIndex = data.IndexOfAny(delimiters, startIndex);
@@ -67,8 +68,8 @@ namespace TalneZo
                                     delimiterIndex = data.Length - startIndex;
                                 }//končí hledáme nejbližší zarážku za začátkem
                                 // Without a delimiter the value reaches the end of the note;
-                                // "Pobočka: 123" gives a start just after the colon, so the
-                                // leading space is removed by Trim and the result is "123".
+                                // spaces right after the colon are skipped before the search,
+                                // so "Pobočka: 123" gives the result "123".
                                 return data.Substring(startIndex, delimiterIndex)?.Trim();
                             }
                             else return "";
