@@ -246,7 +246,7 @@ namespace TalneZo.Tests
                         F.ChkPohodaFaZObj.Checked = F.ChkPohodaFaZObjMakeVSFromNumberOrder.Checked = true;
                         F.ChkSaveDataToPohodaMDB.Checked = F.ChkSaveDataToPohodaSQLE1.Checked = true;
                         F.TxtPohodaMDBDatabasePath.Text = F.TxtPohodaSQLServerAddress.Text = "";
-                        var d = new OrderTransportDialog();                              // as printing a label orders the pickup (BalikobotForm.12.cs)
+                        var d = new OrderTransportDialog();                              // as printing a label orders the pickup (BalikobotForm.CellClick.cs)
                         d.dataGridOrder.Rows.Add(new object[] { rec.ShipperCode, Balikobot.JmenoDopravce(rec.ShipperCode), rec.PackagesCount, DateTime.Now });
                         ((DataGridViewButtonCell)d.dataGridOrder["order", 0]).Tag = new List<Record> { rec };
                         return d;
