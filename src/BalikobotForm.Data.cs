@@ -88,7 +88,7 @@ namespace TalneZo
         public ExpeditionPicking ExpeditionPicking;
         public ExpeditionPickingNew ExpeditionPickingNew;
 
-        // rychly tisk (Functions.4)
+        // rychly tisk (Functions.Printing)
         public TextBox FofrDummyLabel;
         public PrinterSettings FofrPrinterSettings;
         public PrintDocument FofrDocument;
