@@ -18,7 +18,7 @@ namespace TalneZo
     public partial class OptionsDialog : Form
     {
         /// <summary>
-        /// Ovládací prvek záložky dopravce -> vlastnost RecordOptions, kterou čte RecordTalralioAPI.
+        /// Ovládací prvek záložky dopravce -> vlastnost RecordOptions, kterou čte Record.AddLabel.cs.
         /// </summary>
         private static readonly Dictionary<string, string> ParametryDopravce = new Dictionary<string, string>
         {
