@@ -11,7 +11,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>Accounting systems (issue 7): Pohoda, FlexiBee, Money S3, Money S4, Cyrilor against the stand-ins of stubs/servers/, from the started program.</summary>
+    /// <summary>Accounting systems: Pohoda, FlexiBee, Money S3, Money S4, Cyrilor against the stand-ins of stubs/servers/, from the started program.</summary>
     [Collection("Program")]
     public class AccountingTests : IDisposable
     {
@@ -108,7 +108,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job1_Pohoda_ConnectionFiltersLoadE1ParametersAndPrint()
+        public async Task Pohoda_ConnectionFiltersLoadE1ParametersAndPrint()
         {
             using (var ph = new StandIn("pohoda.py"))
             {
@@ -189,7 +189,7 @@ namespace TalneZo.Tests
         static int RowOf(Record r) => F.dataGridTable.Rows.Cast<DataGridViewRow>().Single(x => (string)x.Cells["order_id"].Value == r.StringId).Index;
 
         [Fact]
-        public async Task Job1b_Pohoda_StockSuppliersImagesAndAddressBook()
+        public async Task Pohoda_StockSuppliersImagesAndAddressBook()
         {
             var checks = new[] { F.ChkUseExpedition, F.ChkExpeditionPohodaUseSerialNumbers, F.ChkExpeditionPohodaReadSerialNumbersFromPohoda, F.ChkExpeditionUseDodavatelCodes, F.ChkExpeditionUseImages };
             string api0 = fx.Ui(() => F.TxtBbApiName.Text);
@@ -227,7 +227,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job1c_Pohoda_InvoiceFromOrderAfterPickup_WriteBackNeedsMdbOrSql()
+        public async Task Pohoda_InvoiceFromOrderAfterPickup_WriteBackNeedsMdbOrSql()
         {
             string api0 = fx.Ui(() => F.TxtBbApiName.Text);
             using (var ph = new StandIn("pohoda.py"))
@@ -277,7 +277,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job2_FlexiBee_CompaniesFiltersLabelsLoadBatchesAndWriteBackBehindLicence()
+        public async Task FlexiBee_CompaniesFiltersLabelsLoadBatchesAndWriteBackBehindLicence()
         {
             using (var fb = new StandIn("flexibee.py"))
             {
@@ -336,7 +336,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job3_MoneyS3_CompaniesLoadAndWriteBack()
+        public async Task MoneyS3_CompaniesLoadAndWriteBack()
         {
             using (var m3 = new StandIn("moneys3.py"))
             {
@@ -374,7 +374,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job3b_MoneyS3_ContactPersonWithoutSurnameIsPassedOver()
+        public async Task MoneyS3_ContactPersonWithoutSurnameIsPassedOver()
         {
             var data = JObject.Parse(File.ReadAllText(Path.Combine(StandIn.RepoRoot(), "stubs", "servers", "data", "moneys3.json")));
             var delivery = data["agendas"][0]["receivedOrders"].Single(o => (string)o["documentNumber"] == "OP26002")["deliveryAddress"];
@@ -397,7 +397,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job4_MoneyS4_GroupsStatesLoadAndWriteBack()
+        public async Task MoneyS4_GroupsStatesLoadAndWriteBack()
         {
             using (var m4 = new StandIn("moneys4.py"))
             {
@@ -436,7 +436,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job5_Cyrilor_ConnectionLoadByNumbersAndWebhook()
+        public async Task Cyrilor_ConnectionLoadByNumbersAndWebhook()
         {
             using (var cy = new StandIn("cyrilor.py"))
             {
@@ -491,7 +491,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job6_RefreshOneRowFromItsSourceSystem()
+        public async Task RefreshOneRowFromItsSourceSystem()
         {
             using (var fb = new StandIn("flexibee.py"))
             {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>The carrier client (issue 4) against stubs/servers/carrier.py, from the started program.</summary>
+    /// <summary>The carrier client against stubs/servers/carrier.py, from the started program.</summary>
     [Collection("Program")]
     public class CarrierTests : IDisposable
     {
@@ -77,7 +77,7 @@ namespace TalneZo.Tests
         async Task<string> LabelText(Uri url) => Encoding.GetEncoding(1250).GetString(await F.BBotObj.GetLabelData(url.ToString()));
 
         [Fact]
-        public async Task Job1_DownloadsCatalogueIntoProfileAndShowsServicesForMapping()
+        public async Task DownloadsCatalogueIntoProfileAndShowsServicesForMapping()
         {
             bool ok = await fx.UiAsync(async () =>
             {
@@ -115,7 +115,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job2_CreatesParcelsForTickedOrdersV1AndV2AndChecksPrice()
+        public async Task CreatesParcelsForTickedOrdersV1AndV2AndChecksPrice()
         {
             var one = NewRecord("cp", "DR", cod: 1500);
             var two = NewRecord("ppl", "2", parcels: 2);
@@ -166,7 +166,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job3_CreatesB2AShipment()
+        public async Task CreatesB2AShipment()
         {
             var r = NewRecord("cp", "DR");
             Assert.Equal("", await Create(r, b2a: true));
@@ -175,7 +175,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job4_DropsParcels()
+        public async Task DropsParcels()
         {
             var r = NewRecord("gls", "1", parcels: 2);
             await Create(r);
@@ -231,7 +231,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job5_TracksHistoryAndLatestStatusInGrid()
+        public async Task TracksHistoryAndLatestStatusInGrid()
         {
             var r = NewRecord("dpd", "2");
             await Create(r);
@@ -253,7 +253,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job6_OrdersPickupAndViewsIt()
+        public async Task OrdersPickupAndViewsIt()
         {
             var r = NewRecord("ppl", "2");
             await Create(r);
@@ -270,7 +270,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job7_DownloadsLabelPdfAndZpl()
+        public async Task DownloadsLabelPdfAndZpl()
         {
             var r = NewRecord("ups", "11");
             Assert.Equal("", await Create(r));
@@ -282,7 +282,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job8_AdrContentBatteriesAndDeclarantsGoWithTheParcel()
+        public async Task AdrContentBatteriesAndDeclarantsGoWithTheParcel()
         {
             var fedex = NewRecord("fedex", "INTERNATIONAL_PRIORITY");
             fedex.ListOfContentData.Add(new ContentData { Name = "Tričko", NameEn = "T-shirt", Pieces = 2, Price = 400, Currency = "CZK", CustomCode = "610910", Country = "CZ" });

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>Cloud mode against the MongoDB stand-in (issue 11): private server, database and user, settings and records.</summary>
+    /// <summary>Cloud mode against the MongoDB stand-in: private server, database and user, settings and records.</summary>
     [Collection("Program")]
     public class CloudTests : IDisposable
     {
@@ -87,7 +87,7 @@ namespace TalneZo.Tests
         Task<List<string>> VytvorDatabazi() => SeZpravami("MongoCreateDbAndUser", new object[] { true });
 
         [Fact]
-        public async Task J1_PripojeniDatabazeUzivatelVelikostPocty()
+        public async Task PripojeniDatabazeUzivatelVelikostPocty()
         {
             // "Vytvořit databázi" as the private server's admin: numbered database and user bb_admin
             var zpravy = await VytvorDatabazi();
@@ -113,7 +113,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task J2_NastaveniVCloudu_SpravceASoukromeCastiDruhehoUzivatele()
+        public async Task NastaveniVCloudu_SpravceASoukromeCastiDruhehoUzivatele()
         {
             await VytvorDatabazi();
             string prvni = fx.Ui(() => { F.ChkSettingsCloudPrivateSettingsPohodaUsername.Checked = true; return F.GetCloudSettingsUserId(); });
@@ -166,7 +166,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task J3_ZaznamyVCloudu_UlozeniSpojeniObnoveniSmazaniStarych()
+        public async Task ZaznamyVCloudu_UlozeniSpojeniObnoveniSmazaniStarych()
         {
             await VytvorDatabazi();
             List<Record> r = ObjednavkyDoCloudu();
@@ -203,7 +203,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task J4_HromadneKopirovaniObjednavekDoCloudu()
+        public async Task HromadneKopirovaniObjednavekDoCloudu()
         {
             await VytvorDatabazi();
             ObjednavkyDoCloudu();

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>The exe's unattended modes odeslatdata, kontrolastavu and plussystem (issue 10 job 5) with their report mails (issue 9 job 1),
+    /// <summary>The exe's unattended modes odeslatdata, kontrolastavu and plussystem with their report mails,
     /// run as a user runs them, on a profile and an orders database the started program saved.</summary>
     [Collection("Program")]
     public class CommandLineTests : IDisposable
@@ -173,7 +173,7 @@ namespace TalneZo.Tests
             int port = WebServerTests.Port();
             try
             {
-                // the profile as WebServerTests Job5 sets it, Expedice on with its port, saved for the exe; the program's server running
+                // the profile as WebServerTests.PlusSystemLoadsTheDocumentByPohodaIdLabelsAndPrintsIt_DativeryLabelsAGridDocumentByNumber sets it, Expedice on with its port, saved for the exe; the program's server running
                 string profil = fx.Ui(() => { F.ChkUseExpedition.Checked = true; F.TxtExpeditionWebserverPort.Value = port; return WebServerTests.PlusSystemProfil(ph.Url); });
                 await fx.UiAsync(() => F.BtnSaveSettingsWrapper(false));
                 Assert.True(fx.Ui(() => F.RunWebServer(port.ToString(), true, F.ExpeditionPicking.BBPickingNotifyIcon, F.ExpeditionPicking.BBPickingNotifyIconContextMenuStrip)));

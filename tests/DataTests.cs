@@ -11,7 +11,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>Settings, profiles, records and the local database (issue 5).</summary>
+    /// <summary>Settings, profiles, records and the local database.</summary>
     [Collection("Program")]
     public class DataTests : IDisposable
     {
@@ -85,7 +85,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public void J1_PrvniStartZalozilNastaveniAVychoziProfil()
+        public void PrvniStartZalozilNastaveniAVychoziProfil()
         {
             string soubor = Path.Combine(fx.SettingsDir, "Database", "Settings.db");
             Assert.True(File.Exists(soubor));
@@ -96,7 +96,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task J1_PoskozeneNastaveniAnoZalozeNovySoubor()
+        public async Task PoskozeneNastaveniAnoZalozeNovySoubor()
         {
             // a settings file that does not open; the user answers Yes to start with empty settings
             Directory.CreateDirectory(DataDir);
@@ -117,7 +117,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task J2_ProfilPrezijeRestartTajemstviZasifrovana()
+        public async Task ProfilPrezijeRestartTajemstviZasifrovana()
         {
             Control[] pole = fx.Ui(() => new Control[] { F.TxtBbApiName, F.TxtBbApiKey, F.txtPohodaName, F.txtPohodaPass, F.TxtSmtpServer, F.TxtSmtpPass, F.TxtSmsAppToken });
             string[] puvodni = fx.Ui(() => pole.Select(c => c.Text).ToArray());
@@ -165,7 +165,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task J3_ObjednavkyUlozenyAObnovenySeZaskrtnutim()
+        public async Task ObjednavkyUlozenyAObnovenySeZaskrtnutim()
         {
             List<Record> nactene = await NactiObjednavky();
             Assert.Equal(new[] { "PU-501", "PU-502", "PU-503" }, nactene.Select(r => r.PohodaNumber).OrderBy(x => x));
@@ -190,7 +190,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task J4_SpojeneZasilkySpojitPridatOdebrat()
+        public async Task SpojeneZasilkySpojitPridatOdebrat()
         {
             List<Record> r = await NactiObjednavky();
             Record a = r.Single(x => x.PohodaNumber == "PU-501"), b = r.Single(x => x.PohodaNumber == "PU-502"), c = r.Single(x => x.PohodaNumber == "PU-503");
@@ -210,7 +210,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task J5_DatoveSouboryVelikostOpravaArchivSmazaniStarych()
+        public async Task DatoveSouboryVelikostOpravaArchivSmazaniStarych()
         {
             List<Record> r = await NactiObjednavky();
             string soubor = fx.Ui(() => F.DbObj.ActualOrdersDbFile);
@@ -237,7 +237,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task J6_ZalohaDatovychAdresaru()
+        public async Task ZalohaDatovychAdresaru()
         {
             await NactiObjednavky();
             string cil = Path.Combine(fx.SettingsDir, "zalohy");
@@ -275,7 +275,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public void J6_ZalohaDvouSlozekSeStejnymJmenem()
+        public void ZalohaDvouSlozekSeStejnymJmenem()
         {
             // two profiles keep their data in folders that differ only above their last name
             string cil = Path.Combine(DataDir, "zalohy");
@@ -292,7 +292,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task J7_LicenceOdmitnutaAFunkceToHlasi()
+        public async Task LicenceOdmitnutaAFunkceToHlasi()
         {
             var zpravy = await SeZpravami(() =>
             {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>Parcel dialogs opened from the started program (issue 6).</summary>
+    /// <summary>Parcel dialogs opened from the started program.</summary>
     [Collection("Program")]
     public class DialogsTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>E-shops and other sources (issue 8) against the stand-ins of stubs/servers/, from the started program.</summary>
+    /// <summary>E-shops and other sources against the stand-ins of stubs/servers/, from the started program.</summary>
     [Collection("Program")]
     public class EshopTests
     {
@@ -78,7 +78,7 @@ namespace TalneZo.Tests
         static JObject State(StandIn s, string path = "/state") => JObject.Parse(new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(s.Url + path));
 
         [Fact]
-        public async Task Job1_BaseLinker_StatusesLoadOrdersAndWriteBackBehindLicence()
+        public async Task BaseLinker_StatusesLoadOrdersAndWriteBackBehindLicence()
         {
             using (var bl = new StandIn("baselinker.py"))
             {
@@ -105,7 +105,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job2_Fastcentrik_LoginFindOrderAndMarkSent()
+        public async Task Fastcentrik_LoginFindOrderAndMarkSent()
         {
             using (var fc = new StandIn("fastcentrik.py"))
             {
@@ -130,7 +130,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job3_Retailys_CompaniesStatusesFiltersLoadAndWriteTrackingSentDelivered()
+        public async Task Retailys_CompaniesStatusesFiltersLoadAndWriteTrackingSentDelivered()
         {
             using (var rt = new StandIn("retailys.py"))
             {
@@ -180,7 +180,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job4_Weby24_LoadByDatesAndByNumbersWriteBackBehindLicence()
+        public async Task Weby24_LoadByDatesAndByNumbersWriteBackBehindLicence()
         {
             using (var w = new StandIn("weby24.py"))
             {
@@ -213,7 +213,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job5_Upgates_PairingStatusesLanguagesLoadReloadAndWrites()
+        public async Task Upgates_PairingStatusesLanguagesLoadReloadAndWrites()
         {
             using (var up = new StandIn("upgates.py"))
             {
@@ -247,7 +247,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job6_Shoptet_LoginStatusesExportsLoadAndWritePackageData()
+        public async Task Shoptet_LoginStatusesExportsLoadAndWritePackageData()
         {
             using (var st = new StandIn("shoptet.py"))
             {
@@ -286,7 +286,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job7_Csv_TestReadLoadAndAutomaticLoop()
+        public async Task Csv_TestReadLoadAndAutomaticLoop()
         {
             string csv = Path.Combine(Consts.SETTINGS_DIR, "puma.csv");
             File.Copy(Path.Combine(StandIn.RepoRoot(), "stubs", "servers", "data", "puma.csv"), csv, true);
@@ -324,7 +324,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job8_Webhooks_ShipmentInfoReachesTheShopsEndpoint()
+        public async Task Webhooks_ShipmentInfoReachesTheShopsEndpoint()
         {
             using (var wh = new StandIn("webhooks.py"))
             {

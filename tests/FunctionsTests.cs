@@ -13,7 +13,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>Mail, SMS, label PDFs, printing, scale and scanner (issue 9).</summary>
+    /// <summary>Mail, SMS, label PDFs, printing, scale and scanner.</summary>
     [Collection("Program")]
     public class FunctionsTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>The main form's own jobs (issue 3), through its handlers as the started program wires them.</summary>
+    /// <summary>The main form's own jobs, through its handlers as the started program wires them.</summary>
     [Collection("Program")]
     public class MainFormTests
     {
@@ -105,7 +105,7 @@ namespace TalneZo.Tests
         static List<string> Viditelne() => F.dataGridTable.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => (string)r.Cells["order_nr"].Value).ToList();
 
         [Fact]
-        public async Task Job1_StartShowsAllTabsDefaultProfile_AndUpdateCheckFailsQuietlyWithoutNetwork()
+        public async Task StartShowsAllTabsDefaultProfile_AndUpdateCheckFailsQuietlyWithoutNetwork()
         {
             Assert.Equal(new[] { "balikobot", "tabPage5", "tabPage19", "tabPage4", "individual" },
                 fx.Ui(() => F.tabControl1.TabPages.Cast<TabPage>().Select(t => t.Name).ToArray()));
@@ -132,7 +132,7 @@ namespace TalneZo.Tests
         const string Vychozi = "Výchozí nastavení";
 
         [Fact]
-        public async Task Job2_ProfilesNewColourSaveSwitchDefaultReadDelete()
+        public async Task ProfilesNewColourSaveSwitchDefaultReadDelete()
         {
             string jmeno = "Pobočka " + Guid.NewGuid().ToString("N").Substring(0, 6);
             var z = await Klik(() => { F.txtSettingsName.Text = jmeno; Call(F, "BtnSaveSettings_Click"); }, zprav: 1, hotovo: () => Profily().Contains(jmeno));
@@ -204,7 +204,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job3_SettingsFileExportedAndImportedBack()
+        public async Task SettingsFileExportedAndImportedBack()
         {
             string soubor = Temp("nastaveni.db");
             var z = await Klik("BtnSaveSettingsToFIle_Click", soubor: soubor, zprav: 1);
@@ -223,7 +223,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job4_GridSearchPagingTickFiltersAndRowButtons()
+        public async Task GridSearchPagingTickFiltersAndRowButtons()
         {
             await NactiDvanactObjednavek();
             // moving to the last column scrolls sideways and leaves row 0 ticked; reloading then paints the emptied grid
@@ -272,7 +272,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job5_TickedRowsExportToXlsxAndCsv()
+        public async Task TickedRowsExportToXlsxAndCsv()
         {
             await NactiDvanactObjednavek();
             fx.Ui(() =>
@@ -302,7 +302,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job6_ClosingSavesTheProfileAndRotatesSettingsBackups()
+        public async Task ClosingSavesTheProfileAndRotatesSettingsBackups()
         {
             string hodnota = "zavreni-" + Guid.NewGuid().ToString("N").Substring(0, 6);
             string jmeno = fx.Ui(() => F.SetObj.ProfileName);

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace TalneZo.Tests
 {
-    /// <summary>The mobile-app web server, expedition check and picking, plussystem and automats (issue 10), from the started program.</summary>
+    /// <summary>The mobile-app web server, expedition check and picking, plussystem and automats, from the started program.</summary>
     [Collection("Program")]
     public class WebServerTests : IDisposable
     {
@@ -171,7 +171,7 @@ namespace TalneZo.Tests
         static void Click(string name) => typeof(BalikobotForm).GetMethod(name, All).Invoke(F, new object[] { null, EventArgs.Empty });
 
         [Fact]
-        public async Task Job1_ServerStartsWithExpeditionOn_AndTestButtonGetsHello()
+        public async Task ServerStartsWithExpeditionOn_AndTestButtonGetsHello()
         {
             int port = StartServer();
             var hello = await Http(port, "GET", "/api/hello", auth: null, mobile: null);
@@ -189,7 +189,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job2_MobileRoutes_PairPickFinishWithLogin_401And400()
+        public async Task MobileRoutes_PairPickFinishWithLogin_401And400()
         {
             int port = StartServer();
             Record r = Objednavka("WEB-" + Guid.NewGuid().ToString("N").Substring(0, 5));
@@ -229,7 +229,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job3_ExpeditionCheck_ScannedItemsTickedOffSerialChosenSavedToRecord()
+        public async Task ExpeditionCheck_ScannedItemsTickedOffSerialChosenSavedToRecord()
         {
             Record r = Objednavka("EXP-" + Guid.NewGuid().ToString("N").Substring(0, 5));
             int row = fx.Ui(() => { F.ChkExpeditionFlexibeeUseVyrobniCisla.Checked = true; return AddRow(r); });
@@ -265,7 +265,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job4_Picking_ListAcrossOrders_SortedAndFinished()
+        public async Task Picking_ListAcrossOrders_SortedAndFinished()
         {
             Record a = Objednavka("PIC-A" + Guid.NewGuid().ToString("N").Substring(0, 4)), b = Objednavka("PIC-B" + Guid.NewGuid().ToString("N").Substring(0, 4));
             b.ListOfItems.RemoveAt(1);
@@ -310,7 +310,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job5_PlusSystemLoadsTheDocumentByPohodaIdLabelsAndPrintsIt_DativeryLabelsAGridDocumentByNumber()
+        public async Task PlusSystemLoadsTheDocumentByPohodaIdLabelsAndPrintsIt_DativeryLabelsAGridDocumentByNumber()
         {
             using var ph = new StandIn("pohoda.py");
             int port = StartServer();
@@ -373,7 +373,7 @@ namespace TalneZo.Tests
         }
 
         [Fact]
-        public async Task Job6_Automats_CheckStatusesAndSendData_ScheduledTaskReportsNoScheduler()
+        public async Task Automats_CheckStatusesAndSendData_ScheduledTaskReportsNoScheduler()
         {
             Record r = Objednavka("AUT-" + Guid.NewGuid().ToString("N").Substring(0, 5));
             fx.Ui(() => AddRow(r));
