@@ -60,7 +60,7 @@ namespace TalneZo
 
         public Fastcentrik()
         {
-            // B017825 - stavy pro automat v Talraliou
+            // stavy pro automat v Talraliou
             AutomatFastcentrikStatuses = new Dictionary<string, string>
             {
                 { "", "Neměnit stav objednávky" },
@@ -352,7 +352,7 @@ namespace TalneZo
                 }
             }
 
-            // 1.8.2019 A00008 B009583 Dotažení načítání objednávky do nového formátu fastcentriku vč. následného uložení.
+            // 1.8.2019 Dotažení načítání objednávky do nového formátu fastcentriku vč. následného uložení.
             var (ObjData, Err) = await GetOrderDetailPageAsync(OrderId);
             // The Model object read from the server is sent back as a whole, so every field not
             // set here keeps its loaded value.
@@ -384,7 +384,7 @@ namespace TalneZo
                                     Model["StatusName"] = StatusName;
                                     Model["CanEdit"] = CanEdit;
 
-                                    // A00008 B012617 - u objednávek, které měly netisknutá oznámení standardně, nedocházelo k automatickému nastavování Vyřízených položek.
+                                    // u objednávek, které měly netisknutá oznámení standardně, nedocházelo k automatickému nastavování Vyřízených položek.
                                     if (Model.ContainsKey("BasketItems"))
                                     {
                                         // Tohle je normalní řazení prvků
@@ -402,7 +402,7 @@ namespace TalneZo
                                                     itItem["StatusName"] = StatusName;
                                                 }
 
-                                                // A00008 B012617 - U balíčků musím upravit ještě child položky.
+                                                // U balíčků musím upravit ještě child položky.
                                                 if (itItem.ContainsKey("Children"))
                                                 {
                                                     if (itItem["Children"] is JArray ItemsChildren)
@@ -681,7 +681,7 @@ namespace TalneZo
         /// </summary>
         private async Task<string> MakePostRequest(string inputRequest, Dictionary<string, string> PostData, Method method = Method.Post)
         {
-            // Pro B024098 byla potřeba změnit metodu na POST.
+            // Bylo potřeba změnit metodu na POST.
             RestRequest request = new RestRequest(inputRequest, method);
 
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
