@@ -351,8 +351,8 @@ namespace TalneZo
             this.pictureBoxWeby24Pass.TabIndex = 52;
             this.pictureBoxWeby24Pass.TabStop = false;
             this.pictureBoxWeby24Pass.Visible = false;
-            this.pictureBoxWeby24Pass.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseDown);
-            this.pictureBoxWeby24Pass.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseUp);
+            this.pictureBoxWeby24Pass.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBoxWeby24Pass_MouseDown);
+            this.pictureBoxWeby24Pass.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBoxWeby24Pass_MouseUp);
             // 
             // TxtWeby24CustomerKey
             // 

@@ -135,11 +135,11 @@ namespace TalneZo {
         }
 
         #region "Zobrazení / schování hesla"
-        private void pictureBox1_MouseDown(object sender, MouseEventArgs e) {
+        private void pictureBoxWeby24Pass_MouseDown(object sender, MouseEventArgs e) {
             ShowPasswordChars(TxtWeby24Pass);
         }
 
-        private void pictureBox1_MouseUp(object sender, MouseEventArgs e) {
+        private void pictureBoxWeby24Pass_MouseUp(object sender, MouseEventArgs e) {
             HidePasswordChars(TxtWeby24Pass);
         }
         #endregion
