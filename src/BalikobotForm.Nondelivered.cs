@@ -648,12 +648,12 @@ namespace TalneZo
                                                         }
                                                     }
 
-                                                    var tmp3 = "";
+                                                    var pohodaE1Error = "";
                                                     if (ChkSaveDataToPohodaSQLE1.Checked)
                                                     {
                                                         try
                                                         {
-                                                            tmp3 = await PohodaObj.WriteDataToPohodaSQLE1(carrierIds, carrierUrls, textStatus, dateStatus, dateDelivered, DefaultDbEnum, shipment.PohodaNumber,
+                                                            pohodaE1Error = await PohodaObj.WriteDataToPohodaSQLE1(carrierIds, carrierUrls, textStatus, dateStatus, dateDelivered, DefaultDbEnum, shipment.PohodaNumber,
                                                                                                           ChkPohodaE1UseCustomParams.Checked,
                                                                                                           TxtPohodaE1CustomParamsCarrierNrField.Text,
                                                                                                           TxtPohodaE1CustomParamsTrackUrlField.Text,
@@ -661,9 +661,9 @@ namespace TalneZo
                                                                                                           TxtPohodaE1CustomParamsStatusDateField.Text,
                                                                                                           TxtPohodaE1CustomParamsDeliveredDateField.Text,
                                                                                                           false, shipment.ZFList);
-                                                            if (!string.IsNullOrEmpty(tmp3))
+                                                            if (!string.IsNullOrEmpty(pohodaE1Error))
                                                             {
-                                                                throw new Exception(tmp3);
+                                                                throw new Exception(pohodaE1Error);
                                                             }
                                                         }
                                                         catch (Exception e)

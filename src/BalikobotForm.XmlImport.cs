@@ -249,7 +249,7 @@ namespace TalneZo
                                 // below then reports the document and skips it.
                                 rec.PohodaId = (int)headerOrder?.Element(prefixRecord + "id");
                                 rec.MongoId = (string)headerOrder?.Element(prefixRecord + "MongoId");
-                                string temp1 = (string)headerOrder?.Element(prefixRecord + "date");
+                                string order_date = (string)headerOrder?.Element(prefixRecord + "date");
 
                                 rec.NumberOrder = (string)headerOrder?.Element(prefixRecord + "numberOrder");
                                 rec.Text = (string)headerOrder?.Element(prefixRecord + "text");
@@ -260,7 +260,7 @@ namespace TalneZo
                                     rec.Cinnost = (string)headerOrder?.Element(prefixRecord + "activity")?.Element(typ + "ids");
                                 }
 
-                                rec.Hash = Record.CreateDbHash(rec.PohodaNumber, rec.PohodaId, temp1);
+                                rec.Hash = Record.CreateDbHash(rec.PohodaNumber, rec.PohodaId, order_date);
 
                                 // By default the internal note holds the positional values read
                                 // further on. For pohoda a combo box can choose another header
@@ -273,7 +273,7 @@ namespace TalneZo
                                 }
                                 string order_intNote = (string)headerOrder?.Element(prefixRecord + order_note);
 
-                                if (DateTime.TryParse(temp1, out DateTime result1))
+                                if (DateTime.TryParse(order_date, out DateTime result1))
                                 {
                                     rec.IssueDate = result1;
                                 }

@@ -433,17 +433,17 @@ namespace TalneZo
                                         // with neither stay without an id.
                                         if (ordItemNode != null && ordItemNode.Element(currentNS + "id") == null)
                                         {
-                                            string aaa = ordItemNode.Element(currentNS + "code")?.Value;
-                                            if (!string.IsNullOrEmpty(aaa)) //preferuji podle kodu, protoze name muze mit duplicity
+                                            string kod = ordItemNode.Element(currentNS + "code")?.Value;
+                                            if (!string.IsNullOrEmpty(kod)) //preferuji podle kodu, protoze name muze mit duplicity
                                             {
-                                                ordItemNode.Add(new XElement(currentNS + "id", Functions.GenerateIntFromString(aaa).ToString()));
+                                                ordItemNode.Add(new XElement(currentNS + "id", Functions.GenerateIntFromString(kod).ToString()));
                                             }
                                             else
                                             {
-                                                string bbb = ordItemNode.Element(currentNS + "text")?.Value; //popisek
-                                                if (!string.IsNullOrEmpty(bbb))
+                                                string popisek = ordItemNode.Element(currentNS + "text")?.Value; //popisek
+                                                if (!string.IsNullOrEmpty(popisek))
                                                 {
-                                                    ordItemNode.Add(new XElement(currentNS + "id", Functions.GenerateIntFromString(bbb).ToString()));
+                                                    ordItemNode.Add(new XElement(currentNS + "id", Functions.GenerateIntFromString(popisek).ToString()));
                                                 }
                                             }
                                         }
