@@ -186,7 +186,7 @@ namespace TalneZo
                     string userLine = Program.frm1.TxtUsersList.Lines[i]?.Trim();
                     if (!string.IsNullOrEmpty(userLine))
                     {
-                        if (setUsersList.Count < 24)
+                        if (setUsersList.Count < UserSelection.MAX_USERS)
                         {
                             setUsersList.Add(userLine);
                         }

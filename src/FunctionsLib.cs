@@ -560,8 +560,7 @@ namespace TalneZo
         public static float RoundMath(float number, int places)
         {
 
-            float zaokrouhlenaCastka = (float)Math.Round(CastkaZFloatu(number), places, MidpointRounding.AwayFromZero);
-            return zaokrouhlenaCastka;
+            return (float)Math.Round(CastkaZFloatu(number), places, MidpointRounding.AwayFromZero);
         }
 
         private static decimal CastkaZFloatu(float number)

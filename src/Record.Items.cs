@@ -214,7 +214,7 @@ namespace TalneZo
                 {
                     // Code 600 on a B2A record means the shipment has no package number. A note is
                     // added in front so the user knows why tracking failed.
-                    if (Functions.GetExceptionCode(ex) == "600")
+                    if (Functions.GetExceptionCode(ex) == Balikobot.EXCEPTION_EMPTY_PACKAGES.ToString())
                     {
                         error = "Jedná se o B2A zásilku bez čísla balíku, tuto zásilku nelze sledovat. " + Functions.ParseBalikobotErrors(Functions.GetExceptionText(ex));
                     }
