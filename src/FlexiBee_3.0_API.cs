@@ -1,6 +1,0 @@
-namespace TalneZo
-{
-    public partial class FlexiBee
-    {
-    }
-}
