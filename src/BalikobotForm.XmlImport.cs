@@ -2138,12 +2138,12 @@ namespace TalneZo
                             }
                             catch (Exception ex)
                             {
-                                string temp1 = "";
+                                string cisloDokladu = "";
                                 if (!string.IsNullOrEmpty(rec.PohodaNumber))
                                 {
-                                    temp1 = rec.PohodaNumber;
+                                    cisloDokladu = rec.PohodaNumber;
                                 }
-                                errorMessage += "Doklad " + temp1 + ": " + ex.Message + Environment.NewLine;
+                                errorMessage += "Doklad " + cisloDokladu + ": " + ex.Message + Environment.NewLine;
                             }
                         }
                     }
@@ -2176,12 +2176,12 @@ namespace TalneZo
                         {
                             if (!dbSaveStatuses[i])
                             {
-                                string temp1 = "";
+                                string cisloDokladu = "";
                                 if (!string.IsNullOrEmpty(ListRecords[i].PohodaNumber))
                                 {
-                                    temp1 = ListRecords[i].PohodaNumber;
+                                    cisloDokladu = ListRecords[i].PohodaNumber;
                                 }
-                                errorMessage += "Doklad " + temp1 + ": Nepodařilo se uložit záznam " + temp1 + " do databáze." + Environment.NewLine;
+                                errorMessage += "Doklad " + cisloDokladu + ": Nepodařilo se uložit záznam " + cisloDokladu + " do databáze." + Environment.NewLine;
                             }
                         }
                         auditSw.Stop();
@@ -2233,12 +2233,12 @@ namespace TalneZo
                             }
                             catch (Exception ex)
                             {
-                                string temp1 = "";
+                                string cisloDokladu = "";
                                 if (!string.IsNullOrEmpty(record.PohodaNumber))
                                 {
-                                    temp1 = record.PohodaNumber;
+                                    cisloDokladu = record.PohodaNumber;
                                 }
-                                errorMessage += "Doklad " + temp1 + ": " + ex.Message + Environment.NewLine;
+                                errorMessage += "Doklad " + cisloDokladu + ": " + ex.Message + Environment.NewLine;
                             }
                         }
                         this.dataGridTable.CancelEdit(); // Mono began editing row 0's tick box when the row was added and commits that stale value when the current cell moves
