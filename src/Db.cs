@@ -519,9 +519,7 @@ namespace TalneZo
             }
             else if (IsMongoDb())
             {
-                // The cloud call receives only the date range, filter and profile. The text and
-                // the three search-scope flags reach only the local store.
-                return DbMongo.ReadIndividiRecordsByFilter(dateFrom, dateTo, filter, ProfileName);
+                return DbMongo.ReadIndividiRecordsByFilter(dateFrom, dateTo, filter, ProfileName, text, SearchInAddress, SearchInNameAndFirm, SearchInPackageId);
             }
             return null;
         }

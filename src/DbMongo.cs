@@ -2223,7 +2223,7 @@ namespace TalneZo
             return GetCollectionUsing(Db.DbType.Individual).DeleteOne(x => x.MongoId == o.MongoId).IsAcknowledged;
         }
 
-        public List<Record> ReadIndividiRecordsByFilter(DateTime dateFrom, DateTime dateTo, string filter, string ProfileName)
+        public List<Record> ReadIndividiRecordsByFilter(DateTime dateFrom, DateTime dateTo, string filter, string ProfileName, string text, bool SearchInAddress, bool SearchInNameAndFirm, bool SearchInPackageId)
         {
             List<Record> recs = new List<Record>();
             DateTime StartDate = dateFrom.Date;
@@ -2234,7 +2234,14 @@ namespace TalneZo
             Expression<Func<Record, bool>> query = (x => (string.IsNullOrEmpty(x.ProfileName) || x.ProfileName == ProfileName) && x.IssueDate >= StartDate && x.IssueDate <= StopDate);
             List<Record> lr = col == null ? null : col.Find(query)?.ToList();
             Record.UpdateStringIdWithId(lr);
-            return lr;
+            // The text is searched in memory on the decrypted records, as in DbLite: an empty text
+            // keeps all, text with no search flag searches every field, otherwise only the selected groups.
+            bool AllFields = !SearchInPackageId && !SearchInNameAndFirm && !SearchInAddress;
+            Func<string, bool> Matches = s => !string.IsNullOrEmpty(s) && s.IndexOf(text, StringComparison.CurrentCultureIgnoreCase) >= 0;
+            return string.IsNullOrEmpty(text) ? lr : lr?.Where(r =>
+                ((AllFields || SearchInPackageId) && ((r.ListOfPackages != null && r.ListOfPackages.Any(p => !string.IsNullOrEmpty(p.carrier_id) && p.carrier_id.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)) || Matches(r.VarSymb))) ||
+                ((AllFields || SearchInNameAndFirm) && (Matches(r.AddressFirm) || Matches(r.AddressEmail) || Matches(r.AddressPhone) || Matches(r.AddressName))) ||
+                ((AllFields || SearchInAddress) && (Matches(r.AddressCity) || Matches(r.AddressStreet) || Matches(r.AddressZip)))).ToList();
         }
         public List<Record> ReadIndividiRecordsByListOfIds(List<string> ListofIds, string ProfileName)
         {

@@ -203,6 +203,22 @@ namespace TalneZo.Tests
         }
 
         [Fact]
+        public async Task SamostatneZasilkyVCloudu_HledaniTextem()
+        {
+            await VytvorDatabazi();
+            ObjednavkyDoCloudu();
+            List<Record> nalezene = fx.Ui(() =>
+            {
+                string profil = F.SetObj.ProfileName;
+                foreach (string jmeno in new[] { "Jan Novák", "Petr Svoboda" })
+                    F.DbObj.SaveIndividiRecord(new Record { AddressName = jmeno, IssueDate = DateTime.Now, ProfileName = profil }, false);
+                // "Hledat" with the text "novák" in name and firm: only Jan Novák's shipment
+                return F.DbObj.ReadIndividiRecordsByFilter(DateTime.Now.AddDays(-1), DateTime.Now, "", profil, "novák", false, true, false);
+            });
+            Assert.Equal("Jan Novák", Assert.Single(nalezene).AddressName);
+        }
+
+        [Fact]
         public async Task HromadneKopirovaniObjednavekDoCloudu()
         {
             await VytvorDatabazi();
