@@ -397,6 +397,7 @@ namespace TalneZo
         public async Task<string> DativeryCreateLabel()
         {
             string ret = "";
+            CheckAuthentication(HttpContext);
             Console.WriteLine($"********* Generuji štítek pro Dativery **********");
            var dataStr = await HttpContext.GetRequestBodyAsStringAsync();
             Console.WriteLine($"Endpoint: {HttpContext.Request.Url.AbsoluteUri}");

@@ -333,10 +333,12 @@ namespace TalneZo.Tests
                 Assert.Contains(System.IO.File.ReadAllLines(log).Skip(tisku), l => l.Contains("document=Tisk štítků"));   // the printed job
                 Assert.Equal(401, (await Http(port, "POST", "/api/plussystem/create_label", auth: "USERNAME:PASSWORD", body: "{}")).status);
 
-                // Dativery (no login) finds the document by its number in the grid; its package count wins
+                // Dativery (same login; none is refused) finds the document by its number in the grid; its package count wins
                 Record d = Objednavka("DAT-" + Guid.NewGuid().ToString("N").Substring(0, 5));
                 fx.Ui(() => AddRow(d));
-                var (dat, zpravy2) = await CreateLabel(port, "/api/dativery/create_label", new Options { Typ = "OBJ", Profil = profil, Number = d.PohodaNumber, ZavritPriChybe = true, PocetBaliku = 2 }, null);
+                var o = new Options { Typ = "OBJ", Profil = profil, Number = d.PohodaNumber, ZavritPriChybe = true, PocetBaliku = 2 };
+                Assert.Equal(401, (await CreateLabel(port, "/api/dativery/create_label", o, null)).odpoved.status);
+                var (dat, zpravy2) = await CreateLabel(port, "/api/dativery/create_label", o, Login);
                 Assert.True(zpravy2.Count == 0, string.Join("|", zpravy2));
                 Assert.Equal((200, ""), (dat.status, dat.body));
                 Assert.Equal(2, d.ListOfPackages.Count);
