@@ -236,7 +236,8 @@ namespace TalneZo
                         {
                             // cekani na zalozeni noveho clusteru "BBcluster"
                             request = new RestRequest($"groups/{ProjectId}/clusters/BBCluster");
-                            while (true)
+                            const int MaxClusterPolls = 20; // 20 x 30 s = 10 minut
+                            for (int poll = 0; poll < MaxClusterPolls; poll++)
                             {
                                 using (new HourGlass())
                                 {
@@ -254,6 +255,8 @@ namespace TalneZo
                                             }
                                         }
                                     }
+                                    else
+                                        break;
                                     await Task.Delay(30000);
                                 }                                
                             }
