@@ -979,10 +979,10 @@ namespace TalneZo
                                                 List<string> MailArray = Functions.SeparateMails(MailTo);
 
                                                 System.Net.Mail.MailMessage msg = new System.Net.Mail.MailMessage();
-                                                // This constructor throws on an invalid address
-                                                // string. The outer catch turns that into the
+                                                // This constructor throws on an invalid first
+                                                // address. The outer catch turns that into the
                                                 // "probably wrong address" error.
-                                                System.Net.Mail.MailAddress addr = new System.Net.Mail.MailAddress(MailTo);
+                                                System.Net.Mail.MailAddress addr = new System.Net.Mail.MailAddress(MailArray.FirstOrDefault(m => !string.IsNullOrEmpty(m)));
                                                 msg.From = new System.Net.Mail.MailAddress(MailFrom);
                                                 foreach (string oneMailAddress in MailArray)
                                                 {

@@ -248,7 +248,7 @@ namespace TalneZo
                                                 var addresses = Functions.SeparateMails(MailTo);
 
                                                 MailMessage msg = new MailMessage();
-                                                MailAddress address = new MailAddress(MailTo);
+                                                MailAddress address = new MailAddress(addresses.FirstOrDefault(a => !string.IsNullOrEmpty(a)));
                                                 msg.From = new MailAddress(MailFrom);
                                                 foreach (var add in addresses)
                                                 {

@@ -19,7 +19,7 @@ namespace TalneZo.Tests
     [Collection("Program")]
     public class CommandLineTests : IDisposable
     {
-        const string Profil = "Výchozí nastavení", Sklad = "sklad@obchod.example";
+        const string Profil = "Výchozí nastavení", Sklad = "sklad@obchod.example", Vedouci = "vedouci@obchod.example";
         readonly ProgramFixture fx;
         readonly StandIn api;
         readonly Process smtp;
@@ -131,7 +131,7 @@ namespace TalneZo.Tests
         /// <summary>The mails the SMTP stand-in received (the exe has sent them before it ends).</summary>
         List<MimeMessage> Posta() => Directory.GetFiles(Path.Combine(maildir, "new")).Select(f => MimeMessage.Load(f)).ToList();
 
-        MimeMessage Report() => Posta().Single(m => m.To.Mailboxes.Single().Address == Sklad);
+        MimeMessage Report() => Posta().Single(m => m.To.Mailboxes.Any(x => x.Address == Sklad));
 
         static string Csv(MimeMessage m, string name)
         {
@@ -146,6 +146,7 @@ namespace TalneZo.Tests
         public async Task OdeslatData_OrdersThePickupForTheParcels_PrintsAndMailsTheReport()
         {
             var r = await ObjednavkySBaliky();
+            await fx.UiAsync(async () => { F.TxtAutomatSendDataMailAddressTo.Text = Sklad + ";" + Vedouci; await F.BtnSaveSettingsWrapper(false); }); // two report recipients
 
             string o = Exe("odeslatdata", $"profil=\"{Profil}\"", "agenda=Objednávky", "datum=7");
 
@@ -159,7 +160,7 @@ namespace TalneZo.Tests
             Assert.Contains("Počet balíků: 2", arch); // the pickup the carrier keeps
 
             var m = Report();
-            Assert.Equal(Sklad, m.To.Mailboxes.Single().Address);
+            Assert.Equal(new[] { Sklad, Vedouci }, m.To.Mailboxes.Select(x => x.Address));
             string den = DateTime.Now.ToString("yyyy-MM-dd");
             Assert.Contains("Česká pošta;2;", Csv(m, "talralio_svoz_" + den + ".csv"));
             Assert.Contains(r[1].PohodaNumber + ";1;", Csv(m, "talralio_svoz_" + den + "_doklady.csv"));
@@ -211,6 +212,7 @@ namespace TalneZo.Tests
                 F.TxtAutomaty2MailSubject.Text = "Zásilka %cislo% čeká na výdejním místě";
                 F.TxtAutomaty2MailBody.BodyHtml = "<p>Zásilku %cislo% k objednávce %doklad% si můžete vyzvednout.</p>"; // the DB keeps no name (DeleteAddressData)
                 F.SetObj.GetActualAutomaty2Settings("5", true); // as choosing another state in the list stores it
+                F.TxtAutomatCheckStatusesMailAddressTo.Text = Sklad + ";" + Vedouci; // two report recipients
                 await F.BtnSaveSettingsWrapper(false);
             });
             var odeslano = await fx.UiAsync(() => F.SendDataForPackages("7", "Orders", "0", null, "", "", Profil)); // the Automaty tab's "send data"
@@ -230,6 +232,7 @@ namespace TalneZo.Tests
 
             var m = Report();
             Assert.StartsWith("Balikobot - prehled stavu baliku", m.Subject);
+            Assert.Equal(new[] { Sklad, Vedouci }, m.To.Mailboxes.Select(x => x.Address));
             Assert.Contains("Počet doručených zásilek je 1.", m.TextBody);
             string csv = Csv(m, "balikobot_report.csv");
             Assert.StartsWith("Číslo zásilky;Číslo dokladu v systému CSV;", csv);
@@ -237,14 +240,14 @@ namespace TalneZo.Tests
             Assert.Contains("\"Zásilka byla doručena (kód 1, kódv2 1.1)\"", csv);
             Assert.Contains("\"Zásilka je připravena k vyzvednutí na výdejním místě (kód 5, kódv2 5.1)\"", csv);
             string cislo = posta.ListOfPackages[0].carrier_id;
-            var zakaznik = Posta().Single(x => x.To.Mailboxes.Single().Address == "jan@example.cz");
+            var zakaznik = Posta().Single(x => x.To.Mailboxes.Any(a => a.Address == "jan@example.cz"));
             Assert.Equal("Zásilka " + cislo + " čeká na výdejním místě", zakaznik.Subject);
             Assert.Contains("Zásilku " + cislo + " k objednávce " + posta.PohodaNumber + " si", zakaznik.HtmlBody);
 
             // next run: the delivered parcel is not checked again, the "once" mail is not sent again
             o = Exe("kontrolastavu", $"profil=\"{Profil}\"", "agenda=Objednávky", "datum=7");
             Assert.Contains("Počet zkontrolovaných zásilek je 1." + Environment.NewLine + "Počet doručených zásilek je 0.", o);
-            Assert.Equal(new[] { "jan@example.cz", Sklad, Sklad }, Posta().Select(x => x.To.Mailboxes.Single().Address).OrderBy(x => x));
+            Assert.Equal(new[] { "jan@example.cz", Sklad + ";" + Vedouci, Sklad + ";" + Vedouci }, Posta().Select(x => string.Join(";", x.To.Mailboxes.Select(a => a.Address))).OrderBy(x => x));
         }
     }
 }
