@@ -15,7 +15,7 @@ namespace TalneZo
         /// <summary>
         /// Metoda pro automatické odesílání dat pro dopravce v případě, že je nastaveno v menu Automaty, že se mají odesílat automaticky.
         /// </summary>
-        public async Task<(string globErrors, string globDetailedErrors, string eMailErrors, int countOfPackages)> AutomatSendDataOperation(string Agenda, string DatesFrom, string ShipperFromFilter, string Filter, string ProfileName, string MailTo, string MailFrom)
+        public async Task<(string globErrors, string eMailErrors, string globDetailedErrors, int countOfPackages)> AutomatSendDataOperation(string Agenda, string DatesFrom, string ShipperFromFilter, string Filter, string ProfileName, string MailTo, string MailFrom)
         {
             // All message strings build up as lines ending with Environment.NewLine.
             string globErrMsg = "";
@@ -394,7 +394,7 @@ namespace TalneZo
                                     }
 
                                     // E-mail problems are collected apart from the carrier errors
-                                    // and are returned as the third tuple item.
+                                    // and are returned as the second tuple item.
                                     if (!string.IsNullOrEmpty(eMailError))
                                     {
                                         eMailErrMsg += eMailError + Environment.NewLine;
