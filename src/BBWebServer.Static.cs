@@ -18,7 +18,7 @@ using System.Windows.Forms;
 
 namespace TalneZo
 {
-    public static class BBWebServer
+    public static class BBWebServerStatic
     {
         static EmbedIO.WebServer ws;
 
