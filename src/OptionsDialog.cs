@@ -92,6 +92,28 @@ namespace TalneZo
         }
 
         /// <summary>
+        /// Metoda, která ovládacím prvkům rodiče a jeho potomků vrátí editaci odebranou metodou ZamkniProCteni.
+        /// </summary>
+        public static void OdemkniProCteni(Control Rodic)
+        {
+            // Mirror of ZamkniProCteni: grids get back the editing the designer gives them, and the
+            // other input controls are enabled again.
+            foreach (Control Dite in Rodic.Controls)
+            {
+                DataGridView mrizka = Dite as DataGridView;
+                if (mrizka != null)
+                {
+                    mrizka.ReadOnly = false;
+                    mrizka.AllowUserToAddRows = mrizka.AllowUserToDeleteRows = true;
+                }
+                else if (Dite is ButtonBase || Dite is TextBoxBase || Dite is ListControl || Dite is UpDownBase || Dite is DateTimePicker || Dite is TrackBar)
+                    Dite.Enabled = true;
+                else if (!(Dite is Label))
+                    OdemkniProCteni(Dite);
+            }
+        }
+
+        /// <summary>
         /// Metoda, která povolí editaci parametrů v aktuálním formuláři.
         /// </summary>
         public void EnableParameters()
@@ -121,9 +143,12 @@ namespace TalneZo
             foreach (TabPage g in TabOptions.TabPages) //Skupiny nastavíme pouze na více balíků, ne DEFAULT, proto indexof
             {
                 // Tab 0 has no OptionsDialogMultiTab, so casting its control would fail. Only tabs
-                // from index 1 on are enabled.
+                // from index 1 on are enabled, together with the inputs DisableParameters locked.
                 if (TabOptions.TabPages.IndexOf(g) > 0)
+                {
                     ((OptionsDialogMultiTab)g.Controls["OptionsDialogMultiTab"]).Enabled = true;
+                    OdemkniProCteni(g); //Povolí se i ovládací prvky balíku zakázané metodou ZamkniProCteni
+                }
             }
             GrpOptionsADR.Enabled = GrpOptionsMU.Enabled = true;
 

@@ -209,6 +209,27 @@ namespace TalneZo.Tests
         }
 
         [Fact]
+        public void ParamsDialog_EnableAfterDisable_MakesParcelTabsEditableAgain()
+        {
+            fx.Ui(() =>
+            {
+                Record r = NewRecord("ppl");
+                F.ActualRecord = r;
+                using (var d = new OptionsDialog())
+                {
+                    d.NaplnZeZaznamu(r);
+                    d.Show();
+                    d.CmbOptionsPackagesCount.SelectedIndex = d.CmbOptionsPackagesCount.FindStringExact("3");
+                    d.DisableParameters();
+                    d.EnableParameters();
+                    var multi = (OptionsDialogMultiTab)Tabs(d)["2"].Controls["OptionsDialogMultiTab"];
+                    Assert.True(multi.TxtOptionsWeightMulti.Enabled);
+                    Assert.False(multi.OptionsMultiADRGrid.ReadOnly);
+                }
+            });
+        }
+
+        [Fact]
         public void ParamsDialog_FedexShowsItsAdrGroupAndCustomsGrid_AndReadsThemBack()
         {
             fx.Ui(() =>
