@@ -138,15 +138,11 @@ namespace TalneZo
                         {
                             err = "Není vybrána výchozí tiskárna pro tisk štítků pro osobní odběr";
                         }
-                        // An empty err marks the row as printed, which leads to its main-window
-                        // rows being unchecked below.
+                        // A non-empty err is shown. printedSuccesfully keeps what the print call
+                        // returned, so the main-window rows are unchecked below only after a print.
                         if (!string.IsNullOrEmpty(err))
                         {
                             MessageBox.Show("Při tisku nastala chyba: " + err, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        }
-                        else
-                        {
-                            printedSuccesfully = true;
                         }
                     }
                     else

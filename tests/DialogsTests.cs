@@ -295,6 +295,37 @@ namespace TalneZo.Tests
         }
 
         [Fact]
+        public async Task LabelsPrint_LocalDeliveryPrintCancelled_LeavesTheRowTicked()
+        {
+            Record r = NewRecord("rozvoz", withLabel: true);
+            int row = -1;
+            Task t = null;
+            fx.Ui(() =>
+            {
+                row = AddRow(r);
+                F.dataGridTable.CurrentCell = null;
+                for (int i = 0; i < F.dataGridTable.Rows.Count; i++) F.dataGridTable["order_check", i].Value = i == row;
+                F.ReadListOfPrinters(F.CmbListOfPrintersForLabels);
+                F.ChkPrintLabelsDisablePositionDialog.Checked = false;
+                F.ChkPrintLabelsUncheckRowsAfterLabelsPrinted.Checked = true;
+                t = WhenOpen("PrintDialog", async f =>
+                {
+                    var g = ((PrintDialog)f).dataGridPrint;
+                    Task pos = WhenOpen("PrintPositionDialog", p => { }); // closed without printing
+                    Handler(f, "dataGridPrint_CellContentClick", g, new DataGridViewCellEventArgs(g.Columns["labels"].Index, 0));
+                    await pos;
+                });
+                F.BtnLabelsPrint.PerformClick();
+            });
+            await Done(t);
+            Assert.True(fx.Ui(() =>
+            {
+                F.ChkPrintLabelsUncheckRowsAfterLabelsPrinted.Checked = false;
+                return (bool)F.dataGridTable["order_check", row].Value;
+            }));
+        }
+
+        [Fact]
         public async Task OrderTransport_OrdersPickupAtCarrier_AndHistoryShowsIt()
         {
             using (var carrier = new StandIn("carrier.py"))
