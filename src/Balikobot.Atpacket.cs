@@ -82,39 +82,14 @@ namespace TalneZo
                 }
             }
 
-            Dictionary<string, object> answer2 = await RunQuery("/orders", aaa);
-
-            IEnumerable<dynamic> packages = null;
-            try
-            {
-                packages = ((dynamic)answer2["data"])["packages"];
-            }
-            catch (Exception)
-            {
-                throw new Exception("Balikobot odmítlo vložit doklad z atpacketu:" + orderNumber);
-            }
-
-            var packages_out = new List<Package>();
-
-            foreach (var item in packages)
-            {
-                packages_out.Add(new Package
-
-                {
-                    package_number = item.package_number?.ToString(),
-                    package_id = item.package_id?.ToString()
-
-                });
-            }
             if (CheckCosts)
             {
                 //costs_by_eid
 
                 RemoveFromData("eid");
 
-                // The calculation is sent the same request body as the order, so an eid chosen
-                // below is written into aaa only after the order has already been created with the
-                // earlier value.
+                // The calculation is sent the same request body as the order, and an eid chosen
+                // below is written into aaa before the order is created with it.
                 Dictionary<string, object> answer3 = await RunQuery("/orders/calculate", aaa);
 
                 int cheapestCost = int.MaxValue;
@@ -151,6 +126,30 @@ namespace TalneZo
                 }
             }
 
+            Dictionary<string, object> answer2 = await RunQuery("/orders", aaa);
+
+            IEnumerable<dynamic> packages = null;
+            try
+            {
+                packages = ((dynamic)answer2["data"])["packages"];
+            }
+            catch (Exception)
+            {
+                throw new Exception("Balikobot odmítlo vložit doklad z atpacketu:" + orderNumber);
+            }
+
+            var packages_out = new List<Package>();
+
+            foreach (var item in packages)
+            {
+                packages_out.Add(new Package
+
+                {
+                    package_number = item.package_number?.ToString(),
+                    package_id = item.package_id?.ToString()
+
+                });
+            }
             if (ListOfOptionsMulti != null)
             {
                 // doplňující metody - zpoplatněné - option - multi_exection
